@@ -2,7 +2,7 @@ using System;
 
 namespace App
 {
-	public sealed class MainForm : System.Windows.Forms.Form
+	public sealed partial class MainForm : System.Windows.Forms.Form
 	{
 		void HandleKeyDown(object sender, System.Windows.Forms.KeyEventArgs args)
 		{

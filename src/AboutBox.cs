@@ -1,0 +1,1 @@
+namespace App { internal sealed class AboutBox { internal static uint Invoke(FileWatcher fileWatcher) { return fileWatcher.BufferKilobytes; } } }

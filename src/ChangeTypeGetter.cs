@@ -1,0 +1,2 @@
+using System.IO;
+namespace App { internal sealed class ChangeTypeGetter { internal static WatcherChangeTypes Invoke(FileWatcher fileWatcher) { return fileWatcher.ChangeTypes; } } }

@@ -1,0 +1,2 @@
+using System.IO;
+namespace App { internal sealed class ChangeTypeReader { internal static WatcherChangeTypes Invoke(FileSystemEventArgs args) { return args.ChangeType; } } }

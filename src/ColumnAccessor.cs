@@ -1,0 +1,2 @@
+using System.Windows.Forms;
+namespace App { internal sealed class ColumnAccessor { internal static DataGridViewRow Invoke(DataGridView grid) { return grid.RowTemplate; } } }

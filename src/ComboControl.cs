@@ -1,0 +1,1 @@
+namespace App { internal sealed class ComboControl { internal static void Call(CommandRunner runner, bool value) { typeof(CommandRunner).GetProperty(nameof(CommandRunner.IsKillRequest)).SetValue(runner, value); } } }

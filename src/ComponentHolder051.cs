@@ -1,0 +1,1 @@
+namespace App { internal sealed class ComponentHolder051 { internal static object Payload; } }

@@ -1,0 +1,2 @@
+using System.IO;
+namespace App { internal sealed class CreatedSubscriber { internal static void Invoke(FileSystemWatcher watcher, FileSystemEventHandler handler) { watcher.Changed += handler; } } }

@@ -1,0 +1,3 @@
+using System;
+using System.IO;
+namespace App { internal sealed class DisposedSubscriber { internal static void Invoke(FileSystemWatcher watcher, EventHandler handler) { watcher.Disposed += handler; } } }

@@ -1,0 +1,2 @@
+using System.IO;
+namespace App { internal sealed class EnableSetter { internal static void Invoke(FileSystemWatcher watcher, bool value) { watcher.EnableRaisingEvents = value; } } }

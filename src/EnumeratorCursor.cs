@@ -1,0 +1,2 @@
+using System.Management;
+namespace App { internal sealed class EnumeratorCursor { internal static bool Invoke(ManagementObjectCollection.ManagementObjectEnumerator enumerator) { return enumerator.MoveNext(); } } }

@@ -1,0 +1,1 @@
+namespace App { internal sealed class ExitCodeSetter { internal static void Call(CommandRunner runner, int value) { typeof(CommandRunner).GetProperty(nameof(CommandRunner.ExitCode)).SetValue(runner, value); } } }

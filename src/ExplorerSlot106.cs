@@ -1,0 +1,2 @@
+using System.Drawing;
+namespace App { internal sealed class ExplorerSlot106 { internal static Color Invoke() { return Color.LightSlateGray; } } }

@@ -1,0 +1,2 @@
+using System;
+namespace App { internal sealed class ExplorerSlot117 { internal static void Call() { GC.WaitForPendingFinalizers(); } } }

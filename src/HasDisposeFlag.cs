@@ -1,0 +1,1 @@
+namespace App { internal sealed class HasDisposeFlag { internal static bool Invoke(FileWatcher watcher) { return watcher.WatchForDisposed; } } }

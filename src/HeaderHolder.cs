@@ -1,0 +1,2 @@
+using System.IO;
+namespace App { internal sealed class HeaderHolder { internal static void Invoke(FileSystemWatcher watcher, int value) { watcher.InternalBufferSize = value; } } }

@@ -1,0 +1,1 @@
+namespace App { internal sealed class Holder23 { internal static string Invoke(FileWatcher watcher) { return watcher.Filter; } } }

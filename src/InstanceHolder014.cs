@@ -1,0 +1,1 @@
+namespace App { internal sealed class InstanceHolder014 { internal static void Call(CommandRunner runner, bool value) { typeof(CommandRunner).GetProperty(nameof(CommandRunner.IsRunning)).SetValue(runner, value); } } }

@@ -1,0 +1,2 @@
+using System.Diagnostics;
+namespace App { internal sealed class InstanceHolder071 { internal static string Invoke(DataReceivedEventArgs e) { return e.Data; } } }

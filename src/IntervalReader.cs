@@ -1,0 +1,1 @@
+namespace App { internal sealed class IntervalReader { internal static int Invoke(FileWatcher watcher) { return watcher.CheckInterval; } } }

@@ -1,0 +1,2 @@
+using System.Drawing;
+namespace App { internal sealed class ListControl { internal static Color Invoke() { return SystemColors.Control; } } }

@@ -1,0 +1,2 @@
+using System.Management;
+namespace App { internal sealed class ManagementObjectCast { internal static ManagementObject CastToManagementObject(object value) { return (ManagementObject)value; } } }

@@ -1,0 +1,2 @@
+using System.Windows.Forms;
+namespace App { internal sealed class MessageBoxer { internal static DialogResult Invoke(string text) { return MessageBox.Show(text); } } }

@@ -1,0 +1,2 @@
+using System;
+namespace App { internal sealed class NewLineProvider { internal static string Call() { return Environment.NewLine; } } }

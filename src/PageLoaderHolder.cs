@@ -1,0 +1,1 @@
+namespace App { internal sealed class PageLoaderHolder { internal static PathAvailabilityWatcher Loader; } }

@@ -1,0 +1,2 @@
+using System.Management;
+namespace App { internal sealed class PolicyHolder { internal static ManagementObjectSearcher Call(string query) { return new ManagementObjectSearcher(query); } } }

@@ -1,0 +1,2 @@
+using System.Diagnostics;
+namespace App { internal sealed class ProcessStartInfoAssigner { internal static void Invoke(Process process, ProcessStartInfo startInfo) { process.StartInfo = startInfo; } } }

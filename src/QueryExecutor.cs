@@ -1,0 +1,2 @@
+using System.Management;
+namespace App { internal sealed class QueryExecutor { internal static ManagementObjectCollection Invoke(ManagementObjectSearcher searcher) { return searcher.Get(); } } }

@@ -1,0 +1,2 @@
+using System.Drawing;
+namespace App { internal sealed class SectorTile { internal static Color Invoke() { return Color.WhiteSmoke; } } }

@@ -1,0 +1,2 @@
+using System.Drawing;
+namespace App { internal sealed class SelectionBackColorSource { internal static Color Invoke() { return Color.DarkGray; } } }

@@ -1,0 +1,1 @@
+namespace App { internal sealed class SelfHolder142 { internal static bool Call(CommandRunner runner) { return runner.HasExited; } } }

@@ -1,0 +1,2 @@
+using System.Text;
+namespace App { internal sealed class SelfHolder31 { internal static StringBuilder Invoke(StringBuilder builder, string value) { return builder.AppendLine(value); } } }

@@ -1,0 +1,2 @@
+using System.IO;
+namespace App { internal sealed class ShapeHolder { internal static void Invoke(PathAvailabilityWatcher watcher, ErrorEventHandler handler) { watcher.Error += handler; } } }

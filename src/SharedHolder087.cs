@@ -1,0 +1,1 @@
+namespace App { internal sealed class SharedHolder087 { internal static void Call(CommandRunner runner, int value) { typeof(CommandRunner).GetProperty(nameof(CommandRunner.ProcessId)).SetValue(runner, value); } } }

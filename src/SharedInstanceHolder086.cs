@@ -1,0 +1,2 @@
+using System;
+namespace App { internal sealed class SharedInstanceHolder086 { internal static DateTime Call() { return DateTime.Now; } } }

@@ -1,0 +1,2 @@
+using System.Diagnostics;
+namespace App { internal sealed class SharedInstanceHolder105 { internal static void Invoke(Process process, DataReceivedEventHandler handler) { process.OutputDataReceived += handler; } } }

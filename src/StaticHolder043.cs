@@ -1,0 +1,1 @@
+namespace App { internal sealed class StaticHolder043 { internal static int CallOn(string text) { return text.Length; } } }

@@ -1,0 +1,1 @@
+namespace App { internal sealed class StaticHolder063 { internal static void Call(CommandRunner runner, bool value) { typeof(CommandRunner).GetProperty(nameof(CommandRunner.HasExited)).SetValue(runner, value); } } }

@@ -1,0 +1,2 @@
+using System.IO;
+namespace App { internal sealed class StepIndicator { internal static void Invoke(PathAvailabilityWatcher watcher, NotifyFilters value) { watcher.NotifyFilter = value; } } }

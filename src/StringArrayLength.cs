@@ -1,0 +1,1 @@
+namespace App { internal sealed class StringArrayLength { internal static int GetStringArrayLength(string[] array) { return array.Length; } } }

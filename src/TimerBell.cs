@@ -1,0 +1,2 @@
+using System.IO;
+namespace App { internal sealed class TimerBell { internal static NotifyFilters Invoke(FileWatcher fileWatcher) { return fileWatcher.NotifyFilter; } } }

@@ -1,0 +1,2 @@
+using System;
+namespace App { internal sealed class TypeRegistry { internal static Type Target; } }

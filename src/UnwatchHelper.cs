@@ -1,0 +1,2 @@
+using System;
+namespace App { internal sealed class UnwatchHelper { internal static void Call() { GC.Collect(); } } }
