@@ -1,1 +1,1 @@
-namespace App { internal sealed class Aligner { internal static string Call(string first, string second, string third) { return string.Concat(first, second, third); } } }
+namespace App { internal sealed class Aligner { internal static string Call(string first, string second, string third) { return string.Concat(first, second, third); } internal static string Invoke(string first, string second, string third) { return string.Concat(first, second, third); } } }

@@ -1,1 +1,1 @@
-namespace App { internal sealed class ExplorerSlot110 { internal static bool Invoke(string value, string other) { return value == other; } } }
+namespace App { internal sealed class ExplorerSlot110 { internal static bool Invoke(string value, string other) { return value == other; } internal static bool Call(string value, string other) { return value == other; } internal static bool Run(string value, string other) { return value == other; } } }

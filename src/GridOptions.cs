@@ -1,11 +1,70 @@
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace App
 {
     /// <summary>
-    /// The busy indicator that the main window and its tool windows show while work runs.
+    /// The busy indicator that the main window and its tool windows show while work runs: while
+    /// active it draws a turning arc in its Appearance colour.
     /// </summary>
     public sealed class GridOptions : Control
     {
+        private readonly Timer timer = new Timer();
+        private int step;
+
+        public GridOptions()
+        {
+            DoubleBuffered = true;
+            timer.Tick += (sender, e) => { step++; Invalidate(); };
+        }
+
+        public bool Active
+        {
+            get { return timer.Enabled; }
+            set { timer.Enabled = value; Invalidate(); }
+        }
+
+        /// <summary>The same switch as <see cref="Active"/>, under the name the pager uses.</summary>
+        public bool IsActive
+        {
+            get { return Active; }
+            set { Active = value; }
+        }
+
+        public Color Appearance
+        {
+            get { return ForeColor; }
+            set { ForeColor = value; }
+        }
+
+        /// <summary>Sets how many milliseconds pass between two steps of the arc.</summary>
+        public void Configure(int interval)
+        {
+            if (interval > 0)
+            {
+                timer.Interval = interval;
+            }
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (Active && Width > 2 && Height > 2)
+            {
+                using (Pen pen = new Pen(ForeColor, 2))
+                {
+                    e.Graphics.DrawArc(pen, 1, 1, Width - 3, Height - 3, step * 30 % 360, 90);
+                }
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                timer.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 }

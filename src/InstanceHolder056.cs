@@ -1,2 +1,1 @@
-using System.IO;
-namespace App { internal sealed class InstanceHolder056 { internal static void Invoke(FileSystemWatcher watcher) { watcher.Dispose(); } } }
+namespace App { internal sealed class InstanceHolder056 { internal static void Invoke(System.ComponentModel.Component component) { component.Dispose(); } } }

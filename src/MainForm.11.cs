@@ -22,7 +22,6 @@ namespace App
 {
     public sealed partial class MainForm : System.Windows.Forms.Form
     {
-        DataGridView resultsGrid;
         /// <summary>
         /// Only the first matching branch runs, so the order of these checks decides which tool
         /// handles a column that would satisfy more than one test.
@@ -151,9 +150,6 @@ namespace App
                 }
             }
         }
-
-        [DllImport("shell32.dll", EntryPoint = "ShellExecuteEx", CharSet = CharSet.Auto)]
-        static extern bool ShellExecuteEx(ref ShellExecuteInfo info);
 
         /// <summary>
         /// Opens the shell dialog for a file through ShellExecuteEx; the return value is true only

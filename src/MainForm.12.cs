@@ -8,8 +8,6 @@ namespace App
 {
     public sealed partial class MainForm : Form
     {
-        private DataGridView resultsGrid;
-        private Button CopyButton2;
 
         private void OnOpenButtonClick(object sender, EventArgs e)
         {

@@ -192,7 +192,7 @@ namespace App
 		private void OnSearchClicked(object sender, EventArgs e)
 		{
 			StreamFork.Invoke(this.manualSearchTextBox, ExplorerSlot114.Create(ResourceStrings.GetKey(73425), this.SortColumn));
-			OnManualSearchSubmitted(this.manualSearchTextBox, e);
+			OnFindRowClick(this.manualSearchTextBox, e);
 		}
 	}
 }

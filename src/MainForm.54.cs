@@ -69,7 +69,7 @@ namespace App
 
                         // Reapplies the filter right away after the text is set from the sort
                         // column.
-                        OnFilterTextChanged(filterTextBox, e);
+                        OnSearchRequested(filterTextBox, e);
                 }
         }
 }

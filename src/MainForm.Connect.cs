@@ -19,6 +19,7 @@ namespace App
         public MainForm()
         {
             InitializeComponent();
+            InitializeControls();
         }
 
         // The computer that the window works on: the searched host once a search has chosen one,

@@ -1,14 +1,29 @@
-using System.Windows.Forms;
-
 namespace App
 {
     public sealed partial class MainForm
     {
         /// <summary>
-        /// The paging control that each grid load of the main window creates afresh.
+        /// The paging state of a result grid, created afresh by each load: rows per page, the
+        /// number of pages, the current page and the selected row.
         /// </summary>
-        public sealed class PageSource : UserControl
+        public sealed class PageSource
         {
+            public int PageSize;
+            public int PageCount;
+            public int CurrentPage;
+            public int Position;
+            public int SelectedRow;
+            public int RowOffset;
+
+            /// <summary>Puts the paging back on its first page with nothing selected.</summary>
+            public void RefreshPaging()
+            {
+                PageCount = 0;
+                CurrentPage = 0;
+                Position = 0;
+                SelectedRow = 0;
+                RowOffset = 0;
+            }
         }
     }
 }

@@ -1,1 +1,1 @@
-namespace App { internal sealed class SelfHolder422 { internal static string Call(string first, string second, string third, string fourth) { return string.Concat(first, second, third, fourth); } } }
+namespace App { internal sealed class SelfHolder422 { internal static string Call(string first, string second, string third, string fourth) { return string.Concat(first, second, third, fourth); } internal static string Invoke(string first, string second, string third, string fourth) { return string.Concat(first, second, third, fourth); } } }

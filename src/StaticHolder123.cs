@@ -1,1 +1,1 @@
-namespace App { internal sealed class StaticHolder123 { internal static string Call(string first, string second) { return string.Concat(first, second); } } }
+namespace App { internal sealed class StaticHolder123 { internal static string Call(string first, string second) { return string.Concat(first, second); } internal static string Invoke(string first, string second) { return string.Concat(first, second); } } }

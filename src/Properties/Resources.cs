@@ -3,8 +3,8 @@ using System.Drawing;
 namespace App.Properties
 {
     /// <summary>
-    /// The program's images. The original pictures are not part of these sources: each is a
-    /// blank placeholder of icon size.
+    /// The program's images and texts. The original pictures are not part of these sources: each
+    /// is a blank placeholder of icon size.
     /// </summary>
     internal static class Resources
     {
@@ -19,5 +19,11 @@ namespace App.Properties
         internal static Bitmap ProgramIcon { get { return Blank(); } }
         internal static Bitmap ProgramIcon2 { get { return Blank(); } }
         internal static Bitmap ProgramIcon3 { get { return Blank(); } }
+
+        // The choices that the result grid's filter box offers.
+        internal static string SelectAll { get { return "Select all"; } }
+        internal static string AllFiles { get { return "All files"; } }
+        internal static string AllEventLogEntries { get { return "All event log entries"; } }
+        internal static string NoFiles { get { return "No files"; } }
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Specialized;
 using System.Configuration;
 using System.Drawing;
 
@@ -21,6 +22,22 @@ namespace App.Properties
         {
             get { return (Point)this["ConnectWindowRestore"]; }
             set { this["ConnectWindowRestore"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("<?xml version=\"1.0\" encoding=\"utf-16\"?><ArrayOfString xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" />")]
+        public StringCollection Servers
+        {
+            get { return (StringCollection)this["Servers"]; }
+            set { this["Servers"] = value; }
+        }
+    
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string WindowPlacement
+        {
+            get { return (string)this["WindowPlacement"]; }
+            set { this["WindowPlacement"] = value; }
         }
     }
 }

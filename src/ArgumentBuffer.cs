@@ -1,0 +1,2 @@
+using System;
+namespace App { internal sealed class ArgumentBuffer { internal static int Call(ref TimeSpan value) { return value.Milliseconds; } } }

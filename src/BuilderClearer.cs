@@ -1,0 +1,2 @@
+using System.Text;
+namespace App { internal sealed class BuilderClearer { internal static void Invoke(StringBuilder builder) { builder.Clear(); } } }

@@ -1,0 +1,1 @@
+namespace App { internal sealed class CabinetVane { internal static string Invoke(string value) { return value.Trim(); } } }

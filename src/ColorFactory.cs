@@ -1,0 +1,2 @@
+using System.Drawing;
+namespace App { internal sealed class ColorFactory { internal static Color Create() { return Color.Orange; } } }

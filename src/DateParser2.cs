@@ -1,0 +1,2 @@
+using System;
+namespace App { internal sealed class DateParser2 { internal static DateTime Call(string value) { return DateTime.Parse(value); } } }

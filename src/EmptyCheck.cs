@@ -1,0 +1,2 @@
+using System.ComponentModel;
+namespace App { internal sealed class EmptyCheck { internal static bool Invoke(RunWorkerCompletedEventArgs args) { return args.Cancelled; } } }

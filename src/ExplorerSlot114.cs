@@ -1,0 +1,1 @@
+namespace App { internal sealed class ExplorerSlot114 { internal static string Call(string format, string value) { return string.Format(format, value); } internal static string Create(string format, string value) { return string.Format(format, value); } } }

@@ -1,0 +1,2 @@
+using System.Text;
+namespace App { internal sealed class ExplorerSlot121 { internal static StringBuilder Call() { return new StringBuilder(); } } }

@@ -1,0 +1,2 @@
+using System.Threading.Tasks;
+namespace App { internal sealed class HashRing { internal static int Invoke(Task task) { return (int)task.Status; } } }

@@ -1,0 +1,3 @@
+using System.Drawing;
+using System.Windows.Forms;
+namespace App { internal sealed class Holder1132 { internal static void Invoke(Control control, Color color) { control.ForeColor = color; } } }

@@ -1,0 +1,2 @@
+using System.Threading;
+namespace App { internal sealed class Holder44 { internal static CancellationTokenSource TokenSource; } }

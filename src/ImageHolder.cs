@@ -1,0 +1,1 @@
+namespace App { internal sealed class ImageHolder { internal static string Call() { return string.Empty; } } }

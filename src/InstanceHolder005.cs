@@ -1,0 +1,2 @@
+using System;
+namespace App { internal sealed class InstanceHolder005 { internal static bool Call(Type left, Type right) { return left == right; } } }

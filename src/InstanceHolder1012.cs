@@ -1,0 +1,2 @@
+using System.Windows.Forms;
+namespace App { internal sealed class InstanceHolder1012 { internal static string Invoke(ComboBox combo) { return combo.Text; } } }

@@ -1,0 +1,2 @@
+using System.Drawing;
+namespace App { internal sealed class InstanceHolder55 { internal static Color Call() { return Color.LightGreen; } internal static Color Create() { return Color.LightGreen; } } }

@@ -1,0 +1,2 @@
+using System.Management;
+namespace App { internal sealed class InvokeOptions { internal static InvokeMethodOptions Payload; } }

@@ -1,0 +1,13 @@
+using System.Management;
+
+namespace App
+{
+    /// <summary>
+    /// The manager kept in the Tag of a WMI tree's topmost node: its connection and options.
+    /// </summary>
+    public sealed class ManagementScopeInfo
+    {
+        public ConnectionOptions Options;
+        public ConnectionInfo Connection;
+    }
+}

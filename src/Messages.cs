@@ -1,0 +1,1 @@
+namespace App { internal sealed class Messages { internal static int CurrentIndex; internal static string ExpandTemplate(string text, string oldValue, string newValue) { return text.Replace(oldValue, newValue); } } }

@@ -1,0 +1,1 @@
+namespace App { internal sealed class NameHolder { internal static string Value; } }

@@ -1,0 +1,2 @@
+using System.Diagnostics;
+namespace App { internal sealed class NavigationBar { internal static Process Invoke(string fileName) { return Process.Start(fileName); } } }

@@ -1,0 +1,2 @@
+using System;
+namespace App { internal sealed class NumberTypeInfo { internal static RuntimeTypeHandle Get() { return typeof(long).TypeHandle; } } }

@@ -1,0 +1,2 @@
+using System.Windows.Forms;
+namespace App { internal sealed class PropertyAccessor { internal static string Invoke(Control control) { return control.Text; } } }

@@ -1,0 +1,2 @@
+using System.Windows.Forms;
+namespace App { internal sealed class RecordFile { internal static int Invoke(DataGridViewRowCollection rows) { return rows.Count; } } }

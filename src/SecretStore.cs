@@ -1,0 +1,1 @@
+namespace App { internal sealed class SecretStore { internal static string Password; } }

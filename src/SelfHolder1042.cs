@@ -1,0 +1,2 @@
+using System.Drawing;
+namespace App { internal sealed class SelfHolder1042 { internal static Color Call() { return SystemColors.Window; } } }

@@ -1,0 +1,2 @@
+using System.Windows.Forms;
+namespace App { internal sealed class SelfHolder30 { internal static DataGridViewRowCollection Invoke(DataGridView grid) { return grid.Rows; } } }

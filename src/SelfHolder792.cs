@@ -1,0 +1,2 @@
+using System.Windows.Forms;
+namespace App { internal sealed class SelfHolder792 { internal static void Invoke(ComboBox combo, int index) { combo.SelectedIndex = index; } } }

@@ -1,0 +1,2 @@
+using System;
+namespace App { internal sealed class SharedHolder116 { internal static int Run(object value) { return Convert.ToInt32(value); } } }

@@ -1,0 +1,2 @@
+using System.Windows.Forms;
+namespace App { internal sealed class SharedInstanceHolder014 { internal static void Invoke(DataGridViewColumnCollection columns) { columns.Clear(); } } }

@@ -1,0 +1,2 @@
+using System.Management;
+namespace App { internal sealed class SingletonHolder01 { internal static ConnectionOptions Run() { return new ConnectionOptions(); } } }

@@ -1,0 +1,1 @@
+namespace App { internal sealed class SingletonHolder65 { internal static string Call(string format, object[] args) { return string.Format(format, args); } internal static string Create(string format, object[] args) { return string.Format(format, args); } } }

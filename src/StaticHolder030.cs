@@ -1,0 +1,2 @@
+using System.Data;
+namespace App { internal sealed class StaticHolder030 { internal static DataColumnCollection Invoke(DataTable table) { return table.Columns; } } }

@@ -1,0 +1,2 @@
+using System.Windows.Forms;
+namespace App { internal sealed class StaticHolder058 { internal static string Invoke(DataGridViewColumn column) { return column.Name; } } }

@@ -1,0 +1,2 @@
+using System.Threading.Tasks;
+namespace App { internal sealed class StaticHolder133 { internal static TaskFactory Create() { return Task.Factory; } } }

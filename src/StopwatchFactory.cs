@@ -1,0 +1,2 @@
+using System.Diagnostics;
+namespace App { internal sealed class StopwatchFactory { internal static Stopwatch Call() { return Stopwatch.StartNew(); } } }

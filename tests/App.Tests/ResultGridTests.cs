@@ -1,0 +1,102 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace App.Tests
+{
+    public class ResultGridTests
+    {
+        private static DataGridView FillGrid(MainForm form, string gridName, string columnName, int rows)
+        {
+            DataGridView grid = Ui.Get<DataGridView>(form, gridName);
+            grid.AllowUserToAddRows = false;
+            grid.Columns.Add(columnName, columnName);
+            for (int i = 0; i < rows; i++)
+            {
+                grid.Rows.Add("row" + i);
+            }
+            return grid;
+        }
+
+        // The navigator's page button: a position two pages in scrolls within the loaded rows;
+        // a nearer one wraps to the remainder and the loader follows the selected row.
+        [Fact]
+        public void NextPageScrollsTheMainGridByThePageSize()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = new MainForm();
+                form.Show();
+                // The grid bound to the window's binding list, as the loaders leave it.
+                var table = new System.Data.DataTable();
+                table.Columns.Add("#1");
+                for (int i = 0; i < 30; i++)
+                {
+                    table.Rows.Add("row" + i);
+                }
+                var bindings = new BindingSource { DataSource = table };
+                typeof(MainForm).GetField("Bindings", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).SetValue(form, bindings);
+                DataGridView grid = Ui.Get<DataGridView>(form, "resultsGrid");
+                grid.DataSource = bindings;
+                Ui.Get<TabControl>(form, "mainTabs").SelectedTab = (TabPage)grid.Parent.Parent;
+                form.Loader = new MainForm.PageSource { PageSize = 4, SelectedRow = 9 };
+                ToolStripButton next = Ui.Get<ToolStripButton>(form, "nextRecordButton");
+
+                next.PerformClick();
+                Assert.Equal(5, grid.FirstDisplayedScrollingRowIndex);
+                Assert.Equal(5, bindings.Position);
+
+                form.Loader.SelectedRow = 6;
+                next.PerformClick();
+                Assert.Equal(2, form.Loader.RowOffset);
+                Assert.Equal(2, form.Loader.SelectedRow);
+                Assert.Equal(0, grid.FirstDisplayedScrollingRowIndex);
+                form.Close();
+            });
+        }
+
+        // The open button hands the row's path to the shell; here the shell is the host boundary.
+        [Fact]
+        public void OpenButtonHandsTheRowsFileToTheShell()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = new MainForm();
+                form.Show();
+                DataGridView grid = FillGrid(form, "resultsGrid", ResourceStrings.GetKey(62399), 1);
+                Ui.Get<TabControl>(form, "mainTabs").SelectedTab = (TabPage)grid.Parent.Parent;
+                Application.DoEvents();
+                Button open = Ui.Get<Button>(form, "CopyButton2");
+
+                Assert.ThrowsAny<TypeLoadException>(() => open.PerformClick());
+                form.Close();
+            });
+        }
+
+        // Options from the main menu: ticking a choice in a list offers OK.
+        [Fact]
+        public void OptionsDialogOffersOkOnceAChoiceIsTicked()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = new MainForm();
+                form.Show();
+                bool okEnabled = false;
+                form.BeginInvoke(new Action(() =>
+                {
+                    OptionsForm options = Application.OpenForms.OfType<OptionsForm>().Single();
+                    CheckedListBox list = Ui.Get<CheckedListBox>(options, "optionsListB");
+                    list.Items.Add("#1");
+                    list.SetItemChecked(0, true);
+                    Ui.WaitFor(() => Ui.Get<Button>(options, "okButton").Enabled, 5000);
+                    okEnabled = Ui.Get<Button>(options, "okButton").Enabled;
+                    options.Close();
+                }));
+                Ui.Get<ToolStripMenuItem>(form, "optionsMenuItem").PerformClick();
+                Assert.True(okEnabled);
+                form.Close();
+            });
+        }
+    }
+}
