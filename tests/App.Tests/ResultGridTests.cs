@@ -98,5 +98,36 @@ namespace App.Tests
                 form.Close();
             });
         }
+    
+        // Typing in the search box of the event grid: the first row whose cell in the candidate
+        // column holds the text is selected and the list filtered; the row details that follow
+        // need the directory library, which ends in the handler's message.
+        [Fact]
+        public void SearchBoxSelectsTheMatchingRowAndFiltersTheList()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = new MainForm();
+                form.Show();
+                DataGridView grid = FillGrid(form, "resultGrid", ResourceStrings.GetKey(42505), 0);
+                grid.Rows.Add("alpha");
+                grid.Rows.Add("beta");
+                grid.Rows.Add("gamma");
+                var bindings = new BindingSource();
+                typeof(MainForm).GetField("Bindings", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).SetValue(form, bindings);
+                form.Loader = new MainForm.PageSource { PageSize = 10 };
+                Ui.Get<TabControl>(form, "mainTabs").SelectedTab = (TabPage)grid.Parent.Parent;
+                Application.DoEvents();
+                ToolStripTextBox box = Ui.Get<ToolStripTextBox>(form, "filterTextBox");
+
+                int messages = Ui.CloseMessageBoxes(() => box.Text = "Beta");
+
+                Assert.Equal(1, form.Loader.SelectedRow);
+                Assert.Equal(System.Drawing.Color.LightGreen, box.BackColor);
+                Assert.Equal(ResourceStrings.GetKey(73476), bindings.Filter);
+                Assert.NotEqual(0, messages);
+                form.Close();
+            });
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -42,6 +43,31 @@ namespace App.Tests
                 Thread.Sleep(20);
             }
             return condition();
+        }
+    
+        // Runs the action and closes each message box that it shows; returns how many there were.
+        internal static int CloseMessageBoxes(Action action)
+        {
+            int count = 0;
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+                {
+                    count++;
+                    box.Close();
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+            }
+            return count;
         }
     }
 }
