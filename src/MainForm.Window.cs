@@ -38,6 +38,14 @@ namespace App
             }
         }
 
+        private void OnConnectMenuClick(object sender, EventArgs e)
+        {
+            using (var connect = new MainForm3())
+            {
+                connect.ShowDialog(this);
+            }
+        }
+
         // Asks before a chosen file would be replaced.
         private void OnReplaceFileMenuClick(object sender, EventArgs e)
         {

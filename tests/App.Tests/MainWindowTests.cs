@@ -24,7 +24,7 @@ namespace App.Tests
                 Assert.Same(menu, form.MainMenuStrip);
                 ToolStripMenuItem system = (ToolStripMenuItem)menu.Items[0];
                 Assert.Equal("System", system.Text);
-                Assert.Equal(new[] { "Select Domain", "Get All Computers In Domain", "Frequently visited", "Options", "Replace a file", "Quit" },
+                Assert.Equal(new[] { "Select Domain", "Get All Computers In Domain", "Frequently visited", "Options", "Replace a file", "Connect to a server", "Quit" },
                     system.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToArray());
                 Assert.Equal(Environment.MachineName, Ui.Get<Label>(form, "ActivePC").Text);
 
