@@ -83,16 +83,29 @@ namespace App.Tests
                 MainForm form = new MainForm();
                 form.Show();
                 bool okEnabled = false;
-                form.BeginInvoke(new Action(() =>
+                OptionsForm options = null;
+                var timer = new Timer { Interval = 50 };
+                timer.Tick += (sender, e) =>
                 {
-                    OptionsForm options = Application.OpenForms.OfType<OptionsForm>().Single();
-                    CheckedListBox list = Ui.Get<CheckedListBox>(options, "optionsListB");
-                    list.Items.Add("#1");
-                    list.SetItemChecked(0, true);
-                    Ui.WaitFor(() => Ui.Get<Button>(options, "okButton").Enabled, 5000);
-                    okEnabled = Ui.Get<Button>(options, "okButton").Enabled;
-                    options.Close();
-                }));
+                    if (options == null)
+                    {
+                        options = Application.OpenForms.OfType<OptionsForm>().FirstOrDefault();
+                        if (options == null)
+                        {
+                            return;
+                        }
+                        CheckedListBox list = Ui.Get<CheckedListBox>(options, "optionsListB");
+                        list.Items.Add("#1");
+                        list.SetItemChecked(0, true);
+                    }
+                    else if (Ui.Get<Button>(options, "okButton").Enabled)
+                    {
+                        timer.Stop();
+                        okEnabled = true;
+                        options.Close();
+                    }
+                };
+                timer.Start();
                 Ui.Get<ToolStripMenuItem>(form, "optionsMenuItem").PerformClick();
                 Assert.True(okEnabled);
                 form.Close();
@@ -126,6 +139,47 @@ namespace App.Tests
                 Assert.Equal(System.Drawing.Color.LightGreen, box.BackColor);
                 Assert.Equal(ResourceStrings.GetKey(73476), bindings.Filter);
                 Assert.NotEqual(0, messages);
+                form.Close();
+            });
+        }
+    
+        // Connect to a server from the main menu: the connection is tried in the background and
+        // its failure here (no WMI service under Mono) ends the attempt without a search.
+        [Fact]
+        public void ConnectWindowTriesTheServerInTheBackground()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = new MainForm();
+                form.Show();
+                MainForm3 connect = null;
+                bool done = false;
+                int servers = -1;
+                var timer = new Timer { Interval = 50 };
+                timer.Tick += (sender, e) =>
+                {
+                    if (connect == null)
+                    {
+                        connect = Application.OpenForms.OfType<MainForm3>().FirstOrDefault();
+                        if (connect == null)
+                        {
+                            return;
+                        }
+                        Ui.Get<TextBox>(connect, "inputTextBox").Text = "localhost";
+                        Ui.Get<Button>(connect, "connectButton").PerformClick();
+                        Ui.Get<System.ComponentModel.BackgroundWorker>(connect, "Worker").RunWorkerCompleted += (s, a) => done = true;
+                    }
+                    else if (done)
+                    {
+                        timer.Stop();
+                        servers = Ui.Get<ComboBox>(connect, "serviceList").Items.Count;
+                        connect.Close();
+                    }
+                };
+                timer.Start();
+                Ui.Get<ToolStripMenuItem>(form, "connectMenuItem").PerformClick();
+                Assert.True(done);
+                Assert.Equal(0, servers);
                 form.Close();
             });
         }

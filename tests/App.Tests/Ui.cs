@@ -16,6 +16,8 @@ namespace App.Tests
             Exception error = null;
             Thread thread = new Thread(() =>
             {
+                WindowsFormsSynchronizationContext.AutoInstall = false;
+                SynchronizationContext.SetSynchronizationContext(new ThreadContext());
                 try { action(); }
                 catch (Exception ex) { error = ex; }
             });
@@ -25,6 +27,28 @@ namespace App.Tests
             if (error != null)
             {
                 throw new Exception("UI thread failed", error);
+            }
+        }
+
+        // Mono's Windows Forms context posts to the first UI thread of the process; each test
+        // thread gets one of its own, as the program's single UI thread has.
+        private sealed class ThreadContext : SynchronizationContext
+        {
+            private readonly Control control = new Control();
+
+            internal ThreadContext()
+            {
+                IntPtr handle = control.Handle;
+            }
+
+            public override void Post(SendOrPostCallback callback, object state)
+            {
+                control.BeginInvoke(callback, state);
+            }
+
+            public override void Send(SendOrPostCallback callback, object state)
+            {
+                control.Invoke(callback, state);
             }
         }
 
