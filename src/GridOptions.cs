@@ -31,6 +31,13 @@ namespace App
             set { Active = value; }
         }
 
+        /// <summary>The same switch as <see cref="Active"/>, under the name the grid loads use.</summary>
+        public bool AutoSizeEnabled
+        {
+            get { return Active; }
+            set { Active = value; }
+        }
+
         public Color Appearance
         {
             get { return ForeColor; }

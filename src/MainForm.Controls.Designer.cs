@@ -447,6 +447,9 @@ namespace App
             this.systemToolStripMenuItem.DropDownItems.Insert(this.systemToolStripMenuItem.DropDownItems.Count - 1, this.replaceFileMenuItem);
             this.connectMenuItem = new System.Windows.Forms.ToolStripMenuItem("Connect to a server", null, new System.EventHandler(this.OnConnectMenuClick));
             this.systemToolStripMenuItem.DropDownItems.Insert(this.systemToolStripMenuItem.DropDownItems.Count - 1, this.connectMenuItem);
+            this.manualNextButton.Click += new System.EventHandler(this.OnNextPageClicked);
+            this.manualLastButton.Click += new System.EventHandler(this.OnPreviousPageClicked);
+            this.exportButton3.Click += new System.EventHandler(this.OnSearchClicked);
             this.ResumeLayout(false);
         }
     }

@@ -6,6 +6,14 @@ namespace App
 {
     public sealed partial class MainForm
     {
+        // Builds the window's controls anew, as at its start.
+        internal void InitializeControls2()
+        {
+            Controls.Clear();
+            InitializeComponent();
+            InitializeControls();
+        }
+
         // The window opens where the user left it.
         private void OnWindowLoad(object sender, EventArgs e)
         {

@@ -19,6 +19,23 @@ namespace App.Tests
             return grid;
         }
 
+        // The grid bound to the window's binding list, as the loaders leave it, on its shown page.
+        private static DataGridView BindRows(MainForm form, string gridName, int rows)
+        {
+            var table = new System.Data.DataTable();
+            table.Columns.Add("#1");
+            for (int i = 0; i < rows; i++)
+            {
+                table.Rows.Add("row" + i);
+            }
+            var bindings = new BindingSource { DataSource = table };
+            typeof(MainForm).GetField("Bindings", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).SetValue(form, bindings);
+            DataGridView grid = Ui.Get<DataGridView>(form, gridName);
+            grid.DataSource = bindings;
+            Ui.Get<TabControl>(form, "mainTabs").SelectedTab = (TabPage)grid.Parent.Parent;
+            return grid;
+        }
+
         // The navigator's page button: a position two pages in scrolls within the loaded rows;
         // a nearer one wraps to the remainder and the loader follows the selected row.
         [Fact]
@@ -28,18 +45,8 @@ namespace App.Tests
             {
                 MainForm form = new MainForm();
                 form.Show();
-                // The grid bound to the window's binding list, as the loaders leave it.
-                var table = new System.Data.DataTable();
-                table.Columns.Add("#1");
-                for (int i = 0; i < 30; i++)
-                {
-                    table.Rows.Add("row" + i);
-                }
-                var bindings = new BindingSource { DataSource = table };
-                typeof(MainForm).GetField("Bindings", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).SetValue(form, bindings);
-                DataGridView grid = Ui.Get<DataGridView>(form, "resultsGrid");
-                grid.DataSource = bindings;
-                Ui.Get<TabControl>(form, "mainTabs").SelectedTab = (TabPage)grid.Parent.Parent;
+                DataGridView grid = BindRows(form, "resultsGrid", 30);
+                BindingSource bindings = (BindingSource)grid.DataSource;
                 form.Loader = new MainForm.PageSource { PageSize = 4, SelectedRow = 9 };
                 ToolStripButton next = Ui.Get<ToolStripButton>(form, "nextRecordButton");
 
@@ -180,6 +187,27 @@ namespace App.Tests
                 Ui.Get<ToolStripMenuItem>(form, "connectMenuItem").PerformClick();
                 Assert.True(done);
                 Assert.Equal(0, servers);
+                form.Close();
+            });
+        }
+    
+        // The manual navigator's other page button moves forward within the loaded rows while a
+        // whole page still fits before the row count.
+        [Fact]
+        public void ManualNavigatorMovesForwardAPageWithinTheLoadedRows()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = new MainForm();
+                form.Show();
+                DataGridView grid = BindRows(form, "resultsGrid3", 30);
+                BindingSource bindings = (BindingSource)grid.DataSource;
+                form.Loader = new MainForm.PageSource { PageSize = 10, SelectedRow = 3, RowOffset = 1 };
+
+                Ui.Get<ToolStripButton>(form, "manualLastButton").PerformClick();
+
+                Assert.Equal(12, grid.FirstDisplayedScrollingRowIndex);
+                Assert.Equal(13, bindings.Position);
                 form.Close();
             });
         }

@@ -1,0 +1,2 @@
+using System.Threading;
+namespace App { internal sealed class CancelThrow { internal static void Run(ref CancellationToken token) { token.ThrowIfCancellationRequested(); } } }

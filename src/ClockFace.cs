@@ -1,0 +1,2 @@
+using System.Windows.Forms;
+namespace App { internal sealed class ClockFace { internal static void Invoke(DataGridViewColumn column, DataGridViewAutoSizeColumnMode mode) { column.AutoSizeMode = mode; } } }

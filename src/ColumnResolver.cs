@@ -1,0 +1,2 @@
+using System.Windows.Forms;
+namespace App { internal sealed class ColumnResolver { internal static DataGridViewColumn Invoke(DataGridViewColumnCollection columns, string name) { return columns[name]; } } }

@@ -1,0 +1,3 @@
+using System.Data;
+using System.Windows.Forms;
+namespace App { internal sealed class DataSourceBinder { internal static void Invoke(BindingSource source, DataTable table) { source.DataSource = table; } } }

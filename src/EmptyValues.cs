@@ -1,0 +1,1 @@
+namespace App { internal sealed class EmptyValues { internal static string Get() { return string.Empty; } } }

@@ -1,0 +1,2 @@
+using System;
+namespace App { internal sealed class ExceptionMessageReader { internal static string Invoke(Exception exception) { return exception.Message; } } }

@@ -1,0 +1,2 @@
+using System.Windows.Forms;
+namespace App { internal sealed class GridDataSourceSetter { internal static void Invoke(DataGridView grid, BindingSource source) { grid.DataSource = source; } } }

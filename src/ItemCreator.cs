@@ -1,0 +1,2 @@
+using System.Windows.Forms;
+namespace App { internal sealed class ItemCreator { internal static DataGridViewCellStyle Invoke(DataGridViewColumnHeaderCell cell) { return cell.Style; } } }

@@ -1,0 +1,2 @@
+using System.Data;
+namespace App { internal sealed class RowCreator { internal static DataRow Invoke(DataTable table) { return table.NewRow(); } } }

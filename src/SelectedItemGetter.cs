@@ -1,0 +1,2 @@
+using System.Windows.Forms;
+namespace App { internal sealed class SelectedItemGetter { internal static DataGridViewColumn Invoke(DataGridView grid) { return grid.SortedColumn; } } }

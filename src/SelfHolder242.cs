@@ -1,0 +1,2 @@
+using System.Windows.Forms;
+namespace App { internal sealed class SelfHolder242 { internal static void Invoke(DataGridViewCellStyle style, string format) { style.Format = format; } } }

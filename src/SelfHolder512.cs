@@ -1,0 +1,2 @@
+using System.Windows.Forms;
+namespace App { internal sealed class SelfHolder512 { internal static void Invoke(BindingNavigator navigator, BindingSource source) { navigator.BindingSource = source; } } }

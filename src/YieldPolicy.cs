@@ -1,0 +1,2 @@
+using System.Management;
+namespace App { internal sealed class YieldPolicy { internal static int Invoke(ManagementObjectCollection results) { return results.Count; } } }
