@@ -150,8 +150,9 @@ namespace App.Tests
             });
         }
     
-        // Connect to a server from the main menu: the connection is tried in the background and
-        // its failure here (no WMI service under Mono) ends the attempt without a search.
+        // Connect to a server from the main menu: the connection is made in the background
+        // against the WMI stand-in, and the workflow that follows hands the focus to the user
+        // name box.
         [Fact]
         public void ConnectWindowTriesTheServerInTheBackground()
         {
@@ -162,6 +163,7 @@ namespace App.Tests
                 MainForm3 connect = null;
                 bool done = false;
                 int servers = -1;
+                bool userNameFocused = false;
                 var timer = new Timer { Interval = 50 };
                 timer.Tick += (sender, e) =>
                 {
@@ -180,6 +182,7 @@ namespace App.Tests
                     {
                         timer.Stop();
                         servers = Ui.Get<ComboBox>(connect, "serviceList").Items.Count;
+                        userNameFocused = connect.ActiveControl == Ui.Get<TextBox>(connect, "UserNameTextBox");
                         connect.Close();
                     }
                 };
@@ -187,6 +190,7 @@ namespace App.Tests
                 Ui.Get<ToolStripMenuItem>(form, "connectMenuItem").PerformClick();
                 Assert.True(done);
                 Assert.Equal(0, servers);
+                Assert.True(userNameFocused);
                 form.Close();
             });
         }
