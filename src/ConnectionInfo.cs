@@ -1,9 +1,16 @@
+using System.Management;
+
 namespace App
 {
     /// <summary>
-    /// The connection that a WMI tree's root manager holds.
+    /// A class of the WMI tree still to be loaded: its path, the options to connect with, and the
+    /// class once it is loaded.
     /// </summary>
     public sealed class ConnectionInfo
     {
+        public string Path;
+        public ConnectionOptions Options;
+        public ManagementClass ManagementClass;
+        public bool NeedsLoad = true;
     }
 }

@@ -1,2 +1,2 @@
 using System.ComponentModel;
-namespace App { internal sealed class EmptyCheck { internal static bool Invoke(RunWorkerCompletedEventArgs args) { return args.Cancelled; } } }
+namespace App { internal sealed class EmptyCheck { internal static bool Invoke(RunWorkerCompletedEventArgs args) { return args.Cancelled; } internal static bool InvokeOn(RunWorkerCompletedEventArgs args) { return args.Cancelled; } } }

@@ -38,6 +38,20 @@ namespace App
             set { Active = value; }
         }
 
+        /// <summary>The same switch as <see cref="Active"/>, under the name the WMI tree uses.</summary>
+        public bool IsBusy
+        {
+            get { return Active; }
+            set { Active = value; }
+        }
+
+        /// <summary>The same colour as <see cref="Appearance"/>, under the name the WMI tree uses.</summary>
+        public Color CurrentState
+        {
+            get { return Appearance; }
+            set { Appearance = value; }
+        }
+
         public Color Appearance
         {
             get { return ForeColor; }
@@ -51,6 +65,12 @@ namespace App
             {
                 timer.Interval = interval;
             }
+        }
+
+        /// <summary>The same as <see cref="Configure"/>, under the name the WMI tree uses.</summary>
+        public void SetMode(int interval)
+        {
+            Configure(interval);
         }
 
         protected override void OnPaint(PaintEventArgs e)

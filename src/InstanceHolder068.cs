@@ -1,1 +1,1 @@
-namespace App { internal sealed class InstanceHolder068 { internal static string Call(string format, object arg) { return string.Format(format, arg); } } }
+namespace App { internal sealed class InstanceHolder068 { internal static string Call(string format, object arg) { return string.Format(format, arg); } internal static string Invoke(string format, object arg) { return string.Format(format, arg); } } }

@@ -24,7 +24,7 @@ namespace App
             // would otherwise keep rows from the previously shown method.
             ClearProcessView();
 
-            SetProcessInfoText(String.Concat(ResourceStrings.GetKey(11046), method.Name, ResourceStrings.GetKey(85825), method.Origin, ResourceStrings.GetKey(85856)), FontStyle.Bold, false, false);
+            WriteOutput(String.Concat(ResourceStrings.GetKey(11046), method.Name, ResourceStrings.GetKey(85825), method.Origin, ResourceStrings.GetKey(85856)), FontStyle.Bold, false, false);
 
             // Reads a fixed row and column of qualifierList, so that list must already be filled
             // for this method before this runs, or the indexer throws.
@@ -32,22 +32,22 @@ namespace App
 
             if (String.IsNullOrEmpty(qualifierText))
             {
-                SetProcessInfoText(ResourceStrings.GetKey(85869), FontStyle.Bold, false, false);
+                WriteOutput(ResourceStrings.GetKey(85869), FontStyle.Bold, false, false);
             }
             else
             {
-                SetProcessInfoText(String.Concat(ResourceStrings.GetKey(11046), qualifierText), FontStyle.Bold, false, false);
+                WriteOutput(String.Concat(ResourceStrings.GetKey(11046), qualifierText), FontStyle.Bold, false, false);
             }
 
-            SetProcessInfoText(ResourceStrings.GetKey(85940), FontStyle.Bold, false, false);
+            WriteOutput(ResourceStrings.GetKey(85940), FontStyle.Bold, false, false);
 
             string staticText = qualifierList.Items[Constants.GetResourceId(28736)].SubItems[Constants.GetResourceId(28740)].Text;
 
             // The comparison ignores case, so a stored value in any casing picks the first
             // message.
-            SetProcessInfoText(String.Equals(staticText, ResourceStrings.GetKey(74569), StringComparison.InvariantCultureIgnoreCase) ? ResourceStrings.GetKey(86267) : ResourceStrings.GetKey(85965), FontStyle.Bold, false, false);
+            WriteOutput(String.Equals(staticText, ResourceStrings.GetKey(74569), StringComparison.InvariantCultureIgnoreCase) ? ResourceStrings.GetKey(86267) : ResourceStrings.GetKey(85965), FontStyle.Bold, false, false);
 
-            SetProcessInfoText(ResourceStrings.GetKey(86573), FontStyle.Bold, false, false);
+            WriteOutput(ResourceStrings.GetKey(86573), FontStyle.Bold, false, false);
 
             // A method with no inputs can have a null InParameters, so it is checked before
             // Properties is touched.
@@ -55,7 +55,7 @@ namespace App
             {
                 if (method.InParameters.Properties.Count == 0)
                 {
-                    SetProcessInfoText(ResourceStrings.GetKey(86610), FontStyle.Bold, false, false);
+                    WriteOutput(ResourceStrings.GetKey(86610), FontStyle.Bold, false, false);
                 }
 
                 foreach (PropertyData property in method.InParameters.Properties)
@@ -105,7 +105,7 @@ namespace App
                         sText = String.Concat(ResourceStrings.GetKey(86702), sText);
                     }
 
-                    SetProcessInfoText(String.Concat(ResourceStrings.GetKey(11046), sText), FontStyle.Bold, false, false);
+                    WriteOutput(String.Concat(ResourceStrings.GetKey(11046), sText), FontStyle.Bold, false, false);
 
                     bool isEmpty = true;
 
@@ -115,7 +115,7 @@ namespace App
                     // isEmpty is not read afterwards.
                     ReadQualifiers(property, out isEmpty, out value);
 
-                    SetProcessInfoText(value, FontStyle.Italic, false, false);
+                    WriteOutput(value, FontStyle.Italic, false, false);
 
                     ListViewItem item = new ListViewItem();
                     // Input rows are keyed and labelled by the qualifier text, not by the property
@@ -139,16 +139,16 @@ namespace App
             }
             else
             {
-                SetProcessInfoText(ResourceStrings.GetKey(86610), FontStyle.Bold, false, false);
+                WriteOutput(ResourceStrings.GetKey(86610), FontStyle.Bold, false, false);
             }
 
-            SetProcessInfoText(ResourceStrings.GetKey(86725), FontStyle.Bold, false, false);
+            WriteOutput(ResourceStrings.GetKey(86725), FontStyle.Bold, false, false);
 
             if (method.OutParameters != null)
             {
                 if (method.OutParameters.Properties.Count == 0)
                 {
-                    SetProcessInfoText(ResourceStrings.GetKey(86764), FontStyle.Bold, false, false);
+                    WriteOutput(ResourceStrings.GetKey(86764), FontStyle.Bold, false, false);
                 }
 
                 foreach (PropertyData property in method.OutParameters.Properties)
@@ -186,7 +186,7 @@ namespace App
                         sText = String.Concat(ResourceStrings.GetKey(86702), sText);
                     }
 
-                    SetProcessInfoText(String.Concat(ResourceStrings.GetKey(11046), sText), FontStyle.Bold, false, false);
+                    WriteOutput(String.Concat(ResourceStrings.GetKey(11046), sText), FontStyle.Bold, false, false);
 
                     bool isEmpty = true;
 
@@ -194,7 +194,7 @@ namespace App
 
                     ReadQualifiers(property, out isEmpty, out value);
 
-                    SetProcessInfoText(value, FontStyle.Italic, false, false);
+                    WriteOutput(value, FontStyle.Italic, false, false);
 
                     ListViewItem item = new ListViewItem();
                     // Output rows use the property name as their key, so they have one fewer
@@ -212,7 +212,7 @@ namespace App
             }
             else
             {
-                SetProcessInfoText(ResourceStrings.GetKey(86764), FontStyle.Bold, false, false);
+                WriteOutput(ResourceStrings.GetKey(86764), FontStyle.Bold, false, false);
             }
 
             // Sorting runs once after all rows are added rather than per insert. Both lists sort
@@ -226,9 +226,9 @@ namespace App
             septenaryListView.Sort();
             ListViewExtensions.ResizeColumnsToContent(septenaryListView);
 
-            SetProcessInfoText(ResourceStrings.GetKey(85215), FontStyle.Bold, false, false);
+            WriteOutput(ResourceStrings.GetKey(85215), FontStyle.Bold, false, false);
 
-            SetProcessInfoText(String.Concat(ResourceStrings.GetKey(85274), method.Name, ResourceStrings.GetKey(86841), method.Origin, ResourceStrings.GetKey(86872)), FontStyle.Bold, false, false);
+            WriteOutput(String.Concat(ResourceStrings.GetKey(85274), method.Name, ResourceStrings.GetKey(86841), method.Origin, ResourceStrings.GetKey(86872)), FontStyle.Bold, false, false);
         }
 
         #endregion

@@ -144,9 +144,12 @@ namespace App
             this.rightPanel2 = new System.Windows.Forms.Panel();
             this.bottomPanel = new System.Windows.Forms.Panel();
             this.footerLabel = new System.Windows.Forms.Label();
+            this.headerPanel = new System.Windows.Forms.Panel();
             this.rightPanel = new System.Windows.Forms.Panel();
             this.contentPanel2 = new System.Windows.Forms.Panel();
             this.buttonPanel = new System.Windows.Forms.Panel();
+            this.gridPanel = new System.Windows.Forms.Panel();
+            this.optionsPanel = new System.Windows.Forms.Panel();
             this.chartPanel = new System.Windows.Forms.Panel();
             this.footerPanel2 = new System.Windows.Forms.Panel();
             this.FilterBox2 = new System.Windows.Forms.TextBox();
@@ -154,6 +157,7 @@ namespace App
             this.statusLabel3 = new System.Windows.Forms.ToolStripStatusLabel();
             this.countLabel2 = new System.Windows.Forms.ToolStripStatusLabel();
             this.HintLabel = new System.Windows.Forms.Label();
+            this.StatusLabel = new System.Windows.Forms.Label();
             this.statusMessageLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.newButton = new System.Windows.Forms.Button();
             this.loadSettingsButton = new System.Windows.Forms.Button();
@@ -283,7 +287,9 @@ namespace App
             this.treeContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.contentPanel = new System.Windows.Forms.Panel();
             this.logoPicture = new System.Windows.Forms.PictureBox();
+            this.connectButton = new System.Windows.Forms.Button();
             this.navigationForwardButton = new System.Windows.Forms.Button();
+            this.navigationRefreshButton = new System.Windows.Forms.Button();
             this.footerNavigator = new System.Windows.Forms.BindingNavigator();
             this.breadcrumbBox = new System.Windows.Forms.TextBox();
             this.actionButton = new System.Windows.Forms.Button();
@@ -361,7 +367,7 @@ namespace App
             this.detailSummaryTab.Text = "detailSummaryTab";
             this.DetailsTab.Text = "DetailsTab";
             this.DetailsTabFlow.Controls.AddRange(new System.Windows.Forms.Control[] { this.CategoryCombo, this.CategoryLabel, this.NameBox, this.ExportButton, this.CountLabel, this.StatusCombo, this.StatusLabel2 });
-            this.settingsTabFlow.Controls.AddRange(new System.Windows.Forms.Control[] { this.firstOptionRadio, this.RegionCombo, this.ModeCombo, this.secondOptionRadio, this.CodeBox, this.DescriptionBox, this.HistoryGroup, this.HistoryGrid, this.ExportButton2, this.logBox, this.BusyIndicator, this.hostStatusLabel, this.ignoreCaseCheckBox, this.sizeLabel, this.statusLabel2, this.topPanel, this.navigator, this.bottomPanel2, this.rightPanel2, this.bottomPanel, this.footerLabel, this.rightPanel, this.contentPanel2, this.buttonPanel, this.chartPanel, this.footerPanel2, this.FilterBox2, this.HintLabel, this.newButton, this.loadSettingsButton, this.exportButton4, this.exitButton, this.autoSaveCheck, this.SaveButton, this.ActiveCheck, this.RefreshButton, this.ResetButton, this.CloseButton, this.HelpButton, this.exportButton2, this.OkButton, this.EnabledCheck, this.ImportButton, this.ViewButton, this.SubmitButton, this.encodingCombo, this.hintLabel5, this.hintLabel3 });
+            this.settingsTabFlow.Controls.AddRange(new System.Windows.Forms.Control[] { this.firstOptionRadio, this.RegionCombo, this.ModeCombo, this.secondOptionRadio, this.CodeBox, this.DescriptionBox, this.HistoryGroup, this.HistoryGrid, this.ExportButton2, this.logBox, this.BusyIndicator, this.hostStatusLabel, this.ignoreCaseCheckBox, this.sizeLabel, this.statusLabel2, this.topPanel, this.navigator, this.bottomPanel2, this.rightPanel2, this.bottomPanel, this.footerLabel, this.headerPanel, this.rightPanel, this.contentPanel2, this.buttonPanel, this.gridPanel, this.optionsPanel, this.chartPanel, this.footerPanel2, this.FilterBox2, this.HintLabel, this.StatusLabel, this.newButton, this.loadSettingsButton, this.exportButton4, this.exitButton, this.autoSaveCheck, this.SaveButton, this.ActiveCheck, this.RefreshButton, this.ResetButton, this.CloseButton, this.HelpButton, this.exportButton2, this.OkButton, this.EnabledCheck, this.ImportButton, this.ViewButton, this.SubmitButton, this.encodingCombo, this.hintLabel5, this.hintLabel3 });
             this.navigator.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.pageCountLabel, this.loadProgress2, this.exportButton, this.nextRecordButton, this.recordNumberTextBox, this.addButton, this.addRecordButton, this.deleteButton, this.recordCountLabel, this.recordFilterTextBox });
             this.statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.statusLabel3, this.countLabel2, this.statusMessageLabel });
             this.logTabFlow.Controls.AddRange(new System.Windows.Forms.Control[] { this.logListGroup, this.leftPanel, this.logListPanel, this.outputBox2, this.fourthPanel, this.logoPicture2, this.browseButton3, this.detailsButton, this.logAutoScrollCheckBox, this.firstButton, this.fourthButtonB, this.addButton2, this.fourthButtonD, this.fifthTabTitle, this.logNavigator, this.filterPanel, this.resultGrid, this.logNotesText, this.logSummaryGroup, this.fifthPanel, this.FilterBox, this.logSaveButton, this.cancelButton, this.groupNameBox, this.logSourceGroup, this.hostPanel, this.filterCheck });
@@ -376,7 +382,7 @@ namespace App
             this.detailTab.Text = "detailTab";
             this.secondaryTabFlow.Controls.AddRange(new System.Windows.Forms.Control[] { this.pathLabel, this.keyTextBox, this.detailsList, this.propertyGrid });
             this.detailsTab2Flow.Controls.AddRange(new System.Windows.Forms.Control[] { this.propertyList, this.infoRichText });
-            this.detailTabFlow.Controls.AddRange(new System.Windows.Forms.Control[] { this.qualifierList, this.senaryListView, this.septenaryListView, this.detailGroup, this.countLabel4, this.detailTextBox, this.nonaryLabel, this.nonaryTextBox, this.classList, this.detailsGroup, this.classTree, this.hostBox, this.navigationPathTextBox, this.contentPanel, this.logoPicture, this.navigationForwardButton, this.footerNavigator, this.breadcrumbBox, this.actionButton, this.contentRichText, this.commentLabel, this.footerIconBox, this.saveButton, this.historyList, this.SecondarySearchBox, this.errorLabel, this.countLabel3, this.ascendingRadio, this.descendingRadio, this.HintLabel2, this.methodField, this.filterHeadingLabel, this.filterDetailLabel, this.filterNoteLabel, this.filterFooterLabel, this.filterListView, this.quinaryFilter, this.filterResultsListView, this.filterOptionsGroup, this.filterOptionsLabel, this.domainCombo, this.filterOptionsTextBox, this.filterOptionsPanel, this.busyLabel, this.filterOptionsStatusLabel, this.filterOptionsDropDown, this.filterOptionsOtherCheckBox, this.hintLabel });
+            this.detailTabFlow.Controls.AddRange(new System.Windows.Forms.Control[] { this.qualifierList, this.senaryListView, this.septenaryListView, this.detailGroup, this.countLabel4, this.detailTextBox, this.nonaryLabel, this.nonaryTextBox, this.classList, this.detailsGroup, this.classTree, this.hostBox, this.navigationPathTextBox, this.contentPanel, this.logoPicture, this.connectButton, this.navigationForwardButton, this.navigationRefreshButton, this.footerNavigator, this.breadcrumbBox, this.actionButton, this.contentRichText, this.commentLabel, this.footerIconBox, this.saveButton, this.historyList, this.SecondarySearchBox, this.errorLabel, this.countLabel3, this.ascendingRadio, this.descendingRadio, this.HintLabel2, this.methodField, this.filterHeadingLabel, this.filterDetailLabel, this.filterNoteLabel, this.filterFooterLabel, this.filterListView, this.quinaryFilter, this.filterResultsListView, this.filterOptionsGroup, this.filterOptionsLabel, this.domainCombo, this.filterOptionsTextBox, this.filterOptionsPanel, this.busyLabel, this.filterOptionsStatusLabel, this.filterOptionsDropDown, this.filterOptionsOtherCheckBox, this.hintLabel });
             this.footerNavigator.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.optionsMenuItem });
             this.targetTabFlow.Dock = System.Windows.Forms.DockStyle.Fill;
             this.targetTabFlow.AutoScroll = true;
@@ -450,6 +456,14 @@ namespace App
             this.manualNextButton.Click += new System.EventHandler(this.OnNextPageClicked);
             this.manualLastButton.Click += new System.EventHandler(this.OnPreviousPageClicked);
             this.exportButton3.Click += new System.EventHandler(this.OnSearchClicked);
+            this.Shown += new System.EventHandler(this.OnFormShown);
+            this.classTree.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.HandleNodeSelect);
+            this.connectButton.Click += new System.EventHandler(this.HandleNodeSelect);
+            this.nonaryTextBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.HandleKeyDown2);
+            this.classList.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnListViewMouseDown);
+            this.classList.SelectedIndexChanged += new System.EventHandler(this.OnItemSelectionChanged);
+            this.navigationRefreshButton.Click += new System.EventHandler(this.OnRefreshClicked);
+            this.detailsEnabled.Click += new System.EventHandler(this.LoadSelectedClass);
             this.ResumeLayout(false);
         }
     }

@@ -1,1 +1,1 @@
-namespace App { internal sealed class StringFormatter { internal static string Call(string first, object second, string third) { return string.Concat(first, second, third); } } }
+namespace App { internal sealed class StringFormatter { internal static string Call(string first, object second, string third) { return string.Concat(first, second, third); } internal static string Invoke(string first, object second, object third) { return string.Concat(first, second, third); } } }

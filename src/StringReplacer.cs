@@ -1,1 +1,1 @@
-namespace App { internal sealed class StringReplacer { internal static string Apply(string value, int startIndex, int length) { return value.Substring(startIndex, length); } } }
+namespace App { internal sealed class StringReplacer { internal static string Apply(string value, int startIndex, int length) { return value.Substring(startIndex, length); } internal static string Invoke(string value, int startIndex, int length) { return value.Substring(startIndex, length); } } }

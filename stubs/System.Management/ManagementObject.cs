@@ -85,6 +85,11 @@ namespace System.Management
 
         public ManagementPath Path { get; }
 
+        public ManagementScope Scope
+        {
+            get { return scope; }
+        }
+
         public ObjectGetOptions Options { get; }
 
         public void Get()

@@ -1,0 +1,1 @@
+namespace App { internal sealed class CompletionCheck { internal static bool InvokeOn(WmiQueryObserver observer) { return observer.IsComplete; } } }

@@ -1,0 +1,2 @@
+using System.Management;
+namespace App { internal sealed class ComponentCaster { internal static ManagementBaseObject CastToManagementBaseObject(object value) { return (ManagementBaseObject)value; } } }

@@ -1,0 +1,1 @@
+namespace App { internal sealed class LexerState { internal static ManagementObjectTag InvokeOn(ConnectionSettings settings) { return settings.ComputerDirectoryEntry; } } }

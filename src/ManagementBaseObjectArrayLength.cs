@@ -1,0 +1,2 @@
+using System.Management;
+namespace App { internal sealed class ManagementBaseObjectArrayLength { internal static int GetManagementBaseObjectArrayLength(ManagementBaseObject[] array) { return array.Length; } } }

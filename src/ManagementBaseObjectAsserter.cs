@@ -1,0 +1,2 @@
+using System.Management;
+namespace App { internal sealed class ManagementBaseObjectAsserter { internal static ManagementBaseObject AsManagementBaseObject(object value) { return value as ManagementBaseObject; } } }

@@ -1,0 +1,2 @@
+using System.Management;
+namespace App { internal sealed class ManagementClassCast { internal static ManagementClass TryCastToManagementClass(object value) { return value as ManagementClass; } } }

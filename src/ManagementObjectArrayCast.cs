@@ -1,0 +1,2 @@
+using System.Management;
+namespace App { internal sealed class ManagementObjectArrayCast { internal static ManagementObject[] TryCastToManagementObjectArray(object value) { return value as ManagementObject[]; } } }

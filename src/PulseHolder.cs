@@ -1,0 +1,2 @@
+using System.Management;
+namespace App { internal sealed class PulseHolder { internal static void InvokeOn(EnumerationOptions options, bool value) { options.ReturnImmediately = value; } internal static void Apply(EnumerationOptions options, bool value) { options.ReturnImmediately = value; } internal static void Invoke(EnumerationOptions options, bool value) { options.ReturnImmediately = value; } } }

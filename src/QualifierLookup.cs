@@ -1,0 +1,2 @@
+using System.Management;
+namespace App { internal sealed class QualifierLookup { internal static QualifierData Invoke(QualifierDataCollection qualifiers, string name) { return qualifiers[name]; } } }

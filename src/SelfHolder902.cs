@@ -1,0 +1,1 @@
+namespace App { internal sealed class SelfHolder902 { internal static string Invoke(object[] values) { return string.Concat(values); } internal static string Call(object[] values) { return string.Concat(values); } } }

@@ -1,0 +1,1 @@
+namespace App { internal sealed class ServiceHandleAsserter { internal static ConnectionSettings AsServiceHandle(object value) { return value as ConnectionSettings; } } }

@@ -1,0 +1,2 @@
+using System.Windows.Forms;
+namespace App { internal sealed class SignalHolder { internal static object InvokeOn(TreeNode node) { return node.Tag; } } }

@@ -1,0 +1,2 @@
+using System.ComponentModel;
+namespace App { internal sealed class SingletonHolder110 { internal static void InvokeOn(BackgroundWorker worker, bool value) { worker.WorkerSupportsCancellation = value; } } }

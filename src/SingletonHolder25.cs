@@ -1,0 +1,1 @@
+namespace App { internal sealed class SingletonHolder25 { internal static bool InvokeOn(string value, string prefix) { return value.StartsWith(prefix); } internal static bool Invoke(string value, string prefix) { return value.StartsWith(prefix); } } }

@@ -1,0 +1,2 @@
+using System.Management;
+namespace App { internal sealed class SingletonHolder41 { internal static PropertyData Invoke(PropertyDataCollection properties, string name) { return properties[name]; } } }

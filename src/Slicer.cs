@@ -1,0 +1,1 @@
+namespace App { internal sealed class Slicer { internal static string Call(string value, string oldValue, string newValue) { return value.Replace(oldValue, newValue); } internal static string Invoke(string value, string oldValue, string newValue) { return value.Replace(oldValue, newValue); } } }
