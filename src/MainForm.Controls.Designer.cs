@@ -457,7 +457,7 @@ namespace App
             this.manualLastButton.Click += new System.EventHandler(this.OnPreviousPageClicked);
             this.exportButton3.Click += new System.EventHandler(this.OnSearchClicked);
             this.Shown += new System.EventHandler(this.OnFormShown);
-            this.classTree.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.HandleNodeSelect);
+            this.classTree.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.HandleNodeSelect);
             this.connectButton.Click += new System.EventHandler(this.HandleNodeSelect);
             this.nonaryTextBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.HandleKeyDown2);
             this.classList.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnListViewMouseDown);

@@ -5,9 +5,9 @@ namespace App
     /// <summary>
     /// The manager kept in the Tag of a WMI tree's topmost node: its connection and options.
     /// </summary>
-    public sealed class ManagementScopeInfo
+    public class ManagementScopeInfo
     {
-        public ConnectionOptions Options;
+        public ConnectionOptions Options = new ConnectionOptions();
         public ConnectionInfo Connection;
     }
 }

@@ -93,5 +93,19 @@ namespace App.Tests
             }
             return count;
         }
+    
+        // Selects the tab pages that hold the control, so that it is shown.
+        internal static void Reveal(Control control)
+        {
+            for (Control parent = control; parent != null; parent = parent.Parent)
+            {
+                TabPage page = parent as TabPage;
+                if (page != null)
+                {
+                    ((TabControl)page.Parent).SelectedTab = page;
+                }
+            }
+            Application.DoEvents();
+        }
     }
 }
