@@ -11,6 +11,7 @@ namespace App
         public string Path;
         public ConnectionOptions Options;
         public ManagementClass ManagementClass;
+        public ManagementScope Target;
         public bool NeedsLoad = true;
     }
 }

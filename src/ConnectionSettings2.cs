@@ -3,9 +3,23 @@ using System.Windows.Forms;
 namespace App
 {
     /// <summary>
-    /// A labelled input field of the main window.
+    /// A labelled input field of the main window: its text box.
     /// </summary>
     public sealed class ConnectionSettings2 : UserControl
     {
+        public ConnectionSettings2()
+        {
+            InputBox = new TextBox { Dock = DockStyle.Fill };
+            Controls.Add(InputBox);
+            Height = InputBox.Height;
+        }
+
+        public TextBox InputBox { get; }
+
+        /// <summary>The text box, under the name the search results use.</summary>
+        public TextBox Value2
+        {
+            get { return InputBox; }
+        }
     }
 }

@@ -1,1 +1,1 @@
-namespace App { internal sealed class ExplorerSlot15 { internal static string Call(string format, object first, object second) { return string.Format(format, first, second); } } }
+namespace App { internal sealed class ExplorerSlot15 { internal static string Call(string format, object first, object second) { return string.Format(format, first, second); } internal static string Invoke(string format, object first, object second) { return string.Format(format, first, second); } } }

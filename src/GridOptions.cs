@@ -52,6 +52,20 @@ namespace App
             set { Appearance = value; }
         }
 
+        /// <summary>The same switch as <see cref="Active"/>, under the name the grid query uses.</summary>
+        public bool isBusy
+        {
+            get { return Active; }
+            set { Active = value; }
+        }
+
+        /// <summary>The same colour as <see cref="Appearance"/>, under the name the page search uses.</summary>
+        public Color Mode
+        {
+            get { return Appearance; }
+            set { Appearance = value; }
+        }
+
         public Color Appearance
         {
             get { return ForeColor; }
@@ -69,6 +83,12 @@ namespace App
 
         /// <summary>The same as <see cref="Configure"/>, under the name the WMI tree uses.</summary>
         public void SetMode(int interval)
+        {
+            Configure(interval);
+        }
+
+        /// <summary>The same as <see cref="Configure"/>, under the name the page search uses.</summary>
+        public void Start(int interval)
         {
             Configure(interval);
         }

@@ -1,7 +1,9 @@
 using System;
 using System.ComponentModel;
+using System.Data;
 using System.Linq;
 using System.Management;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 
 namespace App
@@ -49,9 +51,12 @@ namespace App
             return node.Parent == null;
         }
 
-        // A computer's node: named by its path, titled by its display name, holding its settings.
+        // A computer's node: named by its path, titled by its display name, holding its settings,
+        // which as the tree's manager keep the connected scope.
         private TreeNode CreateNode(ConnectionSettings settings)
         {
+            ManagementScope scope = settings.ComputerDirectoryEntry.ManagementObject.Scope;
+            settings.Connection = new ConnectionInfo { Path = scope.Path.Path, Options = settings.Options, Target = scope, NeedsLoad = false };
             return new TreeNode(settings.ComputerDirectoryEntry.DisplayName) { Name = settings.ComputerDirectoryEntry.Path, Tag = settings };
         }
 
@@ -128,10 +133,22 @@ namespace App
             propertyGrid.SelectedObject = new WmiObject(entry.Class);
         }
 
-        // The class's instances in the data grid.
+        // The class's instances into the data grid: the query runs in the background, and the
+        // grid is bound when it ends.
         private void PopulateDataGrid(CacheEntry2 entry)
         {
-            dataGrid.DataSource = entry.Instances.Select(item => item.Tag).ToList();
+            TreeNode node = classTree.SelectedNode;
+            var state = new QueryState2
+            {
+                Host = this,
+                Connection = WinFormsExtensions.GetRootScope(node),
+                ParentNode = node,
+                FilterText = "SELECT * FROM " + entry.Name,
+                Table = new DataTable(),
+                Grid = dataGrid
+            };
+            state.LoadTask = Task.Factory.StartNew(new Func<int>(state.LoadRows));
+            state.LoadTask.ContinueWith(done => state.BindResults(), TaskScheduler.FromCurrentSynchronizationContext());
         }
 
         // The explorer as it first shows: an empty class list and detail panes.

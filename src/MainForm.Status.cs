@@ -19,6 +19,12 @@ namespace App
             messageLabel.Text = ResourceStrings.GetKey(192616);
         }
 
+        // The same notice, for a page search that is still running.
+        private void ShowInfoLabel01()
+        {
+            ShowInfoLabel20();
+        }
+
         // Paging moved the selection of the main result grid: the loader follows that row.
         private void UpdateGridStatus(object sender, DataGridViewCellEventArgs e)
         {

@@ -43,14 +43,5 @@ namespace App
             workflow.PendingCount = Task.FromResult(scope);
             workflow.Execute();
         }
-
-        // Status updates of the connect window; nothing in this window starts one, so there is
-        // nothing to stop.
-        private static class StatusUpdater
-        {
-            public static void StopUpdates()
-            {
-            }
-        }
     }
 }

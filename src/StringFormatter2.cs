@@ -1,1 +1,1 @@
-namespace App { internal sealed class StringFormatter2 { internal static string Call(string format, object first, object second, object third) { return string.Format(format, first, second, third); } } }
+namespace App { internal sealed class StringFormatter2 { internal static string Call(string format, object first, object second, object third) { return string.Format(format, first, second, third); } internal static string Invoke(string format, object first, object second, object third) { return string.Format(format, first, second, third); } } }

@@ -1,0 +1,2 @@
+using WindowsInstaller;
+namespace App { internal sealed class ComponentHolder088 { internal static Record InstallRecord; } }

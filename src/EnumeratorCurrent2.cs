@@ -1,0 +1,2 @@
+using System.Collections.Generic;
+namespace App { internal sealed class EnumeratorCurrent2 { internal static string Invoke(ref List<string>.Enumerator enumerator) { return enumerator.Current; } internal static string InvokeStatic(ref List<string>.Enumerator enumerator) { return enumerator.Current; } internal static string Call(ref List<string>.Enumerator enumerator) { return enumerator.Current; } } }

@@ -1,0 +1,2 @@
+using System.Threading;
+namespace App { internal sealed class LoadPhases { internal static CancellationTokenSource TokenSource; internal static CancellationTokenSource Idle; internal static CancellationTokenSource Default; } }

@@ -1,0 +1,2 @@
+using System.Text.RegularExpressions;
+namespace App { internal sealed class MatchIndexGetter { internal static int Invoke(Match match) { return match.Index; } } }

@@ -1,0 +1,2 @@
+using WindowsInstaller;
+namespace App { internal sealed class RecordFieldCount { internal static int Call(Record record) { return record.FieldCount; } } }

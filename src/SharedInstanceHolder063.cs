@@ -1,0 +1,2 @@
+using System.Collections.Generic;
+namespace App { internal sealed class SharedInstanceHolder063 { internal static bool Invoke(ref List<string>.Enumerator enumerator) { return enumerator.MoveNext(); } internal static bool InvokeStatic(ref List<string>.Enumerator enumerator) { return enumerator.MoveNext(); } internal static bool Call(ref List<string>.Enumerator enumerator) { return enumerator.MoveNext(); } } }

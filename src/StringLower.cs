@@ -1,0 +1,1 @@
+namespace App { internal sealed class StringLower { internal static string Call(string value) { return value.ToLower(); } } }
