@@ -16,6 +16,13 @@ namespace App
 
         public TextBox InputBox { get; }
 
+        /// <summary>The text typed into the field.</summary>
+        public override string Text
+        {
+            get { return InputBox.Text; }
+            set { InputBox.Text = value; }
+        }
+
         /// <summary>The text box, under the name the search results use.</summary>
         public TextBox Value2
         {

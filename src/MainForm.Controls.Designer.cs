@@ -341,7 +341,8 @@ namespace App
             this.mainTabs.Height = 360;
             this.mainTabs.TabPages.Add(this.targetTab);
             this.targetTab.Text = "Target";
-            this.targetTabFlow.Controls.AddRange(new System.Windows.Forms.Control[] { this.backItem, this.detailsEnabled, this.detailLabel, this.Pager, this.Options, this.Options2, this.Options4, this.QuinaryOption, this.SecondOption, this.Output, this.Options3, this.Progress, this.DenaryOption, this.isBusy2, this.directoryTarget, this.loadButton, this.searchBox, this.optionsGroup3, this.pageSizeBox, this.domainComboBox, this.browseButton2 });
+            this.targetTabFlow.Controls.AddRange(new System.Windows.Forms.Control[] { this.backItem, this.detailsEnabled, this.detailLabel, this.Pager, this.Options, this.Options2, this.Options4, this.QuinaryOption, this.SecondOption, this.Output, this.Options3, this.Progress, this.DenaryOption, this.isBusy2, this.directoryTarget, this.searchBox, this.optionsGroup3, this.pageSizeBox, this.domainComboBox, this.browseButton2 });
+            this.aboutTabFlow.Controls.AddRange(new System.Windows.Forms.Control[] { this.loadButton, this.filterPanel3, this.pageSelector, this.browseButton4, this.filterPanel2, this.emptyHostLabel, this.primaryLabel, this.fileBox, this.endDateBox, this.advancedPanel, this.selectedItem, this.hintLabel2, this.exactMatchRadio, this.prefixMatchRadio, this.messageLabel, this.manualApplyButton, this.manualResetButton, this.queryBox, this.serverBox, this.detailsGroup3, this.FilterPanel, this.resultsGrid3, this.footerPanel, this.ResultBox, this.GridPanel, this.manualShowHintsCheckBox, this.fifthButtonA, this.fifthButtonB, this.fifthButtonC, this.fifthButtonD, this.navigator2, this.FooterPanel2, this.outputBox3, this.footerPanel4, this.includeHeadersBox, this.footerPanel3, this.dataGrid, this.detailTabs });
             this.Controls.Add(this.mainMenu);
             this.Controls.Add(this.mainTabs);
             this.Controls.Add(this.statusStrip);
@@ -372,7 +373,6 @@ namespace App
             this.statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.statusLabel3, this.countLabel2, this.statusMessageLabel });
             this.logTabFlow.Controls.AddRange(new System.Windows.Forms.Control[] { this.logListGroup, this.leftPanel, this.logListPanel, this.outputBox2, this.fourthPanel, this.logoPicture2, this.browseButton3, this.detailsButton, this.logAutoScrollCheckBox, this.firstButton, this.fourthButtonB, this.addButton2, this.fourthButtonD, this.fifthTabTitle, this.logNavigator, this.filterPanel, this.resultGrid, this.logNotesText, this.logSummaryGroup, this.fifthPanel, this.FilterBox, this.logSaveButton, this.cancelButton, this.groupNameBox, this.logSourceGroup, this.hostPanel, this.filterCheck });
             this.logNavigator.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.logFirstButton, this.copyButton, this.logLastButton, this.logDeleteButton, this.logTotalLabel, this.filterTextBox });
-            this.aboutTabFlow.Controls.AddRange(new System.Windows.Forms.Control[] { this.filterPanel3, this.pageSelector, this.browseButton4, this.filterPanel2, this.emptyHostLabel, this.primaryLabel, this.fileBox, this.endDateBox, this.advancedPanel, this.selectedItem, this.hintLabel2, this.exactMatchRadio, this.prefixMatchRadio, this.messageLabel, this.manualApplyButton, this.manualResetButton, this.queryBox, this.serverBox, this.detailsGroup3, this.FilterPanel, this.resultsGrid3, this.footerPanel, this.ResultBox, this.GridPanel, this.manualShowHintsCheckBox, this.fifthButtonA, this.fifthButtonB, this.fifthButtonC, this.fifthButtonD, this.navigator2, this.FooterPanel2, this.outputBox3, this.footerPanel4, this.includeHeadersBox, this.footerPanel3, this.dataGrid, this.detailTabs });
             this.navigator2.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.filterLabel, this.manualProgressBar, this.manualFirstButton, this.firstButton2, this.manualNextButton, this.manualPageTextBox, this.manualLastButton, this.lastButton2, this.exportButton3, this.manualTotalLabel, this.manualSearchTextBox });
             this.detailTabs.TabPages.Add(this.secondaryTab);
             this.detailTabs.TabPages.Add(this.detailsTab2);
@@ -464,6 +464,9 @@ namespace App
             this.classList.SelectedIndexChanged += new System.EventHandler(this.OnItemSelectionChanged);
             this.navigationRefreshButton.Click += new System.EventHandler(this.OnRefreshClicked);
             this.detailsEnabled.Click += new System.EventHandler(this.LoadSelectedClass);
+            this.pageSelector.Items.AddRange(new object[] { "console", "computer management", "msc", "event viewer", ResourceStrings.GetKey(103098), ResourceStrings.GetKey(33297), ResourceStrings.GetKey(33492), ResourceStrings.GetKey(95294), ResourceStrings.GetKey(95335), ResourceStrings.GetKey(95404), ResourceStrings.GetKey(95417), ResourceStrings.GetKey(95571), ResourceStrings.GetKey(95650), ResourceStrings.GetKey(95738), ResourceStrings.GetKey(95801), ResourceStrings.GetKey(95911), ResourceStrings.GetKey(96179), ResourceStrings.GetKey(96214), ResourceStrings.GetKey(96341), ResourceStrings.GetKey(96458), ResourceStrings.GetKey(97047), ResourceStrings.GetKey(97114), ResourceStrings.GetKey(97157), ResourceStrings.GetKey(98074) });
+            this.pageSelector.KeyDown += new System.Windows.Forms.KeyEventHandler(this.HandlePageKeyDown);
+            this.loadButton.Click += new System.EventHandler(this.OnLoadButtonClick);
             this.ResumeLayout(false);
         }
     }
