@@ -215,5 +215,43 @@ namespace App.Tests
                 form.Close();
             });
         }
+    
+        // "Replace a file" from the main menu: the chosen file's name goes into the question,
+        // and Cancel answers "do not replace".
+        [Fact]
+        public void ReplaceFileAsksBeforeReplacingTheChosenFile()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = new MainForm();
+                form.Show();
+                string file = System.IO.Path.GetTempFileName();
+                Ui.Get<OpenFileDialog>(form, "openFileDialog").FileName = file;
+                string question = null;
+                var timer = new Timer { Interval = 50 };
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
+                    {
+                        if (open.GetType().Name == "DialogForm")
+                        {
+                            ((IButtonControl)open.AcceptButton).PerformClick();
+                        }
+                        else if (open is ConfirmDialog)
+                        {
+                            timer.Stop();
+                            question = open.Text;
+                            ((IButtonControl)open.CancelButton).PerformClick();
+                        }
+                    }
+                };
+                timer.Start();
+                ToolStripMenuItem item = Ui.Get<ToolStripMenuItem>(form, "replaceFileMenuItem");
+                item.PerformClick();
+                Assert.Equal("Copy \"" + file + "\"", question);
+                form.Close();
+                System.IO.File.Delete(file);
+            });
+        }
     }
 }
