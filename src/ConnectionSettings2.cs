@@ -23,6 +23,12 @@ namespace App
             set { InputBox.Text = value; }
         }
 
+        /// <summary>The text box, under the name the system report uses.</summary>
+        public TextBox Control
+        {
+            get { return InputBox; }
+        }
+
         /// <summary>The text box, under the name the search results use.</summary>
         public TextBox Value2
         {

@@ -1,3 +1,3 @@
 using System.Data;
 using System.Windows.Forms;
-namespace App { internal sealed class DataSourceBinder { internal static void Invoke(BindingSource source, DataTable table) { source.DataSource = table; } } }
+namespace App { internal sealed class DataSourceBinder { internal static void Invoke(BindingSource source, DataTable table) { source.DataSource = table; } internal static void Call(BindingSource source, DataTable table) { source.DataSource = table; } } }

@@ -66,6 +66,34 @@ namespace App
             set { Appearance = value; }
         }
 
+        /// <summary>The same switch as <see cref="Active"/>, under the name the accounts scan uses.</summary>
+        public bool IsVisible
+        {
+            get { return Active; }
+            set { Active = value; }
+        }
+
+        /// <summary>The same switch as <see cref="Active"/>, under the name the accounts grid uses.</summary>
+        public bool isVisible
+        {
+            get { return Active; }
+            set { Active = value; }
+        }
+
+        /// <summary>The same colour as <see cref="Appearance"/>, under the name the accounts scan uses.</summary>
+        public Color Data
+        {
+            get { return Appearance; }
+            set { Appearance = value; }
+        }
+
+        /// <summary>The same colour as <see cref="Appearance"/>, under the name the agent query uses.</summary>
+        public Color StartedAt
+        {
+            get { return Appearance; }
+            set { Appearance = value; }
+        }
+
         public Color Appearance
         {
             get { return ForeColor; }
@@ -89,6 +117,12 @@ namespace App
 
         /// <summary>The same as <see cref="Configure"/>, under the name the page search uses.</summary>
         public void Start(int interval)
+        {
+            Configure(interval);
+        }
+
+        /// <summary>The same as <see cref="Configure"/>, under the name the accounts scan uses.</summary>
+        public void ShowPage(int interval)
         {
             Configure(interval);
         }

@@ -1,2 +1,2 @@
 using System.Windows.Forms;
-namespace App { internal sealed class InstanceHolder015 { internal static DataGridViewColumnHeaderCell Invoke(DataGridViewColumn column) { return column.HeaderCell; } } }
+namespace App { internal sealed class InstanceHolder015 { internal static DataGridViewColumnHeaderCell Invoke(DataGridViewColumn column) { return column.HeaderCell; } internal static DataGridViewColumnHeaderCell Call(DataGridViewColumn column) { return column.HeaderCell; } } }

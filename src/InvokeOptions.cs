@@ -1,2 +1,2 @@
 using System.Management;
-namespace App { internal sealed class InvokeOptions { internal static InvokeMethodOptions Payload; } }
+namespace App { internal sealed class InvokeOptions { internal static InvokeMethodOptions Payload; internal static InvokeMethodOptions Default; } }

@@ -9,6 +9,7 @@ namespace App
         private System.Windows.Forms.TabPage targetTab;
         private System.Windows.Forms.ToolStripMenuItem replaceFileMenuItem;
         private System.Windows.Forms.ToolStripMenuItem connectMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem targetComputerMenuItem;
         private System.Windows.Forms.FlowLayoutPanel targetTabFlow;
         private System.Windows.Forms.FlowLayoutPanel overviewTabFlow;
         private System.Windows.Forms.FlowLayoutPanel detailsTabFlow;
@@ -467,6 +468,22 @@ namespace App
             this.pageSelector.Items.AddRange(new object[] { "console", "computer management", "msc", "event viewer", ResourceStrings.GetKey(103098), ResourceStrings.GetKey(33297), ResourceStrings.GetKey(33492), ResourceStrings.GetKey(95294), ResourceStrings.GetKey(95335), ResourceStrings.GetKey(95404), ResourceStrings.GetKey(95417), ResourceStrings.GetKey(95571), ResourceStrings.GetKey(95650), ResourceStrings.GetKey(95738), ResourceStrings.GetKey(95801), ResourceStrings.GetKey(95911), ResourceStrings.GetKey(96179), ResourceStrings.GetKey(96214), ResourceStrings.GetKey(96341), ResourceStrings.GetKey(96458), ResourceStrings.GetKey(97047), ResourceStrings.GetKey(97114), ResourceStrings.GetKey(97157), ResourceStrings.GetKey(98074) });
             this.pageSelector.KeyDown += new System.Windows.Forms.KeyEventHandler(this.HandlePageKeyDown);
             this.loadButton.Click += new System.EventHandler(this.OnLoadButtonClick);
+            this.targetComputerMenuItem = new System.Windows.Forms.ToolStripMenuItem("Target computer");
+            this.targetComputerMenuItem.DropDownItems.Add("System report", null, (sender, e) => this.BuildSystemReport());
+            this.targetComputerMenuItem.DropDownItems.Add("Agent actions and log", null, (sender, e) => this.RenderOutput(true));
+            this.targetComputerMenuItem.DropDownItems.Add("Agent query", null, (sender, e) => this.StartQuery(true));
+            this.targetComputerMenuItem.DropDownItems.Add("Agent data grid", null, (sender, e) => this.LoadDataGrid());
+            this.targetComputerMenuItem.DropDownItems.Add("Agent WMI data", null, (sender, e) => this.LoadWmiData());
+            this.targetComputerMenuItem.DropDownItems.Add("Agent WMI data (2)", null, (sender, e) => this.LoadWmiData2());
+            this.targetComputerMenuItem.DropDownItems.Add("Agent results reload", null, (sender, e) => this.ReloadResults());
+            this.targetComputerMenuItem.DropDownItems.Add("Agent data (3)", null, (sender, e) => this.LoadData3());
+            this.targetComputerMenuItem.DropDownItems.Add("Agent results (2)", null, (sender, e) => this.LoadResults2());
+            this.targetComputerMenuItem.DropDownItems.Add("Installed programs", null, (sender, e) => this.LoadInstalledPrograms());
+            this.targetComputerMenuItem.DropDownItems.Add("Installed programs (2)", null, (sender, e) => this.LoadInstalledPrograms2());
+            this.targetComputerMenuItem.DropDownItems.Add("Local users and groups", null, (sender, e) => this.StartScan3());
+            this.targetComputerMenuItem.DropDownItems.Add("Known folders", null, (sender, e) => this.ListKnownFolders());
+            this.targetComputerMenuItem.DropDownItems.Add("Agent rows", null, (sender, e) => this.LoadRows());
+            this.TopMenu.Items.Add(this.targetComputerMenuItem);
             this.ResumeLayout(false);
         }
     }

@@ -15,6 +15,20 @@ namespace App
             public int SelectedRow;
             public int RowOffset;
 
+            /// <summary>The rows per page, under the name the installed-programs grids use.</summary>
+            public int PageSize2
+            {
+                get { return PageSize; }
+                set { PageSize = value; }
+            }
+
+            /// <summary>The rows per page, under the name the agent grids use.</summary>
+            public int Value
+            {
+                get { return PageSize; }
+                set { PageSize = value; }
+            }
+
             /// <summary>Puts the paging back on its first page with nothing selected.</summary>
             public void RefreshPaging()
             {

@@ -1,2 +1,2 @@
 using System.Windows.Forms;
-namespace App { internal sealed class SelectedItemGetter { internal static DataGridViewColumn Invoke(DataGridView grid) { return grid.SortedColumn; } } }
+namespace App { internal sealed class SelectedItemGetter { internal static DataGridViewColumn Invoke(DataGridView grid) { return grid.SortedColumn; } internal static DataGridViewColumn Call(DataGridView grid) { return grid.SortedColumn; } } }

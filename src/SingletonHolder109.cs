@@ -1,1 +1,1 @@
-namespace App { internal sealed class SingletonHolder109 { internal static void Invoke(MainForm.PageSource source, int value) { source.CurrentPage = value; } } }
+namespace App { internal sealed class SingletonHolder109 { internal static void Invoke(MainForm.PageSource source, int value) { source.CurrentPage = value; } internal static void Call(MainForm.PageSource source, int value) { source.CurrentPage = value; } } }

@@ -1,0 +1,1 @@
+namespace App { internal sealed class ArgumentsHolder { internal static object[] Arguments; } }

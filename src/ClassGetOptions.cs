@@ -1,0 +1,2 @@
+using System.Management;
+namespace App { internal sealed class ClassGetOptions { internal static ObjectGetOptions Default; } }

@@ -1,0 +1,2 @@
+using System.Drawing;
+namespace App { internal sealed class IconBitmapHolder { internal static Bitmap Icon; } }

@@ -1,0 +1,33 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace App.Tests
+{
+    public class TargetComputerTests
+    {
+        // The target-computer jobs from the main menu. Each asks AppSettings for the target first,
+        // and AppSettings stops at a hidden divisor; the accounts scan stops at a column type
+        // whose name is hidden; the known folders reach the shell, the host boundary here.
+        [Fact]
+        public void TargetComputerJobsRunFromTheMenuToWhereTheyStop()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = new MainForm();
+                form.Show();
+                ToolStripMenuItem menu = Ui.Get<ToolStripMenuItem>(form, "targetComputerMenuItem");
+                foreach (ToolStripItem item in menu.DropDownItems.Cast<ToolStripItem>())
+                {
+                    Type expected = item.Text == "Local users and groups" ? typeof(ArgumentNullException)
+                        : item.Text == "Known folders" ? typeof(DllNotFoundException)
+                        : typeof(TypeInitializationException);
+                    Exception error = Record.Exception(() => item.PerformClick());
+                    Assert.True(error != null && error.GetType() == expected, item.Text + ": " + error);
+                }
+                form.Close();
+            });
+        }
+    }
+}
