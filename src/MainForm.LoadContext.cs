@@ -9,7 +9,8 @@ namespace App
     public sealed partial class MainForm
     {
         // The installed-programs scan (Program.2 CollectInstalledPrograms): the registry place it
-        // reads, what it found, and the grid the table goes to.
+        // reads, what it found, and the grid the table goes to. MainForm.68, which is not built
+        // yet, declares these fields too; when it comes in, this file goes.
         private sealed partial class LoadContext
         {
             public MainForm Owner;
