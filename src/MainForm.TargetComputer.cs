@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -17,7 +18,7 @@ namespace App
         // The same as SelectCell, under the name the accounts grid uses.
         private void SelectGridCell(DataGridView grid, DataGridViewCellEventArgs cell)
         {
-            grid.CurrentCell = grid[cell.ColumnIndex, cell.RowIndex];
+            SelectCell(grid, new Point(cell.ColumnIndex, cell.RowIndex));
         }
 
         // A connected scope on the machine's namespace.
