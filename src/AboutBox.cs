@@ -1,1 +1,1 @@
-namespace App { internal sealed class AboutBox { internal static uint Invoke(FileWatcher fileWatcher) { return fileWatcher.BufferKilobytes; } } }
+namespace App { internal sealed class AboutBox { internal static uint Invoke(FileWatcher fileWatcher) { return fileWatcher.BufferKilobytes; } internal static uint Call(FileWatcher fileWatcher) { return fileWatcher.BufferKilobytes; } } }

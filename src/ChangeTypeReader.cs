@@ -1,2 +1,2 @@
 using System.IO;
-namespace App { internal sealed class ChangeTypeReader { internal static WatcherChangeTypes Invoke(FileSystemEventArgs args) { return args.ChangeType; } } }
+namespace App { internal sealed class ChangeTypeReader { internal static WatcherChangeTypes Invoke(FileSystemEventArgs args) { return args.ChangeType; } internal static WatcherChangeTypes Call(FileSystemEventArgs args) { return args.ChangeType; } } }

@@ -1,3 +1,3 @@
 using System;
 using System.IO;
-namespace App { internal sealed class DisposedSubscriber { internal static void Invoke(FileSystemWatcher watcher, EventHandler handler) { watcher.Disposed += handler; } } }
+namespace App { internal sealed class DisposedSubscriber { internal static void Invoke(FileSystemWatcher watcher, EventHandler handler) { watcher.Disposed += handler; } internal static void Call(FileSystemWatcher watcher, EventHandler handler) { watcher.Disposed += handler; } } }

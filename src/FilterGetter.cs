@@ -1,1 +1,1 @@
-namespace App { internal sealed class FilterGetter { internal static string Invoke(FileWatcher fileWatcher) { return fileWatcher.Path; } } }
+namespace App { internal sealed class FilterGetter { internal static string Invoke(FileWatcher fileWatcher) { return fileWatcher.Path; } internal static string Call(FileWatcher fileWatcher) { return fileWatcher.Path; } } }

@@ -1,1 +1,1 @@
-namespace App { internal sealed class HasDisposeFlag { internal static bool Invoke(FileWatcher watcher) { return watcher.WatchForDisposed; } } }
+namespace App { internal sealed class HasDisposeFlag { internal static bool Invoke(FileWatcher watcher) { return watcher.WatchForDisposed; } internal static bool Call(FileWatcher watcher) { return watcher.WatchForDisposed; } } }

@@ -1,1 +1,1 @@
-namespace App { internal sealed class Holder030 { internal static bool Invoke(FileWatcher watcher) { return watcher.IncludeSubdirectories; } } }
+namespace App { internal sealed class Holder030 { internal static bool Invoke(FileWatcher watcher) { return watcher.IncludeSubdirectories; } internal static bool Call(FileWatcher watcher) { return watcher.IncludeSubdirectories; } } }

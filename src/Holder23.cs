@@ -1,1 +1,1 @@
-namespace App { internal sealed class Holder23 { internal static string Invoke(FileWatcher watcher) { return watcher.Filter; } } }
+namespace App { internal sealed class Holder23 { internal static string Invoke(FileWatcher watcher) { return watcher.Filter; } internal static string Call(FileWatcher watcher) { return watcher.Filter; } } }

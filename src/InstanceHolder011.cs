@@ -1,2 +1,2 @@
 using System;
-namespace App { internal sealed class InstanceHolder011 { internal static Delegate Call(Delegate source, Delegate value) { return Delegate.Remove(source, value); } } }
+namespace App { internal sealed class InstanceHolder011 { internal static Delegate Call(Delegate source, Delegate value) { return Delegate.Remove(source, value); } internal static Delegate Invoke(Delegate source, Delegate value) { return Delegate.Remove(source, value); } } }

@@ -1,1 +1,1 @@
-namespace App { internal sealed class InstanceHolder056 { internal static void Invoke(System.ComponentModel.Component component) { component.Dispose(); } } }
+namespace App { internal sealed class InstanceHolder056 { internal static void Invoke(System.ComponentModel.Component component) { component.Dispose(); } internal static void Call(System.ComponentModel.Component component) { component.Dispose(); } } }

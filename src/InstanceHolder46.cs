@@ -1,1 +1,1 @@
-namespace App { internal sealed class InstanceHolder46 { internal static void Invoke(FileWatcher watcher, uint value) { watcher.BufferKilobytes = value; } } }
+namespace App { internal sealed class InstanceHolder46 { internal static void Invoke(FileWatcher watcher, uint value) { watcher.BufferKilobytes = value; } internal static void Call(FileWatcher watcher, uint value) { watcher.BufferKilobytes = value; } } }

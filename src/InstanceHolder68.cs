@@ -1,1 +1,1 @@
-namespace App { internal sealed class InstanceHolder68 { internal static bool Invoke(FileWatcher watcher) { return watcher.WatchForErrors; } } }
+namespace App { internal sealed class InstanceHolder68 { internal static bool Invoke(FileWatcher watcher) { return watcher.WatchForErrors; } internal static bool Call(FileWatcher watcher) { return watcher.WatchForErrors; } } }

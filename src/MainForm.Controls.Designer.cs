@@ -484,6 +484,8 @@ namespace App
             this.targetComputerMenuItem.DropDownItems.Add("Known folders", null, (sender, e) => this.ListKnownFolders());
             this.targetComputerMenuItem.DropDownItems.Add("Agent rows", null, (sender, e) => this.LoadRows());
             this.TopMenu.Items.Add(this.targetComputerMenuItem);
+            this.addExclusionButton.Click += (sender, e) => this.StartWatching();
+            this.isBusy2.DoubleClick += new System.EventHandler(this.OpenSelectedItem);
             this.ResumeLayout(false);
         }
     }

@@ -1,1 +1,1 @@
-namespace App { internal sealed class SharedHolder006 { internal static void Invoke(PathAvailabilityWatcher watcher, string value) { watcher.Filter = value; } } }
+namespace App { internal sealed class SharedHolder006 { internal static void Invoke(PathAvailabilityWatcher watcher, string value) { watcher.Filter = value; } internal static void Call(System.IO.FileSystemWatcher watcher, string value) { watcher.Filter = value; } } }

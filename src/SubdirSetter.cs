@@ -1,1 +1,1 @@
-namespace App { internal sealed class SubdirSetter { internal static void Invoke(PathAvailabilityWatcher watcher, bool value) { watcher.IncludeSubdirectories = value; } } }
+namespace App { internal sealed class SubdirSetter { internal static void Invoke(PathAvailabilityWatcher watcher, bool value) { watcher.IncludeSubdirectories = value; } internal static void Call(System.IO.FileSystemWatcher watcher, bool value) { watcher.IncludeSubdirectories = value; } } }
