@@ -29,7 +29,7 @@ namespace App.Tests
                 table.Rows.Add("row" + i);
             }
             var bindings = new BindingSource { DataSource = table };
-            typeof(MainForm).GetField("Bindings", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).SetValue(form, bindings);
+            form.Bindings = bindings;
             DataGridView grid = Ui.Get<DataGridView>(form, gridName);
             grid.DataSource = bindings;
             Ui.Get<TabControl>(form, "mainTabs").SelectedTab = (TabPage)grid.Parent.Parent;
@@ -134,7 +134,7 @@ namespace App.Tests
                 grid.Rows.Add("beta");
                 grid.Rows.Add("gamma");
                 var bindings = new BindingSource();
-                typeof(MainForm).GetField("Bindings", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).SetValue(form, bindings);
+                form.Bindings = bindings;
                 form.Loader = new MainForm.PageSource { PageSize = 10 };
                 Ui.Get<TabControl>(form, "mainTabs").SelectedTab = (TabPage)grid.Parent.Parent;
                 Application.DoEvents();
