@@ -397,6 +397,12 @@ namespace App
 			calendarPanel.Visible = visible;
 		}
 
+		/// <summary>The same as <see cref="SetHeaderVisible"/>, under the name the site-server grids use.</summary>
+		public void SetValue(bool visible)
+		{
+			SetHeaderVisible(visible);
+		}
+
 		public void SetHeaderEnabled(bool enabled)
 		{
 			calendarPanel.Enabled = enabled;

@@ -29,6 +29,12 @@ namespace App
             get { return InputBox; }
         }
 
+        /// <summary>The text box, under the name the site-server grids use.</summary>
+        public TextBox InnerBox
+        {
+            get { return InputBox; }
+        }
+
         /// <summary>The text box, under the name the search results use.</summary>
         public TextBox Value2
         {

@@ -1,1 +1,1 @@
-namespace App { internal sealed class EmptyValues { internal static string Get() { return string.Empty; } } }
+namespace App { internal sealed class EmptyValues { internal static string Get() { return string.Empty; } internal static string Create() { return string.Empty; } internal static string Invoke() { return string.Empty; } internal static string Call() { return string.Empty; } } }

@@ -9,7 +9,7 @@ namespace App
     /// </summary>
     public sealed class GridOptions : Control
     {
-        private readonly Timer timer = new Timer();
+        private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
         private int step;
 
         public GridOptions()
@@ -94,6 +94,32 @@ namespace App
             set { Appearance = value; }
         }
 
+        /// <summary>The same switch as <see cref="Active"/>, under the name the site-server query uses.</summary>
+        public bool IsIndeterminate
+        {
+            get { return Active; }
+            set { Active = value; }
+        }
+
+        /// <summary>The same colour as <see cref="Appearance"/>, under the names the site-server grids use.</summary>
+        public Color Timer
+        {
+            get { return Appearance; }
+            set { Appearance = value; }
+        }
+
+        public Color Style
+        {
+            get { return Appearance; }
+            set { Appearance = value; }
+        }
+
+        public Color State
+        {
+            get { return Appearance; }
+            set { Appearance = value; }
+        }
+
         public Color Appearance
         {
             get { return ForeColor; }
@@ -123,6 +149,17 @@ namespace App
 
         /// <summary>The same as <see cref="Configure"/>, under the name the accounts scan uses.</summary>
         public void ShowPage(int interval)
+        {
+            Configure(interval);
+        }
+
+        /// <summary>The same as <see cref="Configure"/>, under the names the site-server grids use.</summary>
+        public void SetStep(int interval)
+        {
+            Configure(interval);
+        }
+
+        public void SetValue(int interval)
         {
             Configure(interval);
         }

@@ -41,7 +41,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         SelfHolder08.Apply(footerPanel4, Constants.GetResourceId(34076) != 0);
         SelfHolder08.Apply(footerPanel3, Constants.GetResourceId(34080) != 0);
 
-        query.ItemCount = Constants.GetResourceId(34084);
+        query.TotalCount = Constants.GetResourceId(34084);
         query.RowCount = Constants.GetResourceId(34088);
         query.ComputerName = serverBox.Text;
         var username = queryBox.Text;

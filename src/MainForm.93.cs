@@ -51,7 +51,7 @@ namespace App {
             public DataGridView Grid;
             public CancellationToken CancelToken;
             public EnumerationOptions Options;
-            public Task<int> CountTask;
+            public Task<int> LoadTask;
             public MainForm Owner;
         }
     }

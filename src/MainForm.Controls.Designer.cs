@@ -486,6 +486,14 @@ namespace App
             this.TopMenu.Items.Add(this.targetComputerMenuItem);
             this.addExclusionButton.Click += (sender, e) => this.StartWatching();
             this.isBusy2.DoubleClick += new System.EventHandler(this.OpenSelectedItem);
+            this.pageSelector.SelectedIndexChanged += new System.EventHandler(this.HandleSelectionChanged2);
+            this.siteServerMenuItem = new System.Windows.Forms.ToolStripMenuItem("Site server");
+            this.siteServerMenuItem.DropDownItems.Add("Drives of the selected computer", null, (sender, e) => this.LoadData());
+            this.siteServerMenuItem.DropDownItems.Add("Drives of the found computer", null, (sender, e) => this.LoadInventory());
+            this.siteServerMenuItem.DropDownItems.Add("Object table", null, (sender, e) => this.StartQuery());
+            this.siteServerMenuItem.DropDownItems.Add("Drives of the configured computer", null, (sender, e) => this.LoadResults());
+            this.siteServerMenuItem.DropDownItems.Add("Object list", null, (sender, e) => this.LoadPages2());
+            this.TopMenu.Items.Add(this.siteServerMenuItem);
             this.ResumeLayout(false);
         }
     }

@@ -132,7 +132,7 @@ namespace App
         public CalendarPicker Navigator;
         public CalendarControl Busy;
         private LogMonitor activeWorker;
-        public Counter ProgressInfo;
+        public Counter ProgressInfo = new Counter();
         public bool IsPaused;
         public string ExportFileName;
         private ControlHost directoryTarget;

@@ -19,6 +19,9 @@ namespace App.Properties
         internal static Bitmap ProgramIcon { get { return Blank(); } }
         internal static Bitmap ProgramIcon2 { get { return Blank(); } }
         internal static Bitmap ProgramIcon3 { get { return Blank(); } }
+        internal static Bitmap Hard_Drive1 { get { return Blank(); } }
+        internal static Bitmap Network_Drive1 { get { return Blank(); } }
+        internal static Bitmap Optical_Drive1 { get { return Blank(); } }
 
         // The choices that the result grid's filter box offers.
         internal static string SelectAll { get { return "Select all"; } }
