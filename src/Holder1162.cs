@@ -1,1 +1,1 @@
-namespace App { internal sealed class Holder1162 { internal static int Apply(string value, string search) { return value.IndexOf(search); } } }
+namespace App { internal sealed class Holder1162 { internal static int Apply(string value, string search) { return value.IndexOf(search); } internal static int IndexOf(string value, string search) { return value.IndexOf(search); } } }

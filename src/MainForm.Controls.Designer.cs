@@ -100,6 +100,7 @@ namespace App
             this.PreviewGroup = new System.Windows.Forms.GroupBox();
             this.outputBox = new System.Windows.Forms.RichTextBox();
             this.DataGrid = new System.Windows.Forms.DataGridView();
+            this.SearchButton = new System.Windows.Forms.Button();
             this.MainTabs = new System.Windows.Forms.TabControl();
             this.detailSummaryTab = new System.Windows.Forms.TabPage();
             this.DetailsTab = new System.Windows.Forms.TabPage();
@@ -123,6 +124,7 @@ namespace App
             this.ExportButton2 = new System.Windows.Forms.Button();
             this.logBox = new System.Windows.Forms.RichTextBox();
             this.BusyIndicator = new System.Windows.Forms.PictureBox();
+            this.iconPictureBox = new System.Windows.Forms.PictureBox();
             this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
             this.hostStatusLabel = new System.Windows.Forms.Label();
             this.ignoreCaseCheckBox = new System.Windows.Forms.CheckBox();
@@ -363,13 +365,13 @@ namespace App
             this.aboutTab.Text = "aboutTab";
             this.detailsTabFlow.Controls.AddRange(new System.Windows.Forms.Control[] { this.targetGroup, this.fileTypeCombo, this.optionsGroup2, this.queryTextBox, this.levelComboBox, this.groupCombo, this.filterCombo, this.limitTextBox, this.categoryCombo, this.hintLabel6, this.authorBox, this.descriptionBox, this.keywordsBox, this.resultsGrid2, this.detailsGroup2, this.rowCountLabel, this.detailLabel3, this.runQueryButton, this.cancelQueryButton, this.statusTextLabel, this.authorLabel, this.lastRunLabel });
             this.pagesTabFlow.Controls.AddRange(new System.Windows.Forms.Control[] { this.OutputBox, this.resultsGrid, this.notesBox, this.driveComboBox, this.SearchBox2, this.browseButton, this.excludeTextBox, this.exactMatchCheck, this.addExclusionButton, this.cancelButton2, this.exclusionTypeComboBox, this.commentBox, this.CopyButton2, this.CopyButton });
-            this.historyTabFlow.Controls.AddRange(new System.Windows.Forms.Control[] { this.LeftListBox, this.TargetGroup, this.RightListBox, this.PreviewGroup, this.outputBox, this.DataGrid, this.MainTabs });
+            this.historyTabFlow.Controls.AddRange(new System.Windows.Forms.Control[] { this.LeftListBox, this.TargetGroup, this.RightListBox, this.PreviewGroup, this.outputBox, this.DataGrid, this.SearchButton, this.MainTabs });
             this.MainTabs.TabPages.Add(this.detailSummaryTab);
             this.MainTabs.TabPages.Add(this.DetailsTab);
             this.detailSummaryTab.Text = "detailSummaryTab";
             this.DetailsTab.Text = "DetailsTab";
             this.DetailsTabFlow.Controls.AddRange(new System.Windows.Forms.Control[] { this.CategoryCombo, this.CategoryLabel, this.NameBox, this.ExportButton, this.CountLabel, this.StatusCombo, this.StatusLabel2 });
-            this.settingsTabFlow.Controls.AddRange(new System.Windows.Forms.Control[] { this.firstOptionRadio, this.RegionCombo, this.ModeCombo, this.secondOptionRadio, this.CodeBox, this.DescriptionBox, this.HistoryGroup, this.HistoryGrid, this.ExportButton2, this.logBox, this.BusyIndicator, this.hostStatusLabel, this.ignoreCaseCheckBox, this.sizeLabel, this.statusLabel2, this.topPanel, this.navigator, this.bottomPanel2, this.rightPanel2, this.bottomPanel, this.footerLabel, this.headerPanel, this.rightPanel, this.contentPanel2, this.buttonPanel, this.gridPanel, this.optionsPanel, this.chartPanel, this.footerPanel2, this.FilterBox2, this.HintLabel, this.StatusLabel, this.newButton, this.loadSettingsButton, this.exportButton4, this.exitButton, this.autoSaveCheck, this.SaveButton, this.ActiveCheck, this.RefreshButton, this.ResetButton, this.CloseButton, this.HelpButton, this.exportButton2, this.OkButton, this.EnabledCheck, this.ImportButton, this.ViewButton, this.SubmitButton, this.encodingCombo, this.hintLabel5, this.hintLabel3 });
+            this.settingsTabFlow.Controls.AddRange(new System.Windows.Forms.Control[] { this.firstOptionRadio, this.RegionCombo, this.ModeCombo, this.secondOptionRadio, this.CodeBox, this.DescriptionBox, this.HistoryGroup, this.HistoryGrid, this.ExportButton2, this.logBox, this.BusyIndicator, this.iconPictureBox, this.hostStatusLabel, this.ignoreCaseCheckBox, this.sizeLabel, this.statusLabel2, this.topPanel, this.navigator, this.bottomPanel2, this.rightPanel2, this.bottomPanel, this.footerLabel, this.headerPanel, this.rightPanel, this.contentPanel2, this.buttonPanel, this.gridPanel, this.optionsPanel, this.chartPanel, this.footerPanel2, this.FilterBox2, this.HintLabel, this.StatusLabel, this.newButton, this.loadSettingsButton, this.exportButton4, this.exitButton, this.autoSaveCheck, this.SaveButton, this.ActiveCheck, this.RefreshButton, this.ResetButton, this.CloseButton, this.HelpButton, this.exportButton2, this.OkButton, this.EnabledCheck, this.ImportButton, this.ViewButton, this.SubmitButton, this.encodingCombo, this.hintLabel5, this.hintLabel3 });
             this.navigator.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.pageCountLabel, this.loadProgress2, this.exportButton, this.nextRecordButton, this.recordNumberTextBox, this.addButton, this.addRecordButton, this.deleteButton, this.recordCountLabel, this.recordFilterTextBox });
             this.statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.statusLabel3, this.countLabel2, this.statusMessageLabel });
             this.logTabFlow.Controls.AddRange(new System.Windows.Forms.Control[] { this.logListGroup, this.leftPanel, this.logListPanel, this.outputBox2, this.fourthPanel, this.logoPicture2, this.browseButton3, this.detailsButton, this.logAutoScrollCheckBox, this.firstButton, this.fourthButtonB, this.addButton2, this.fourthButtonD, this.fifthTabTitle, this.logNavigator, this.filterPanel, this.resultGrid, this.logNotesText, this.logSummaryGroup, this.fifthPanel, this.FilterBox, this.logSaveButton, this.cancelButton, this.groupNameBox, this.logSourceGroup, this.hostPanel, this.filterCheck });
@@ -486,6 +488,13 @@ namespace App
             this.TopMenu.Items.Add(this.targetComputerMenuItem);
             this.addExclusionButton.Click += (sender, e) => this.StartWatching();
             this.isBusy2.DoubleClick += new System.EventHandler(this.OpenSelectedItem);
+            this.SearchButton.Click += new System.EventHandler(this.SearchButtonClick);
+            this.filesRegistryMenuItem = new System.Windows.Forms.ToolStripMenuItem("Files and registry");
+            this.filesRegistryMenuItem.DropDownItems.Add("Folder and file permissions", null, new System.EventHandler(this.LoadFolderPreview));
+            this.filesRegistryMenuItem.DropDownItems.Add("File associations and icons", null, (sender, e) => this.ShowFileAssociations(Microsoft.VisualBasic.Interaction.InputBox("Extension", "File associations and icons", "")));
+            this.filesRegistryMenuItem.DropDownItems.Add("Zip archive listing", null, (sender, e) => this.OpenFileFor(fileName => this.ListArchive(fileName)));
+            this.filesRegistryMenuItem.DropDownItems.Add("XML catalogue", null, (sender, e) => this.OpenFileFor(this.LoadCatalogue));
+            this.TopMenu.Items.Add(this.filesRegistryMenuItem);
             this.ResumeLayout(false);
         }
     }

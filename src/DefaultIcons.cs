@@ -1,0 +1,2 @@
+using System.Drawing;
+namespace App { internal sealed class DefaultIcons { internal static Icon Idle { get { return SystemIcons.Application; } } } }

@@ -1,0 +1,2 @@
+using System.Windows.Forms;
+namespace App { internal sealed class DockPaddingProxy { internal static ScrollableControl.DockPaddingEdges Invoke(ScrollableControl control) { return control.DockPadding; } } }

@@ -1,0 +1,2 @@
+using System.Windows.Forms;
+namespace App { internal sealed class ParentTopProxy { internal static int Call(Control control) { return control.Top; } } }

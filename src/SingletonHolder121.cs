@@ -1,0 +1,3 @@
+using System;
+using System.Runtime.InteropServices;
+namespace App { internal sealed class SingletonHolder121 { internal static string PointerToString(IntPtr pointer) { return Marshal.PtrToStringUni(pointer); } } }
