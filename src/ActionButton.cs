@@ -38,6 +38,27 @@ namespace App
             set { BorderRadius = value; }
         }
 
+        /// <summary>The same radius as <see cref="BorderRadius"/>, under the name the IP locator uses.</summary>
+        public int Radius
+        {
+            get { return BorderRadius; }
+            set { BorderRadius = value; }
+        }
+
+        private bool showFocusBorder = true;
+
+        /// <summary>Whether the focus rectangle is drawn when the button has the focus.</summary>
+        public bool ShowFocusBorder
+        {
+            get { return showFocusBorder; }
+            set { showFocusBorder = value; Invalidate(); }
+        }
+
+        protected override bool ShowFocusCues
+        {
+            get { return showFocusBorder && base.ShowFocusCues; }
+        }
+
         protected override void OnResize(System.EventArgs e)
         {
             base.OnResize(e);

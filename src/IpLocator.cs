@@ -43,8 +43,14 @@ namespace App
 
             private static string GetIpData(string IpAddress)
             {
-                return new WebClient() { Proxy = WebRequest.DefaultWebProxy }.DownloadString(string.Format("http://freegeoip.net/xml/{0}", IpAddress));
+                return new WebClient() { Proxy = WebRequest.DefaultWebProxy }.DownloadString(string.Format(ServiceAddress, IpAddress));
             }
+
+            /// <summary>
+            /// The address of the geolocation service; {0} stands for the IP address. The
+            /// appSettings key IpLocationService of the program's config file replaces the default.
+            /// </summary>
+            public static string ServiceAddress = System.Configuration.ConfigurationManager.AppSettings["IpLocationService"] ?? "http://freegeoip.net/xml/{0}";
         }
         internal sealed class LocationForm : Form
         {

@@ -176,7 +176,7 @@ namespace App
 						}
 					}
 
-					StringBuilderAppender.Call(x, StaticHolder123.Invoke(ExplorerSlot15.Invoke(ResourceStrings.GetKey(140503), FormatTimeZoneLabel(startTime), FormatTimeZoneLabel(endTime)), NewLineProvider.Invoke()));
+					StringBuilderAppender.Call(x, StaticHolder123.Invoke(ExplorerSlot15.Invoke(ResourceStrings.GetKey(140503), GetTimeZoneName(startTime), GetTimeZoneName(endTime)), NewLineProvider.Invoke()));
 
 					// On the last day of the month the date is not advanced, so the month loop's
 					// own step below moves it to the next month; advancing here as well would skip

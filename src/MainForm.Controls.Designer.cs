@@ -486,6 +486,15 @@ namespace App
             this.TopMenu.Items.Add(this.targetComputerMenuItem);
             this.addExclusionButton.Click += (sender, e) => this.StartWatching();
             this.isBusy2.DoubleClick += new System.EventHandler(this.OpenSelectedItem);
+            this.calendarToolsMenuItem = new System.Windows.Forms.ToolStripMenuItem("Calendar and tools");
+            this.calendarToolsMenuItem.DropDownItems.Add("Moon phase calendar", null, new System.EventHandler(this.ShowMoonReport));
+            this.calendarToolsMenuItem.DropDownItems.Add("Calendar day notes", null, (sender, e) => this.ShowCalendarNotes());
+            this.calendarToolsMenuItem.DropDownItems.Add("IP location", null, (sender, e) => this.ShowIpLocator());
+            this.commandMenuBox = new System.Windows.Forms.ToolStripTextBox();
+            this.calendarToolsMenuItem.DropDownItems.Add(this.commandMenuBox);
+            this.calendarToolsMenuItem.DropDownItems.Add("Run a command", null, (sender, e) => this.RunCommand());
+            this.calendarToolsMenuItem.DropDownItems.Add("End the command's process tree", null, (sender, e) => this.EndCommand());
+            this.TopMenu.Items.Add(this.calendarToolsMenuItem);
             this.ResumeLayout(false);
         }
     }

@@ -1,0 +1,3 @@
+using System;
+using System.Collections.Generic;
+namespace App { internal sealed class DateTimeListFactory { internal static List<DateTime> Invoke() { return new List<DateTime>(); } } }

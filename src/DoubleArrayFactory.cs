@@ -1,0 +1,1 @@
+namespace App { internal sealed class DoubleArrayFactory { internal static double[] CreateDoubleArray(int length) { return new double[length]; } } }

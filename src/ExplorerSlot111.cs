@@ -1,0 +1,2 @@
+using System.Drawing;
+namespace App { internal sealed class ExplorerSlot111 { internal static Color Invoke() { return Color.Gold; } } }

@@ -1,0 +1,2 @@
+using System.Drawing;
+namespace App { internal sealed class HighlightColorHolder { internal static Color Call() { return Color.DarkGreen; } } }

@@ -1,0 +1,2 @@
+using System.Drawing;
+namespace App { internal sealed class HighlightStyleProvider { internal static Color Invoke() { return Color.Green; } } }

@@ -1,0 +1,1 @@
+namespace App { internal sealed class IntFormatter { internal static string Invoke(ref int value) { return value.ToString(); } internal static string Call(ref int value) { return value.ToString(); } } }

@@ -1,0 +1,2 @@
+using System.Windows.Forms;
+namespace App { internal sealed class PanelRefresher { internal static void Invoke(Control control) { control.Refresh(); } } }

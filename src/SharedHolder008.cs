@@ -1,0 +1,1 @@
+namespace App { internal sealed class SharedHolder008 { internal static int Invoke(CalendarPanel panel) { return panel.DisplayMonth; } internal static int Call(CalendarPanel panel) { return panel.DisplayMonth; } } }

@@ -1,0 +1,2 @@
+using System.Drawing;
+namespace App { internal sealed class SharedInstanceHolder078 { internal static Color Invoke() { return Color.LightGreen; } } }

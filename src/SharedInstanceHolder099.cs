@@ -1,0 +1,2 @@
+using System.Drawing;
+namespace App { internal sealed class SharedInstanceHolder099 { internal static Color Call() { return Color.Red; } } }

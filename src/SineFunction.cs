@@ -1,0 +1,2 @@
+using System;
+namespace App { internal sealed class SineFunction { internal static double Invoke(double angle) { return Math.Sin(angle); } } }
