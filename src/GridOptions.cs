@@ -120,6 +120,13 @@ namespace App
             set { Appearance = value; }
         }
 
+        /// <summary>The same colour as <see cref="Appearance"/>, under the name the IP locator uses.</summary>
+        public Color SpinnerColor
+        {
+            get { return Appearance; }
+            set { Appearance = value; }
+        }
+
         public Color Appearance
         {
             get { return ForeColor; }
@@ -160,6 +167,13 @@ namespace App
         }
 
         public void SetValue(int interval)
+        {
+            Configure(interval);
+        }
+
+
+        /// <summary>The same as <see cref="Configure"/>, under the name the IP locator uses.</summary>
+        public void SetStylePreset(int interval)
         {
             Configure(interval);
         }

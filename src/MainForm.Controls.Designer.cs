@@ -503,6 +503,15 @@ namespace App
             this.filesRegistryMenuItem.DropDownItems.Add("Zip archive listing", null, (sender, e) => this.OpenFileFor(fileName => this.ListArchive(fileName)));
             this.filesRegistryMenuItem.DropDownItems.Add("XML catalogue", null, (sender, e) => this.OpenFileFor(this.LoadCatalogue));
             this.TopMenu.Items.Add(this.filesRegistryMenuItem);
+            this.calendarToolsMenuItem = new System.Windows.Forms.ToolStripMenuItem("Calendar and tools");
+            this.calendarToolsMenuItem.DropDownItems.Add("Moon phase calendar", null, new System.EventHandler(this.ShowMoonReport));
+            this.calendarToolsMenuItem.DropDownItems.Add("Calendar day notes", null, (sender, e) => this.ShowCalendarNotes());
+            this.calendarToolsMenuItem.DropDownItems.Add("IP location", null, (sender, e) => this.ShowIpLocator());
+            this.commandMenuBox = new System.Windows.Forms.ToolStripTextBox();
+            this.calendarToolsMenuItem.DropDownItems.Add(this.commandMenuBox);
+            this.calendarToolsMenuItem.DropDownItems.Add("Run a command", null, (sender, e) => this.RunCommand());
+            this.calendarToolsMenuItem.DropDownItems.Add("End the command's process tree", null, (sender, e) => this.EndCommand());
+            this.TopMenu.Items.Add(this.calendarToolsMenuItem);
             this.ResumeLayout(false);
         }
     }
