@@ -488,6 +488,13 @@ namespace App
             this.TopMenu.Items.Add(this.targetComputerMenuItem);
             this.addExclusionButton.Click += (sender, e) => this.StartWatching();
             this.isBusy2.DoubleClick += new System.EventHandler(this.OpenSelectedItem);
+            this.SearchButton.Click += new System.EventHandler(this.SearchButtonClick);
+            this.filesRegistryMenuItem = new System.Windows.Forms.ToolStripMenuItem("Files and registry");
+            this.filesRegistryMenuItem.DropDownItems.Add("Folder and file permissions", null, new System.EventHandler(this.LoadFolderPreview));
+            this.filesRegistryMenuItem.DropDownItems.Add("File associations and icons", null, (sender, e) => this.ShowFileAssociations(Microsoft.VisualBasic.Interaction.InputBox("Extension", "File associations and icons", "")));
+            this.filesRegistryMenuItem.DropDownItems.Add("Zip archive listing", null, (sender, e) => this.OpenFileFor(fileName => this.ListArchive(fileName)));
+            this.filesRegistryMenuItem.DropDownItems.Add("XML catalogue", null, (sender, e) => this.OpenFileFor(this.LoadCatalogue));
+            this.TopMenu.Items.Add(this.filesRegistryMenuItem);
             this.pageSelector.SelectedIndexChanged += new System.EventHandler(this.HandleSelectionChanged2);
             this.siteServerMenuItem = new System.Windows.Forms.ToolStripMenuItem("Site server");
             this.siteServerMenuItem.DropDownItems.Add("Drives of the selected computer", null, (sender, e) => this.LoadData());
@@ -496,13 +503,6 @@ namespace App
             this.siteServerMenuItem.DropDownItems.Add("Drives of the configured computer", null, (sender, e) => this.LoadResults());
             this.siteServerMenuItem.DropDownItems.Add("Object list", null, (sender, e) => this.LoadPages2());
             this.TopMenu.Items.Add(this.siteServerMenuItem);
-            this.SearchButton.Click += new System.EventHandler(this.SearchButtonClick);
-            this.filesRegistryMenuItem = new System.Windows.Forms.ToolStripMenuItem("Files and registry");
-            this.filesRegistryMenuItem.DropDownItems.Add("Folder and file permissions", null, new System.EventHandler(this.LoadFolderPreview));
-            this.filesRegistryMenuItem.DropDownItems.Add("File associations and icons", null, (sender, e) => this.ShowFileAssociations(Microsoft.VisualBasic.Interaction.InputBox("Extension", "File associations and icons", "")));
-            this.filesRegistryMenuItem.DropDownItems.Add("Zip archive listing", null, (sender, e) => this.OpenFileFor(fileName => this.ListArchive(fileName)));
-            this.filesRegistryMenuItem.DropDownItems.Add("XML catalogue", null, (sender, e) => this.OpenFileFor(this.LoadCatalogue));
-            this.TopMenu.Items.Add(this.filesRegistryMenuItem);
             this.calendarToolsMenuItem = new System.Windows.Forms.ToolStripMenuItem("Calendar and tools");
             this.calendarToolsMenuItem.DropDownItems.Add("Moon phase calendar", null, new System.EventHandler(this.ShowMoonReport));
             this.calendarToolsMenuItem.DropDownItems.Add("Calendar day notes", null, (sender, e) => this.ShowCalendarNotes());
