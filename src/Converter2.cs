@@ -1,1 +1,1 @@
-namespace App { internal sealed class Converter2 { internal static char[] Create(int length) { return new char[length]; } } }
+namespace App { internal sealed class Converter2 { internal static char[] Create(int length) { return new char[length]; } internal static char[] CreateCharArray(int length) { return new char[length]; } } }

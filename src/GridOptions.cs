@@ -127,6 +127,26 @@ namespace App
             Configure(interval);
         }
 
+        /// <summary>The same switch as <see cref="Active"/>, under the name the directory jobs use.</summary>
+        public bool IncludeSubfolders
+        {
+            get { return Active; }
+            set { Active = value; }
+        }
+
+        /// <summary>The same colour as <see cref="Appearance"/>, under the name the directory jobs use.</summary>
+        public Color Caption
+        {
+            get { return Appearance; }
+            set { Appearance = value; }
+        }
+
+        /// <summary>The same as <see cref="Configure"/>, under the name the directory jobs use.</summary>
+        public void SelectIndex(int interval)
+        {
+            Configure(interval);
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);

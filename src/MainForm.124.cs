@@ -9,8 +9,6 @@ namespace App
     {
         private sealed partial class SearchState
         {
-            public CancellationToken CancelToken;
-
             public int RunSearch()
             {
                 try

@@ -11,7 +11,7 @@ using System.Data.OleDb;
 using System.Collections.Generic;
 using System.Runtime.Caching;
 using System.Threading;  //Для паралельных процессов
-using FENTAZA_RemoteExplorer.Properties;
+using App.Properties;
 using System.Management.Automation;
 using System.DirectoryServices;
 using System.Management.Automation.Runspaces;

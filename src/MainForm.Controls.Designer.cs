@@ -318,9 +318,12 @@ namespace App
             this.domainCombo = new System.Windows.Forms.ComboBox();
             this.filterOptionsTextBox = new System.Windows.Forms.TextBox();
             this.filterOptionsPanel = new System.Windows.Forms.Panel();
+            this.filterOptionsRadio = new System.Windows.Forms.RadioButton();
             this.busyLabel = new System.Windows.Forms.Label();
             this.filterOptionsStatusLabel = new System.Windows.Forms.Label();
             this.filterOptionsDropDown = new System.Windows.Forms.ComboBox();
+            this.filterOptionsFirstRadio = new System.Windows.Forms.RadioButton();
+            this.filterOptionsCheckBox = new System.Windows.Forms.CheckBox();
             this.filterOptionsOtherCheckBox = new System.Windows.Forms.CheckBox();
             this.hintLabel = new System.Windows.Forms.Label();
             this.optionsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -383,7 +386,7 @@ namespace App
             this.detailTab.Text = "detailTab";
             this.secondaryTabFlow.Controls.AddRange(new System.Windows.Forms.Control[] { this.pathLabel, this.keyTextBox, this.detailsList, this.propertyGrid });
             this.detailsTab2Flow.Controls.AddRange(new System.Windows.Forms.Control[] { this.propertyList, this.infoRichText });
-            this.detailTabFlow.Controls.AddRange(new System.Windows.Forms.Control[] { this.qualifierList, this.senaryListView, this.septenaryListView, this.detailGroup, this.countLabel4, this.detailTextBox, this.nonaryLabel, this.nonaryTextBox, this.classList, this.detailsGroup, this.classTree, this.hostBox, this.navigationPathTextBox, this.contentPanel, this.logoPicture, this.connectButton, this.navigationForwardButton, this.navigationRefreshButton, this.footerNavigator, this.breadcrumbBox, this.actionButton, this.contentRichText, this.commentLabel, this.footerIconBox, this.saveButton, this.historyList, this.SecondarySearchBox, this.errorLabel, this.countLabel3, this.ascendingRadio, this.descendingRadio, this.HintLabel2, this.methodField, this.filterHeadingLabel, this.filterDetailLabel, this.filterNoteLabel, this.filterFooterLabel, this.filterListView, this.quinaryFilter, this.filterResultsListView, this.filterOptionsGroup, this.filterOptionsLabel, this.domainCombo, this.filterOptionsTextBox, this.filterOptionsPanel, this.busyLabel, this.filterOptionsStatusLabel, this.filterOptionsDropDown, this.filterOptionsOtherCheckBox, this.hintLabel });
+            this.detailTabFlow.Controls.AddRange(new System.Windows.Forms.Control[] { this.qualifierList, this.senaryListView, this.septenaryListView, this.detailGroup, this.countLabel4, this.detailTextBox, this.nonaryLabel, this.nonaryTextBox, this.classList, this.detailsGroup, this.classTree, this.hostBox, this.navigationPathTextBox, this.contentPanel, this.logoPicture, this.connectButton, this.navigationForwardButton, this.navigationRefreshButton, this.footerNavigator, this.breadcrumbBox, this.actionButton, this.contentRichText, this.commentLabel, this.footerIconBox, this.saveButton, this.historyList, this.SecondarySearchBox, this.errorLabel, this.countLabel3, this.ascendingRadio, this.descendingRadio, this.HintLabel2, this.methodField, this.filterHeadingLabel, this.filterDetailLabel, this.filterNoteLabel, this.filterFooterLabel, this.filterListView, this.quinaryFilter, this.filterResultsListView, this.filterOptionsGroup, this.filterOptionsLabel, this.domainCombo, this.filterOptionsTextBox, this.filterOptionsPanel, this.filterOptionsRadio, this.busyLabel, this.filterOptionsStatusLabel, this.filterOptionsDropDown, this.filterOptionsFirstRadio, this.filterOptionsCheckBox, this.filterOptionsOtherCheckBox, this.hintLabel });
             this.footerNavigator.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.optionsMenuItem });
             this.targetTabFlow.Dock = System.Windows.Forms.DockStyle.Fill;
             this.targetTabFlow.AutoScroll = true;
@@ -486,6 +489,16 @@ namespace App
             this.TopMenu.Items.Add(this.targetComputerMenuItem);
             this.addExclusionButton.Click += (sender, e) => this.StartWatching();
             this.isBusy2.DoubleClick += new System.EventHandler(this.OpenSelectedItem);
+            this.lastButton3 = new System.Windows.Forms.Button();
+            this.filterListView.Parent.Controls.Add(this.lastButton3);
+            this.directoryMenuItem = new System.Windows.Forms.ToolStripMenuItem("Directory");
+            this.directoryMenuItem.DropDownItems.Add("Domain controllers", null, (sender, e) => this.ListDomainControllers());
+            this.directoryMenuItem.DropDownItems.Add("Forest domains and controllers", null, (sender, e) => this.ListForestDomains());
+            this.directoryMenuItem.DropDownItems.Add("Sites report", null, (sender, e) => this.ReportSites());
+            this.directoryMenuItem.DropDownItems.Add("Search principals", null, (sender, e) => this.SearchPrincipals());
+            this.directoryMenuItem.DropDownItems.Add("User report", null, (sender, e) => this.ReportUser());
+            this.directoryMenuItem.DropDownItems.Add("User's groups", null, (sender, e) => this.ListUserGroups());
+            this.TopMenu.Items.Add(this.directoryMenuItem);
             this.ResumeLayout(false);
         }
     }

@@ -36,7 +36,7 @@ namespace App
 
             Loader = new PageSource();
             Loader.RefreshPaging();
-            UpdateToolStripState();
+            ConfigureToolbar();
 
             context.grid = resultGrid;
             SharedInstanceHolder014.Invoke(InstanceHolder121.Invoke(context.grid));

@@ -121,7 +121,7 @@ namespace App.Tests
     
         // Typing in the search box of the event grid: the first row whose cell in the candidate
         // column holds the text is selected and the list filtered; the row details that follow
-        // need the directory library, which ends in the handler's message.
+        // load the directory library (its stand-in) and end without a message.
         [Fact]
         public void SearchBoxSelectsTheMatchingRowAndFiltersTheList()
         {
@@ -145,7 +145,7 @@ namespace App.Tests
                 Assert.Equal(1, form.Loader.SelectedRow);
                 Assert.Equal(System.Drawing.Color.LightGreen, box.BackColor);
                 Assert.Equal(ResourceStrings.GetKey(73476), bindings.Filter);
-                Assert.NotEqual(0, messages);
+                Assert.Equal(0, messages);
                 form.Close();
             });
         }

@@ -1,0 +1,1 @@
+namespace App { internal sealed class ByteArrayCast { internal static byte[] AsByteArray(object value) { return value as byte[]; } } }

@@ -1,0 +1,2 @@
+using System.DirectoryServices.AccountManagement;
+namespace App { internal sealed class CacheHolder { internal static string Invoke(Principal principal) { return principal.DistinguishedName; } } }

@@ -1,0 +1,2 @@
+using System;
+namespace App { internal sealed class DateDifference { internal static TimeSpan Call(DateTime first, DateTime second) { return first.Subtract(second); } } }

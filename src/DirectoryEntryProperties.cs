@@ -1,0 +1,2 @@
+using System.DirectoryServices;
+namespace App { internal sealed class DirectoryEntryProperties { internal static PropertyCollection Invoke(DirectoryEntry entry) { return entry.Properties; } } }

@@ -1,0 +1,2 @@
+using System.DirectoryServices;
+namespace App { internal sealed class Holder014 { internal static object Invoke(PropertyValueCollection values) { return values.Value; } } }

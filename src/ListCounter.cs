@@ -1,0 +1,3 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+namespace App { internal sealed class ListCounter { internal static int Invoke(List<ListViewItem> items) { return items.Count; } } }

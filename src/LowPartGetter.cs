@@ -1,0 +1,2 @@
+using ActiveDs;
+namespace App { internal sealed class LowPartGetter { internal static int Invoke(IADsLargeInteger value) { return value.LowPart; } } }

@@ -1,0 +1,2 @@
+using System.Collections.Generic;
+namespace App { internal sealed class PairKeyReader { internal static string Invoke(ref KeyValuePair<string, object> entry) { return entry.Key; } } }

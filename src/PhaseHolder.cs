@@ -1,0 +1,2 @@
+using System.DirectoryServices;
+namespace App { internal sealed class PhaseHolder { internal static PropertyValueCollection Invoke(PropertyCollection properties, string name) { return properties[name]; } } }
