@@ -1,2 +1,2 @@
 using System;
-namespace App { internal sealed class TimeZoneProvider { internal static TimeZone Invoke() { return TimeZone.CurrentTimeZone; } } }
+namespace App { internal sealed class TimeZoneProvider { internal static TimeZone Invoke() { return TimeZone.CurrentTimeZone; } internal static TimeZoneInfo Call() { return TimeZoneInfo.Local; } } }
