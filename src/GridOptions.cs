@@ -94,6 +94,13 @@ namespace App
             set { Appearance = value; }
         }
 
+        /// <summary>The same colour as <see cref="Appearance"/>, under the name the event log query uses.</summary>
+        public Color Source
+        {
+            get { return Appearance; }
+            set { Appearance = value; }
+        }
+
         public Color Appearance
         {
             get { return ForeColor; }
@@ -123,6 +130,12 @@ namespace App
 
         /// <summary>The same as <see cref="Configure"/>, under the name the accounts scan uses.</summary>
         public void ShowPage(int interval)
+        {
+            Configure(interval);
+        }
+
+        /// <summary>The same as <see cref="Configure"/>, under the name the event log query uses.</summary>
+        public void SetPosition(int interval)
         {
             Configure(interval);
         }

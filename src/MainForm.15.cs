@@ -44,13 +44,13 @@ namespace App
             Enabling.Invoke(limitTextBox, Ints.Value(27420) != 0);
             SelfHolder08.Invoke(descriptionBox, Ints.Value(27424) != 0);
             SelfHolder08.Invoke(authorBox, Ints.Value(27428) != 0);
-            Navigator.SetEnabled(Ints.Value(27432) != 0);
+            Navigator.SetCalendarEnabled(Ints.Value(27432) != 0);
             SelfHolder08.Invoke(cancelQueryButton, Ints.Value(27436) != 0);
             SelfHolder08.Invoke(runQueryButton, Ints.Value(27440) != 0);
             ControlTextSetter.Invoke(keywordsBox, Aligner.Call(ResourceStrings.GetKey(77527), ComponentHolder111.Invoke(fileTypeCombo), ResourceStrings.GetKey(79168)));
             ControlClearer.Invoke(notesBox);
             GridDataSourceSetter.Invoke(resultsGrid2, ComponentHolder051.Payload);
-            Navigator.Reset();
+            Navigator.ResetToToday();
             ControlClearer.Invoke(limitTextBox);
             ControlClearer.Invoke(queryTextBox);
             ControlClearer.Invoke(descriptionBox);
@@ -71,7 +71,7 @@ namespace App
                 SelfHolder08.Invoke(loadButton, Ints.Value(27476) != 0);
                 SelfHolder08.Invoke(cancelQueryButton, Ints.Value(27480) != 0);
                 SelfHolder08.Invoke(runQueryButton, Ints.Value(27484) != 0);
-                Navigator.SetEnabled(Ints.Value(27488) != 0);
+                Navigator.SetCalendarEnabled(Ints.Value(27488) != 0);
                 SelfHolder08.Invoke(queryTextBox, Ints.Value(27492) != 0);
                 SelfHolder08.Invoke(categoryCombo, Ints.Value(27496) != 0);
             }

@@ -85,7 +85,7 @@ namespace App
                         column = RowAccessor.Invoke(InstanceHolder121.Invoke(Grid), Constants.GetResourceId(98012));
                         ClockFace.Invoke(column, (DataGridViewAutoSizeColumnMode)Constants.GetResourceId(98016));
                         SelfHolder133.Invoke(Grid, (ScrollBars)Constants.GetResourceId(98020));
-                        Owner.ApplyGridSettings(Grid, SharedInstanceHolder087.Call(Constants.GetResourceId(98024), CurrentPageGetter.Invoke(Owner.Loader)));
+                        Owner.UpdateGridStatus(Grid, SharedInstanceHolder087.Call(Constants.GetResourceId(98024), CurrentPageGetter.Invoke(Owner.Loader)));
                         SelfHolder08.Invoke(Owner.browseButton2, Constants.GetResourceId(98028) != 0);
                     }
                 }

@@ -486,6 +486,17 @@ namespace App
             this.TopMenu.Items.Add(this.targetComputerMenuItem);
             this.addExclusionButton.Click += (sender, e) => this.StartWatching();
             this.isBusy2.DoubleClick += new System.EventHandler(this.OpenSelectedItem);
+            this.eventLogsMenuItem = new System.Windows.Forms.ToolStripMenuItem("Event logs");
+            this.eventLogsMenuItem.DropDownItems.Add("Event log viewer", null, (sender, e) => this.ListEventLogs());
+            this.eventLogsMenuItem.DropDownItems.Add("Import an exported event log", null, (sender, e) => this.ImportEventLog());
+            this.TopMenu.Items.Add(this.eventLogsMenuItem);
+            this.fileTypeCombo.SelectedIndexChanged += new System.EventHandler(this.ApplyOptions);
+            this.filterCombo.SelectedIndexChanged += new System.EventHandler(this.OnFilterSelectionChanged);
+            this.limitTextBox.TextChanged += new System.EventHandler(this.OnSearchTextChanged);
+            this.limitTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.OnInputKeyPress);
+            this.runQueryButton.Click += (sender, e) => this.RunCalculation();
+            this.resultsGrid2.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnGridCellClick);
+            this.resultsGrid2.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.OnGridCellMouseDown);
             this.ResumeLayout(false);
         }
     }

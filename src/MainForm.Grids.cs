@@ -14,13 +14,16 @@ namespace App
 
         /// <summary>
         /// The filter box of the main result grid: selects the first row whose cell in the sort
-        /// column holds the box's text.
+        /// column holds the box's text (RowFilter).
         /// </summary>
         private void OnRecordFilterTextChanged(object sender, EventArgs e)
         {
+            RowFilter filter = new RowFilter();
+            filter.Owner = this;
+            filter.FilterText = SortColumn;
             foreach (DataGridViewRow row in resultsGrid.Rows)
             {
-                if (string.Equals(Convert.ToString(row.Cells[SortColumn].Value), recordFilterTextBox.Text, StringComparison.CurrentCultureIgnoreCase))
+                if (!row.IsNewRow && filter.MatchesRow(row))
                 {
                     row.Selected = true;
                     GridRowSelector.Invoke(resultsGrid, row.Index);

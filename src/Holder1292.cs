@@ -1,0 +1,2 @@
+using Interop.MSUtil;
+namespace App { internal sealed class Holder1292 { internal static ILogRecord Invoke(ILogRecordset recordset) { return recordset.getRecord(); } } }

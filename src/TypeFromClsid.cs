@@ -1,0 +1,2 @@
+using System;
+namespace App { internal sealed class TypeFromClsid { internal static Type Call(Guid clsid) { return Type.GetTypeFromCLSID(clsid); } } }
