@@ -127,6 +127,13 @@ namespace App
             set { Appearance = value; }
         }
 
+        /// <summary>The same colour as <see cref="Appearance"/>, under the name the event log query uses.</summary>
+        public Color Source
+        {
+            get { return Appearance; }
+            set { Appearance = value; }
+        }
+
         public Color Appearance
         {
             get { return ForeColor; }
@@ -193,6 +200,12 @@ namespace App
 
         /// <summary>The same as <see cref="Configure"/>, under the name the directory jobs use.</summary>
         public void SelectIndex(int interval)
+        {
+            Configure(interval);
+        }
+
+        /// <summary>The same as <see cref="Configure"/>, under the name the event log query uses.</summary>
+        public void SetPosition(int interval)
         {
             Configure(interval);
         }

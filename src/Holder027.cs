@@ -1,2 +1,2 @@
 using System.Drawing;
-namespace App { internal sealed class Holder027 { internal static Bitmap Call() { return Properties.Resources.Optical_Drive1; } internal static Bitmap Invoke() { return Properties.Resources.Optical_Drive1; } } }
+namespace App { internal sealed class Holder027 { internal static Bitmap Invoke() { return SystemIcons.Information.ToBitmap(); } internal static Bitmap Call() { return SystemIcons.Information.ToBitmap(); } } }

@@ -12,15 +12,6 @@ namespace App
             {
             }
 
-            /// <summary>
-            /// The option mask that DnsQuery_W takes. MainForm.68 (not built yet) declares it with
-            /// its flags; this plain declaration holds its place until that file is built.
-            /// </summary>
-            [System.Flags]
-            public enum DnsQueryOptions
-            {
-            }
-
             /// <summary>How DnsRecordListFree releases a record list.</summary>
             public enum DnsFreeType
             {
