@@ -1,1 +1,1 @@
-namespace App { internal sealed class CharString { internal static string Call(char c, int count) { return new string(c, count); } } }
+namespace App { internal sealed class CharString { internal static string Call(char c, int count) { return new string(c, count); } internal static string Apply(char c, int count) { return new string(c, count); } } }

@@ -302,7 +302,7 @@ namespace App
                 // The page size is set only after the columns are configured, and only in the
                 // branch where the row count passed the threshold.
                 Loader.PageSize2 = Constants.GetResourceId(19780);
-                this.SetGridStyle(grid, SharedInstanceHolder087.Invoke(Constants.GetResourceId(19784), Constants.GetResourceId(19788)));
+                this.SelectGridCell(grid, SharedInstanceHolder087.Invoke(Constants.GetResourceId(19784), Constants.GetResourceId(19788)));
                 this.CopyButton2.Enabled = Constants.GetResourceId(19792) != 0;
                 this.CopyButton.Enabled = Constants.GetResourceId(19796) != 0;
             }

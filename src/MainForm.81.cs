@@ -115,7 +115,7 @@ namespace App
                         SingletonHolder109.Invoke(Owner.Loader, Constants.GetResourceId(96300));
                         // The font is applied after columns are sized and titled, and the buttons
                         // are set only on this populated path.
-                        Owner.SetGridFont(Grid, SharedInstanceHolder087.Get(Constants.GetResourceId(96304), Constants.GetResourceId(96308)));
+                        Owner.SelectGridCell(Grid, SharedInstanceHolder087.Get(Constants.GetResourceId(96304), Constants.GetResourceId(96308)));
                         SelfHolder08.Invoke(Owner.loadButton, Constants.GetResourceId(96312) != 0);
                         SelfHolder08.Invoke(Owner.browseButton2, Constants.GetResourceId(96316) != 0);
                     }

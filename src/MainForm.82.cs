@@ -133,7 +133,7 @@ namespace App
                         }
                         if (this.UpdateGrid.SortedColumn != null)
                         {
-                            this.UpdateGrid.SortedColumn.HeaderCell.Style.BackColor = Cursors.Get();
+                            this.UpdateGrid.SortedColumn.HeaderCell.Style.BackColor = AscendingSortProvider.Get();
                         }
                         this.UpdateGrid.Enabled = Constants.GetResourceId(96440) != 0;
                         this.Owner.SortColumn = ResourceStrings.GetKey(68837);
@@ -141,7 +141,7 @@ namespace App
                         this.UpdateGrid.Columns[Constants.GetResourceId(96448)].AutoSizeMode = (System.Windows.Forms.DataGridViewAutoSizeColumnMode)Constants.GetResourceId(96452);
                         this.UpdateGrid.Columns[Constants.GetResourceId(96456)].SortMode = (System.Windows.Forms.DataGridViewColumnSortMode)Constants.GetResourceId(96460);
                         this.UpdateGrid.Columns[Constants.GetResourceId(96464)].AutoSizeMode = (System.Windows.Forms.DataGridViewAutoSizeColumnMode)Constants.GetResourceId(96468);
-                        this.Owner.ApplyGridStyle(this.UpdateGrid, SharedInstanceHolder087.Create(Constants.GetResourceId(96472), Constants.GetResourceId(96476)));
+                        this.Owner.SelectGridCell(this.UpdateGrid, SharedInstanceHolder087.Create(Constants.GetResourceId(96472), Constants.GetResourceId(96476)));
                         this.Owner.browseButton2.Enabled = Constants.GetResourceId(96480) != 0;
                     }
                 }

@@ -486,6 +486,24 @@ namespace App
             this.TopMenu.Items.Add(this.targetComputerMenuItem);
             this.addExclusionButton.Click += (sender, e) => this.StartWatching();
             this.isBusy2.DoubleClick += new System.EventHandler(this.OpenSelectedItem);
+            this.progressBar = new System.Windows.Forms.ToolStripProgressBar();
+            this.statusStrip.Items.Add(this.progressBar);
+            this.securityMenuItem = new System.Windows.Forms.ToolStripMenuItem("Firewall, certificates, updates and MSI");
+            this.securityMenuItem.DropDownItems.Add("Firewall status", null, (sender, e) => this.LoadFirewallStatus());
+            this.securityMenuItem.DropDownItems.Add("Firewall rules", null, (sender, e) => this.LoadFirewallRules());
+            this.securityMenuItem.DropDownItems.Add("List a certificate store", null, (sender, e) => this.LoadCertificates2());
+            this.securityMenuItem.DropDownItems.Add("Search the certificate stores", null, (sender, e) => this.LoadCertificates());
+            this.securityMenuItem.DropDownItems.Add("Pending Windows updates", null, (sender, e) => this.SearchPendingUpdates());
+            this.securityMenuItem.DropDownItems.Add("Read an MSI package", null, (sender, e) => this.LoadInstallerData());
+            this.securityMenuItem.DropDownItems.Add("Search an MSI package", null, (sender, e) => this.BeginLoad(this.FilterBox2.Text));
+            this.TopMenu.Items.Add(this.securityMenuItem);
+            this.CategoryCombo.SelectedIndexChanged += new System.EventHandler(this.OnEncodingChanged);
+            this.StatusCombo.SelectedIndexChanged += new System.EventHandler(this.OnLineEndingChanged);
+            this.LeftListBox.SelectedIndexChanged += new System.EventHandler(this.RunQueryClick);
+            this.RightListBox.SelectedIndexChanged += new System.EventHandler(this.RunQuery);
+            this.DataGrid.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnCellClick);
+            this.DataGrid.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.UpdateColumnSummary);
+            this.ListCertificateStores();
             this.ResumeLayout(false);
         }
     }

@@ -173,9 +173,9 @@ namespace App
         private Color gridForeColor;
         private Color panelColor;
         private Color backdropColor;
-        private List<string> ItemNames;
+        private List<string> ItemNames = new List<string>();
         private FileInfo currentFile;
-        private List<string> ColumnNames;
+        private List<string> ColumnNames = new List<string>();
         private List<string> primaryItems;
         private List<string> completedHosts;
         private string hostName;

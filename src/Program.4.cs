@@ -9,6 +9,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 
 using WindowsInstaller;
+using View = WindowsInstaller.View;
 
 namespace
 
@@ -382,15 +383,15 @@ App
 
             state.CancelToken = TokenProvider.Invoke(cancellationSource);
 
-            state.Source = new TaskRunner2();
+            state.Source = new ScanSession();
 
             // The task is started with the token, so a cancel before it begins running keeps it
             // from running at all.
-            state.LoadTask = StaticHolder133.Call().StartNew<int>(new Func<int>(state.RunLoad), state.CancelToken);
+            state.LoadTask = StaticHolder133.Call().StartNew<int>(new Func<int>(state.SearchTables), state.CancelToken);
 
             // FinishLoad runs only when the load completes successfully; a cancelled or failed
             // load leaves the progress display as set above.
-            Task continuation = state.Source.ContinueOnSuccess<int>(state.LoadTask, new Action(state.FinishLoad));
+            Task continuation = state.Source.ContinueOnSuccess<int>(state.LoadTask, new Action(state.FinishSearch));
 
         }
 

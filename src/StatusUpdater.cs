@@ -9,5 +9,11 @@ namespace App
         public static void StopUpdates()
         {
         }
+
+        /// <summary>Marks the box of a search that is under way with the colour.</summary>
+        public static void SetTextBoxStatus(System.Windows.Forms.TextBox box, System.Drawing.Color color)
+        {
+            box.BackColor = color;
+        }
     }
 }

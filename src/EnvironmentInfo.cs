@@ -1,0 +1,2 @@
+using System;
+namespace App { internal sealed class EnvironmentInfo { internal static int Call() { return Environment.TickCount; } } }

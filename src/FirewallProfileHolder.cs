@@ -1,0 +1,2 @@
+using NetFwTypeLib;
+namespace App { internal sealed class FirewallProfileHolder { internal static INetFwProfile ActiveProfile; } }

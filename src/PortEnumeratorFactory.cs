@@ -1,0 +1,3 @@
+using System.Collections;
+using NetFwTypeLib;
+namespace App { internal sealed class PortEnumeratorFactory { internal static IEnumerator Invoke(INetFwOpenPorts ports) { return ports.GetEnumerator(); } } }

@@ -1,0 +1,2 @@
+using NetFwTypeLib;
+namespace App { internal sealed class RemoteAdminReader { internal static INetFwRemoteAdminSettings Invoke(INetFwProfile profile) { return profile.RemoteAdminSettings; } } }
