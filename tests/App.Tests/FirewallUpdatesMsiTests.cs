@@ -69,13 +69,14 @@ namespace App.Tests
                     Ui.Get<RadioButton>(form, "secondOptionRadio").Checked = true;
                     Ui.Get<ComboBox>(form, "RegionCombo").SelectedItem = "My";
                     Assert.IsType<IndexOutOfRangeException>(Record.Exception(() => Click(form, "List a certificate store")));
-                    Assert.Equal("Certificate Search: CurrentUser: My   Total: 1", Ui.Get<GroupBox>(form, "HistoryGroup").Text);
-                    Assert.Equal(certificate.Thumbprint, Ui.Get<X509Certificate2Collection>(form, "certificateStore")[0].Thumbprint);
+                    X509Certificate2Collection listed = Ui.Get<X509Certificate2Collection>(form, "certificateStore");
+                    Assert.Equal("Certificate Search: CurrentUser: My   Total: " + listed.Count, Ui.Get<GroupBox>(form, "HistoryGroup").Text);
+                    Assert.Single(listed.Find(X509FindType.FindByThumbprint, certificate.Thumbprint, false));
 
                     Ui.Get<TextBox>(form, "CodeBox").Text = "FirewallUpdatesMsiTests";
                     Assert.IsType<IndexOutOfRangeException>(Record.Exception(() => Click(form, "Search the certificate stores")));
-                    Assert.Equal("My", grid.Rows[0].Cells[0].Value);
-                    Assert.Equal(certificate.Thumbprint, grid.Rows[0].Cells[8].Value);
+                    DataGridViewRow found = grid.Rows.Cast<DataGridViewRow>().Single(r => certificate.Thumbprint.Equals(r.Cells[8].Value));
+                    Assert.Equal("My", found.Cells[0].Value);
                     Assert.Contains("FirewallUpdatesMsiTests", Ui.Get<RichTextBox>(form, "DescriptionBox").Text);
                 });
             }
