@@ -112,7 +112,7 @@ namespace App
 						ClockFace.Invoke(ColumnResolver.Invoke(InstanceHolder121.Invoke(this.Grid), ResourceStrings.GetKey(34008)), (DataGridViewAutoSizeColumnMode)Constants.GetResourceId(90556));
 						SelfHolder242.Invoke(StaticHolder091.Invoke(ColumnResolver.Invoke(InstanceHolder121.Invoke(this.Grid), ResourceStrings.GetKey(34168))), ResourceStrings.GetKey(106));
 						ClockFace.Invoke(ColumnResolver.Invoke(InstanceHolder121.Invoke(this.Grid), ResourceStrings.GetKey(34168)), (DataGridViewAutoSizeColumnMode)Constants.GetResourceId(90560));
-						this.Owner.ApplyGridSpacing(this.Grid, SharedInstanceHolder087.Call(Constants.GetResourceId(90564), Constants.GetResourceId(90568)));
+						this.Owner.SelectGridCell(this.Grid, SharedInstanceHolder087.Call(Constants.GetResourceId(90564), Constants.GetResourceId(90568)));
 					}
 					SelfHolder08.Invoke(this.Owner.loadButton, Constants.GetResourceId(90572) != 0);
 					SelfHolder08.Invoke(this.Owner.browseButton2, Constants.GetResourceId(90576) != 0);

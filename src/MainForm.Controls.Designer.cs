@@ -488,6 +488,7 @@ namespace App
             this.targetComputerMenuItem.DropDownItems.Add("Local users and groups", null, (sender, e) => this.StartScan3());
             this.targetComputerMenuItem.DropDownItems.Add("Known folders", null, (sender, e) => this.ListKnownFolders());
             this.targetComputerMenuItem.DropDownItems.Add("Agent rows", null, (sender, e) => this.LoadRows());
+            this.targetComputerMenuItem.DropDownItems.Add("Installed programs (background)", null, (sender, e) => this.LoadInstalledPrograms3());
             this.TopMenu.Items.Add(this.targetComputerMenuItem);
             this.addExclusionButton.Click += (sender, e) => this.StartWatching();
             this.isBusy2.DoubleClick += new System.EventHandler(this.OpenSelectedItem);

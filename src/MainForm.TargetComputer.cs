@@ -1,14 +1,45 @@
+using System.Collections.Generic;
+using System.Data;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Management;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 
 namespace App
 {
     public sealed partial class MainForm
     {
+        // The installed-programs load that runs in the background, if one was started.
+        private LoadContext programsLoad;
+
+        // Collects the target's installed programs from its registry in the background
+        // (LoadContext.CollectInstalledPrograms) and binds the result to the grid when that
+        // succeeds (RefreshGrid).
+        private void LoadInstalledPrograms3()
+        {
+            if (cancellationSource != null)
+            {
+                messageLabel.Invoke(new System.Action(ShowInfoLabel07));
+                return;
+            }
+            programsLoad = new LoadContext();
+            programsLoad.Owner = this;
+            programsLoad.Grid = resultsGrid3;
+            programsLoad.ResultTable = new DataTable();
+            programsLoad.ServiceDisplayNames = new Dictionary<string, string>();
+            programsLoad.LogLines = new List<string>();
+            Loader = new PageSource();
+            Loader.RefreshPaging();
+            programsLoad.PageSize = Loader.PageSize;
+            cancellationSource = new CancellationTokenSource();
+            programsLoad.CountTask = Task.Factory.StartNew<int>(new System.Func<int>(programsLoad.CollectInstalledPrograms), cancellationSource.Token);
+            new TaskRunner2().ContinueOnSuccess<int>(programsLoad.CountTask, new System.Action(programsLoad.RefreshGrid));
+        }
+
         // The same notice, for a system report that is still running.
         private void ShowInfoLabel10()
         {

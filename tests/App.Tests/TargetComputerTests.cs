@@ -9,7 +9,8 @@ namespace App.Tests
     {
         // The target-computer jobs from the main menu. Each asks AppSettings for the target first,
         // and AppSettings stops at a hidden divisor; the accounts scan stops at a column type
-        // whose name is hidden; the known folders reach the shell, the host boundary here.
+        // whose name is hidden; the known folders reach the shell, the host boundary here. The
+        // background programs load stops there in its task, so the grid is never bound.
         [Fact]
         public void TargetComputerJobsRunFromTheMenuToWhereTheyStop()
         {
@@ -20,6 +21,15 @@ namespace App.Tests
                 ToolStripMenuItem menu = Ui.Get<ToolStripMenuItem>(form, "targetComputerMenuItem");
                 foreach (ToolStripItem item in menu.DropDownItems.Cast<ToolStripItem>())
                 {
+                    if (item.Text == "Installed programs (background)")
+                    {
+                        item.PerformClick();
+                        var load = Ui.Get<object>(form, "programsLoad");
+                        var task = (System.Threading.Tasks.Task<int>)load.GetType().GetField("CountTask").GetValue(load);
+                        Assert.Throws<AggregateException>(() => task.Wait(10000));
+                        Assert.IsType<TypeInitializationException>(task.Exception.InnerException);
+                        continue;
+                    }
                     Type expected = item.Text == "Local users and groups" ? typeof(ArgumentNullException)
                         : item.Text == "Known folders" ? typeof(DllNotFoundException)
                         : typeof(TypeInitializationException);
