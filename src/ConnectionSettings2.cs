@@ -40,5 +40,17 @@ namespace App
         {
             get { return InputBox; }
         }
+
+        /// <summary>The text box, under the name the object search uses.</summary>
+        public TextBox EditBox
+        {
+            get { return InputBox; }
+        }
+
+        /// <summary>The text box, under the name the drive grid uses.</summary>
+        public TextBox Value
+        {
+            get { return InputBox; }
+        }
     }
 }

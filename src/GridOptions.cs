@@ -127,6 +127,29 @@ namespace App
             set { Appearance = value; }
         }
 
+        /// <summary>The same switch as <see cref="Active"/>, under the name the object pages use.</summary>
+        public bool Running
+        {
+            get { return Active; }
+            set { Active = value; }
+        }
+
+        /// <summary>The same colour as <see cref="Appearance"/>, under the name the inventory grids use.</summary>
+        public Color Source
+        {
+            get { return Appearance; }
+            set { Appearance = value; }
+        }
+
+        /// <summary>When the work that the indicator shows started.</summary>
+        public System.DateTime StartTime { get; set; }
+
+        /// <summary>The same as <see cref="Configure"/>, under the name the object pages use.</summary>
+        public void Initialize(int interval)
+        {
+            Configure(interval);
+        }
+
         public Color Appearance
         {
             get { return ForeColor; }

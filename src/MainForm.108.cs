@@ -32,7 +32,7 @@ namespace App
                         // The message names the remote machine only when the GraphSegment check on
                         // the key passes. Otherwise a fixed resource string is shown.
                         state.Text = GraphSegment.Invoke(EmptyValues.Call(), ResourceStrings.GetKey(404465))
-                            ? ExplorerSlot114.Call(ResourceStrings.GetKey(404692), MachineName)
+                            ? ExplorerSlot114.Call(ResourceStrings.GetKey(404692), ComputerName)
                             : ResourceStrings.GetKey(404472);
                         // The label text is applied through state.Apply on the label's own thread,
                         // because this method can be reached from the background task.
@@ -68,7 +68,7 @@ namespace App
                     // A new binding object is created on every load, and the grid and navigator
                     // are pointed at it. The previous table is never reused.
                     Owner.Bindings = DataTableFactory.Call();
-                    DataSourceBinder.Invoke(Owner.Bindings, Table);
+                    DataSourceBinder.Invoke(Owner.Bindings, ResultTable);
                     GridDataSourceSetter.Invoke(Grid, Owner.Bindings);
                     SelfHolder512.Invoke(Owner.navigator2, Owner.Bindings);
                     // The row count is taken from the grid after binding, so the timing message

@@ -115,7 +115,7 @@ namespace App
                                     // Each capability is appended with a separator after it, so
                                     // the text ends with a trailing separator that the trim below
                                     // removes.
-                                    MediaDescription = SelfHolder422.Call(MediaDescription, MediaDescription, value, ResourceStrings.GetKey(71457));
+                                    MediaDescription = Aligner.Call(MediaDescription, value, ResourceStrings.GetKey(71457));
                                     index += Ints.Get(104296);
                                 }
                                 // A one-off character array is built to hold the trim character

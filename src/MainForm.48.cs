@@ -84,7 +84,7 @@ namespace App
             MyDataTable.Columns.Add(ResourceStrings.GetKey(134504), Type.GetTypeFromHandle(NumberTypeInfo.GetTypeHandle()));
             MyDataTable.Columns.Add(ResourceStrings.GetKey(10934), typeof(string));
             Loader = new PageSource();
-            Loader.Run();
+            Loader.RefreshPaging();
             ConfigureToolbar();
             state.ResultGrid = resultsGrid3;
             // Clearing the grid columns before binding keeps columns from the previous lookup out

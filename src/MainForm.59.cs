@@ -53,7 +53,7 @@ namespace App
 
             Loader = new PageSource();
             Loader.RefreshPaging();
-            UpdateToolStripState();
+            ConfigureToolbar();
 
             context.Grid = resultGrid;
             // Old rows are cleared before the new load so results from an earlier search never mix

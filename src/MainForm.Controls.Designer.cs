@@ -512,6 +512,14 @@ namespace App
             this.calendarToolsMenuItem.DropDownItems.Add("Run a command", null, (sender, e) => this.RunCommand());
             this.calendarToolsMenuItem.DropDownItems.Add("End the command's process tree", null, (sender, e) => this.EndCommand());
             this.TopMenu.Items.Add(this.calendarToolsMenuItem);
+            this.siteServerMenuItem.DropDownItems.Add("Results for the typed name", null, (sender, e) => this.LoadResults3());
+            this.siteServerMenuItem.DropDownItems.Add("Physical disks", null, (sender, e) => this.LoadPrimaryGrid());
+            this.siteServerMenuItem.DropDownItems.Add("Processes", null, (sender, e) => this.LoadSecondaryGrid());
+            this.siteServerMenuItem.DropDownItems.Add("Inventory", null, (sender, e) => this.LoadDefaultView());
+            this.siteServerMenuItem.DropDownItems.Add("Usage", null, (sender, e) => this.RunSearch());
+            this.siteServerMenuItem.DropDownItems.Add("Logical disks of the found computer", null, (sender, e) => this.RefreshResults3());
+            this.siteServerMenuItem.DropDownItems.Add("Scheduled objects", null, (sender, e) => this.LoadPages());
+            this.siteServerMenuItem.DropDownItems.Add("Schedule report of the objects", null, (sender, e) => this.ReportObjectSchedules());
             this.ResumeLayout(false);
         }
     }

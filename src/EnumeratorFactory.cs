@@ -1,0 +1,3 @@
+using System.Collections.Generic;
+using System.DirectoryServices.AccountManagement;
+namespace App { internal sealed class EnumeratorFactory { internal static IEnumerator<Principal> GetEnumerator(PrincipalSearchResult<Principal> result) { return result.GetEnumerator(); } } }

@@ -1,0 +1,2 @@
+using System.Collections.Generic;
+namespace App { internal sealed class GraphView { internal static void Add(SortedDictionary<string, string> dictionary, string key, string value) { dictionary.Add(key, value); } } }

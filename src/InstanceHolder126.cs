@@ -1,0 +1,2 @@
+using System.DirectoryServices.AccountManagement;
+namespace App { internal sealed class InstanceHolder126 { internal static string GetName(Principal principal) { return principal.SamAccountName; } } }

@@ -1,0 +1,3 @@
+using System.Collections.Generic;
+using System.DirectoryServices.AccountManagement;
+namespace App { internal sealed class PaletteCache { internal static Principal GetCurrent(IEnumerator<Principal> enumerator) { return enumerator.Current; } } }

@@ -1,0 +1,1 @@
+namespace App { internal sealed class StringArrayCast { internal static string[] CastToStringArray(object value) { return (string[])value; } } }

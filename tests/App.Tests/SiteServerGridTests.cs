@@ -1,0 +1,166 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Xunit;
+
+namespace App.Tests
+{
+    // The site-server grids of part 2 and the per-object schedule report, from the "Site server"
+    // menu and the load button, run with the test's own server name and site code.
+    public class SiteServerGridTests
+    {
+        private static MainForm Open(string server, string site)
+        {
+            MainForm form = new MainForm();
+            form.Show();
+            Ui.Reveal(Ui.Get<ComboBox>(form, "pageSelector"));
+            Ui.Get<TextBox>(form, "serverBox").Text = server;
+            Ui.Get<TextBox>(form, "queryBox").Text = site;
+            return form;
+        }
+
+        private static ToolStripItem Item(MainForm form, string text)
+        {
+            return Ui.Get<ToolStripMenuItem>(form, "siteServerMenuItem").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == text);
+        }
+
+        // A grid that disables (or hides) the page selector and then stops at its first column,
+        // whose type name is hidden and does not resolve; no load is started.
+        private static void StopsAtFirstColumn(string caption, string server, bool hides)
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Open(server, "P11");
+                ComboBox pages = Ui.Get<ComboBox>(form, "pageSelector");
+                Assert.Throws<ArgumentNullException>(() => Item(form, caption).PerformClick());
+                Assert.False(hides ? pages.Visible : pages.Enabled);
+                Assert.Null(Ui.Get<object>(form, "cancellationSource"));
+                form.Close();
+            });
+        }
+
+        // Without a typed name: a message and nothing else. With one, it stops at the first column.
+        [Fact]
+        public void ResultsForTheTypedNameNeedAName()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Open("site-srv11", "P11");
+                ComboBox pages = Ui.Get<ComboBox>(form, "pageSelector");
+                ToolStripItem item = Item(form, "Results for the typed name");
+                Assert.Equal(1, Ui.CloseMessageBoxes(() => item.PerformClick()));
+                Assert.True(pages.Enabled);
+                Ui.Get<Control>(form, "selectedItem").Text = "pc-0011";
+                Assert.Throws<ArgumentNullException>(() => item.PerformClick());
+                Assert.False(pages.Enabled);
+                Assert.Null(Ui.Get<object>(form, "cancellationSource"));
+                form.Close();
+            });
+        }
+
+        [Fact]
+        public void PhysicalDisksStopAtTheFirstColumnType()
+        {
+            StopsAtFirstColumn("Physical disks", "site-srv12", false);
+        }
+
+        [Fact]
+        public void ProcessesStopAtTheFirstColumnType()
+        {
+            StopsAtFirstColumn("Processes", "site-srv13", false);
+        }
+
+        [Fact]
+        public void InventoryStopsAtTheFirstColumnType()
+        {
+            StopsAtFirstColumn("Inventory", "site-srv14", true);
+        }
+
+        [Fact]
+        public void UsageStopsAtTheFirstColumnType()
+        {
+            StopsAtFirstColumn("Usage", "site-srv15", true);
+        }
+
+        // No computer has been found (search mode 0), so it runs the name search instead, which
+        // stops at once at an array of hidden length.
+        [Fact]
+        public void LogicalDisksOfTheFoundComputerSearchFirst()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Open("site-srv16", "P16");
+                Assert.Throws<IndexOutOfRangeException>(() => Item(form, "Logical disks of the found computer").PerformClick());
+                Assert.True(Ui.Get<ComboBox>(form, "pageSelector").Visible);
+                Assert.Null(Ui.Get<object>(form, "cancellationSource"));
+                form.Close();
+            });
+        }
+
+        // The object pages clear the message, then stop at their first column type.
+        [Fact]
+        public void ScheduledObjectsStopAtTheFirstColumnType()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Open("site-srv17", "P17");
+                Label message = Ui.Get<Label>(form, "messageLabel");
+                message.Text = "before";
+                Assert.Throws<ArgumentNullException>(() => Item(form, "Scheduled objects").PerformClick());
+                Assert.Equal("", message.Text);
+                Assert.Null(Ui.Get<object>(form, "cancellationSource"));
+                form.Close();
+            });
+        }
+
+        // The load button loads the selected page's grid (LoadPageData), which stops at its
+        // first column type.
+        [Fact]
+        public void LoadButtonStopsAtTheFirstColumnType()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Open("site-srv18", "P18");
+                Button load = Ui.Get<Button>(form, "loadButton");
+                Ui.Reveal(load);
+                Assert.Throws<ArgumentNullException>(() => load.PerformClick());
+                Assert.Null(Ui.Get<object>(form, "cancellationSource"));
+                form.Close();
+            });
+        }
+
+        // The schedule report builds in the background from the query typed in the query text
+        // box. BuildReport expands group accounts through System.DirectoryServices.AccountManagement:
+        // where that assembly is missing (Mono has none), the build cannot start, its task faults
+        // and the window stays busy; where it loads, the build stops at AppSettings (first read by
+        // LicenseManager.QueryWmi), which the report swallows, and the empty report is shown.
+        [Fact]
+        public void ScheduleReportRunsTheTypedQuery()
+        {
+            bool directory;
+            try
+            {
+                System.Reflection.Assembly.Load("System.DirectoryServices.AccountManagement");
+                directory = true;
+            }
+            catch (System.IO.FileNotFoundException)
+            {
+                directory = false;
+            }
+            Ui.Run(() =>
+            {
+                MainForm form = Open("site-srv19", "P19");
+                RichTextBox output = Ui.Get<RichTextBox>(form, "OutputBox");
+                output.Text = "old report";
+                Ui.Get<TextBox>(form, "queryTextBox").Text = "SELECT * FROM SMS_Advertisement";
+                Item(form, "Schedule report of the objects").PerformClick();
+                Assert.NotNull(Ui.Get<object>(form, "cancellationSource"));
+                Assert.Equal("", output.Text);
+                Assert.Equal(directory, Ui.WaitFor(() => Ui.Get<object>(form, "cancellationSource") == null, 3000));
+                Assert.Equal("", output.Text);
+                form.Close();
+            });
+        }
+    }
+}
