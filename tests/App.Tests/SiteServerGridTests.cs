@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
@@ -84,15 +85,24 @@ namespace App.Tests
         }
 
         // No computer has been found (search mode 0), so it runs the name search instead, which
-        // stops at once at an array of hidden length.
+        // stops at once at an array of hidden length. With a found computer (set here as the
+        // search sets it), its lookup (QueryInstanceValue) stops at AppSettings and shows that
+        // error; the load then hides the page selector and stops at its field array, whose
+        // length is hidden.
         [Fact]
         public void LogicalDisksOfTheFoundComputerSearchFirst()
         {
             Ui.Run(() =>
             {
                 MainForm form = Open("site-srv16", "P16");
-                Assert.Throws<IndexOutOfRangeException>(() => Item(form, "Logical disks of the found computer").PerformClick());
-                Assert.True(Ui.Get<ComboBox>(form, "pageSelector").Visible);
+                ToolStripItem item = Item(form, "Logical disks of the found computer");
+                ComboBox pages = Ui.Get<ComboBox>(form, "pageSelector");
+                Assert.Throws<IndexOutOfRangeException>(() => item.PerformClick());
+                Assert.True(pages.Visible);
+                typeof(MainForm).GetField("searchMode", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, 1);
+                typeof(MainForm).GetField("hostName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, "pc-0016");
+                Assert.Equal(1, Ui.CloseMessageBoxes(() => Assert.Throws<IndexOutOfRangeException>(() => item.PerformClick())));
+                Assert.False(pages.Visible);
                 Assert.Null(Ui.Get<object>(form, "cancellationSource"));
                 form.Close();
             });
