@@ -141,23 +141,11 @@ namespace App.Tests
         }
 
         // The schedule report builds in the background from the query typed in the query text
-        // box. BuildReport expands group accounts through System.DirectoryServices.AccountManagement:
-        // where that assembly is missing (Mono has none), the build cannot start, its task faults
-        // and the window stays busy; where it loads, the build stops at AppSettings (first read by
-        // LicenseManager.QueryWmi), which the report swallows, and the empty report is shown.
+        // box. The build stops at AppSettings (first read by LicenseManager.QueryWmi), which the
+        // report swallows, and the empty report is shown.
         [Fact]
         public void ScheduleReportRunsTheTypedQuery()
         {
-            bool directory;
-            try
-            {
-                System.Reflection.Assembly.Load("System.DirectoryServices.AccountManagement");
-                directory = true;
-            }
-            catch (System.IO.FileNotFoundException)
-            {
-                directory = false;
-            }
             Ui.Run(() =>
             {
                 MainForm form = Open("site-srv19", "P19");
@@ -167,7 +155,7 @@ namespace App.Tests
                 Item(form, "Schedule report of the objects").PerformClick();
                 Assert.NotNull(Ui.Get<object>(form, "cancellationSource"));
                 Assert.Equal("", output.Text);
-                Assert.Equal(directory, Ui.WaitFor(() => Ui.Get<object>(form, "cancellationSource") == null, 3000));
+                Assert.True(Ui.WaitFor(() => Ui.Get<object>(form, "cancellationSource") == null, 3000));
                 Assert.Equal("", output.Text);
                 form.Close();
             });
