@@ -13,17 +13,12 @@ namespace App.Tests
     {
         private static MainForm Open(string server, string site)
         {
-            MainForm form = new MainForm();
-            form.Show();
-            Ui.Reveal(Ui.Get<ComboBox>(form, "pageSelector"));
-            Ui.Get<TextBox>(form, "serverBox").Text = server;
-            Ui.Get<TextBox>(form, "queryBox").Text = site;
-            return form;
+            return SiteServerTests.Open(server, site);
         }
 
         private static ToolStripItem Item(MainForm form, string text)
         {
-            return Ui.Get<ToolStripMenuItem>(form, "siteServerMenuItem").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == text);
+            return SiteServerTests.Item(form, text);
         }
 
         // A grid that disables (or hides) the page selector and then stops at its first column,

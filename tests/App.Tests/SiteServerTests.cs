@@ -10,7 +10,7 @@ namespace App.Tests
     // site code; each stops where a hidden value is needed, before its background query starts.
     public class SiteServerTests
     {
-        private static MainForm Open(string server, string site)
+        internal static MainForm Open(string server, string site)
         {
             MainForm form = new MainForm();
             form.Show();
@@ -20,7 +20,7 @@ namespace App.Tests
             return form;
         }
 
-        private static ToolStripItem Item(MainForm form, string text)
+        internal static ToolStripItem Item(MainForm form, string text)
         {
             return Ui.Get<ToolStripMenuItem>(form, "siteServerMenuItem").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == text);
         }
