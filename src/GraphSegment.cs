@@ -1,1 +1,1 @@
-namespace App { internal sealed class GraphSegment { internal static bool Invoke(string value, string other) { return value == other; } internal static bool Apply(string value, string other) { return value == other; } } }
+namespace App { internal sealed class GraphSegment { internal static bool Invoke(string value, string other) { return value == other; } internal static bool Apply(string value, string other) { return value == other; } internal static bool Check(string value, string other) { return value == other; } } }

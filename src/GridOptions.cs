@@ -178,6 +178,19 @@ namespace App
             Configure(interval);
         }
 
+        /// <summary>The same colour as <see cref="Appearance"/>, under the name the console tool report uses.</summary>
+        public Color Indicator
+        {
+            get { return Appearance; }
+            set { Appearance = value; }
+        }
+
+        /// <summary>The same as <see cref="Configure"/>, under the name the console tool report uses.</summary>
+        public void SetPosition(int interval)
+        {
+            Configure(interval);
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);

@@ -1,2 +1,2 @@
 using System.Threading;
-namespace App { internal sealed class Holder44 { internal static CancellationTokenSource TokenSource; } }
+namespace App { internal sealed class Holder44 { internal static CancellationTokenSource TokenSource; internal static CancellationTokenSource Default; } }

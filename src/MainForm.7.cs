@@ -156,7 +156,7 @@ namespace App
 				BinderHolder.Invoke(column, Constants.GetResourceId(22300) != 0);
 				TaskReportBuilder.BindGrid();
 				// AdjustGrid runs after all column modes are set, so it sees the final sizing.
-				AdjustGrid(grid, SharedInstanceHolder087.Get(Constants.GetResourceId(22304), Constants.GetResourceId(22308)));
+				AdjustGridSize(grid, SharedInstanceHolder087.Get(Constants.GetResourceId(22304), Constants.GetResourceId(22308)));
 			}
 			SelfHolder08.Invoke(pageSizeBox, Constants.GetResourceId(22312) != 0);
 			SelfHolder08.Invoke(loadButton, Constants.GetResourceId(22316) != 0);

@@ -96,7 +96,7 @@ namespace App
                                             ushort[] values = (ushort[])managementObject.Properties[selector.Prefix].Value;
                                             if (converter == null)
                                             {
-                                                converter = new Func<ushort, string>(selector.ToDisplayText);
+                                                converter = new Func<ushort, string>(selector.Select);
                                             }
                                             text = string.Join(
                                                 ResourceStrings.GetKey(71457),
@@ -107,7 +107,7 @@ namespace App
                                         {
                                             // Single values are looked up by their string form in
                                             // the table for this property name.
-                                            text = MainForm.localizedStrings[selector.Prefix][Convert.ToString(managementObject.Properties[selector.Prefix].Value)].ToString();
+                                            text = MainForm.localizedStrings[selector.Prefix][Convert.ToInt32(managementObject.Properties[selector.Prefix].Value)].ToString();
                                         }
                                     }
                                 }

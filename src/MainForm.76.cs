@@ -57,7 +57,7 @@ namespace App
                         // The loop starts one column later or earlier depending on the header text
                         // of the column tested here. This lets a leading column be skipped when it
                         // matches that key.
-                        int firstColumn = BlockPool.Invoke(StaticHolder058.Invoke(RowAccessor.Invoke(columns, Constants.GetResourceId(93464))), ResourceStrings.GetKey(3070))
+                        int firstColumn = ExplorerSlot110.Get(StaticHolder058.Invoke(RowAccessor.Invoke(columns, Constants.GetResourceId(93464))), ResourceStrings.GetKey(3070))
                             ? Constants.GetResourceId(93472)
                             : Constants.GetResourceId(93468);
                         int columnCount = RowCountGetter.Invoke(Grid);

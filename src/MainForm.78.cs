@@ -60,7 +60,7 @@ namespace App
                     StatusTextSetter.Invoke(this.Owner.statusLabel3, ExecutionTimer.BuildTimingMessage(this.RowCount));
                     // Whether a column value matches the looked-up key decides where the row loop
                     // starts. This lets the loop skip its leading entries for one shape of result.
-                    int startIndex = ExplorerSlot110.Get(BlockPool.Invoke(StaticHolder058.Invoke(RowAccessor.Invoke(InstanceHolder121.Invoke(this.Grid), Ints.GetResourceId(94160))), ResourceStrings.GetKey(3070))) ? Ints.GetResourceId(94168) : Ints.GetResourceId(94164);
+                    int startIndex = ExplorerSlot110.Get(BlockPool.Invoke(StaticHolder058.Invoke(RowAccessor.Invoke(InstanceHolder121.Invoke(this.Grid), Ints.GetResourceId(94160)))), ResourceStrings.GetKey(3070)) ? Ints.GetResourceId(94168) : Ints.GetResourceId(94164);
                     // The row count is read once before the loop. Rows added during the loop are
                     // not visited.
                     for (int rowCount = RowCountGetter.Invoke(this.Grid), index = startIndex; index < rowCount; index += Ints.GetResourceId(94172)) InstanceHolder040.Invoke(ItemCreator.Invoke(InstanceHolder015.Invoke(RowAccessor.Invoke(InstanceHolder121.Invoke(this.Grid), index))), SelfHolder392.Get());
@@ -114,7 +114,7 @@ namespace App
                     SelfHolder133.Invoke(this.Grid, (ScrollBars)Ints.GetResourceId(94280));
                     // Layout is applied after every column is sized and the scroll bars are set,
                     // so it works from the final column widths.
-                    this.Owner.ApplyGridLayout(this.Grid, SharedInstanceHolder087.Get(Ints.GetResourceId(94284), Ints.GetResourceId(94288)));
+                    this.Owner.AdjustGridSize(this.Grid, SharedInstanceHolder087.Get(Ints.GetResourceId(94284), Ints.GetResourceId(94288)));
                     SelfHolder08.Invoke(this.Owner.loadButton, Ints.GetResourceId(94292) != 0);
                     SelfHolder08.Invoke(this.Owner.browseButton2, Ints.GetResourceId(94296) != 0);
                 }

@@ -56,7 +56,7 @@ namespace App
 
 					// The first row the loop touches depends on the text check against the cell
 					// value. The loop stops at the grid's current row count.
-					int e = ExplorerSlot110.Create(BlockPool.Invoke(StaticHolder058.Invoke(RowAccessor.Invoke(InstanceHolder121.Invoke(Grid), Ints.GetResourceId(94508))), ResourceStrings.GetKey(3070)))
+					int e = ExplorerSlot110.Create(BlockPool.Invoke(StaticHolder058.Invoke(RowAccessor.Invoke(InstanceHolder121.Invoke(Grid), Ints.GetResourceId(94508)))), ResourceStrings.GetKey(3070))
 						? Ints.GetResourceId(94516)
 						: Ints.GetResourceId(94512);
 					int m = RowCountGetter.Invoke(Grid);
@@ -118,7 +118,7 @@ namespace App
 					// These come after all columns are configured, so the formatting and buttons
 					// reflect the final layout.
 					SingletonHolder109.Invoke(Owner.Loader, Ints.GetResourceId(94608));
-					Owner.FormatGrid(Grid, SharedInstanceHolder087.Create(Ints.GetResourceId(94612), Ints.GetResourceId(94616)));
+					Owner.AdjustGridSize(Grid, SharedInstanceHolder087.Create(Ints.GetResourceId(94612), Ints.GetResourceId(94616)));
 					SelfHolder08.Invoke(Owner.loadButton, Ints.GetResourceId(94620) != 0);
 					SelfHolder08.Invoke(Owner.browseButton2, Ints.GetResourceId(94624) != 0);
 				}

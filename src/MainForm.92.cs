@@ -39,7 +39,7 @@ namespace App
 						Owner.cancellationSource = Holder44.TokenSource;
 						// One message variant includes MachineName and the other is a fixed
 						// string. The condition decides which one the user sees.
-						resultContext.Message = (GraphSegment.Invoke(EmptyValues.Create(), ResourceStrings.GetKey(404465)) ? ExplorerSlot114.Create(ResourceStrings.GetKey(404692), MachineName) : ResourceStrings.GetKey(404472));
+						resultContext.Message = (GraphSegment.Invoke(EmptyValues.Create(), ResourceStrings.GetKey(404465)) ? ExplorerSlot114.Create(ResourceStrings.GetKey(404692), ComputerName) : ResourceStrings.GetKey(404472));
 						object br = Holder18.Invoke(Owner.messageLabel, new Action(resultContext.ShowMessage));
 						SelfHolder08.Invoke(Owner.pageSelector, Constants.GetResourceId(99372) != 0);
 						SelfHolder08.Invoke(Owner.loadButton, Constants.GetResourceId(99376) != 0);

@@ -512,6 +512,30 @@ namespace App
             this.calendarToolsMenuItem.DropDownItems.Add("Run a command", null, (sender, e) => this.RunCommand());
             this.calendarToolsMenuItem.DropDownItems.Add("End the command's process tree", null, (sender, e) => this.EndCommand());
             this.TopMenu.Items.Add(this.calendarToolsMenuItem);
+            this.progressBar = new System.Windows.Forms.ToolStripProgressBar();
+            this.statusStrip.Items.Add(this.progressBar);
+            this.targetInventoryMenuItem = new System.Windows.Forms.ToolStripMenuItem("Target inventory");
+            this.targetInventoryMenuItem.DropDownItems.Add("Logon sessions report", null, (sender, e) => this.StartSessionsReport());
+            this.targetInventoryMenuItem.DropDownItems.Add("Logon sessions grid", null, (sender, e) => this.StartSessionsGrid());
+            this.targetInventoryMenuItem.DropDownItems.Add("Network adapters and IP configuration", null, (sender, e) => this.StartNetworkReport());
+            this.targetInventoryMenuItem.DropDownItems.Add("TCP connections and their processes", null, (sender, e) => this.StartConnectionsGrid());
+            this.targetInventoryMenuItem.DropDownItems.Add("Performance counter health check", null, (sender, e) => this.StartHealthCheck());
+            this.targetInventoryMenuItem.DropDownItems.Add("Inventory grid", null, (sender, e) => this.LoadGrid());
+            this.targetInventoryMenuItem.DropDownItems.Add("Inventory report", null, (sender, e) => this.RefreshReport());
+            this.targetInventoryMenuItem.DropDownItems.Add("Inventory grid (LoadContext8)", null, (sender, e) => this.StartInventoryGrid8());
+            this.targetInventoryMenuItem.DropDownItems.Add("Inventory grid (LoadContext2)", null, (sender, e) => this.StartInventoryGrid2());
+            this.targetInventoryMenuItem.DropDownItems.Add("Inventory grid (LoadState6)", null, (sender, e) => this.StartInventoryGrid6());
+            this.targetInventoryMenuItem.DropDownItems.Add("Inventory grid (QueryState)", null, (sender, e) => this.StartInventoryQuery());
+            this.targetInventoryMenuItem.DropDownItems.Add("Inventory grid (FormLoadHelper)", null, (sender, e) => this.StartInventoryCollect());
+            this.targetInventoryMenuItem.DropDownItems.Add("Inventory report (RefreshContext)", null, (sender, e) => this.StartInventoryRefresh());
+            this.targetInventoryMenuItem.DropDownItems.Add("Inventory grid (LoadState5)", null, (sender, e) => this.StartInventoryFill());
+            this.targetInventoryMenuItem.DropDownItems.Add("Inventory grid (LoadContext13)", null, (sender, e) => this.StartInventoryGrid13());
+            this.targetInventoryMenuItem.DropDownItems.Add("Inventory grid (ExportScope2)", null, (sender, e) => this.StartInventoryRows());
+            this.targetInventoryMenuItem.DropDownItems.Add("Inventory scan (ExportScope)", null, (sender, e) => this.StartInventoryScan());
+            this.targetInventoryMenuItem.DropDownItems.Add("Inventory grid (ClickContext)", null, (sender, e) => this.StartInventoryClick());
+            this.targetInventoryMenuItem.DropDownItems.Add("Hardware report", null, (sender, e) => this.StartLoad());
+            this.targetInventoryMenuItem.DropDownItems.Add("Console tool report", null, (sender, e) => this.InitializeGrid());
+            this.TopMenu.Items.Add(this.targetInventoryMenuItem);
             this.ResumeLayout(false);
         }
     }

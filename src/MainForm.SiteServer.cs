@@ -165,14 +165,6 @@ namespace App
                 Owner.CompleteGridLoad(ResultTable, GridView);
                 RowCount = GridView.Rows.Count;
             }
-
-            // The access-error notice of LoadWmiData. MainForm.100 (left out of the build, with
-            // LoadState6) writes the same method: this one goes when that file comes in.
-            private void ShowLoading()
-            {
-                Holder1132.Invoke(Owner.messageLabel, ReadyMessages.Call());
-                ControlTextSetter.Invoke(Owner.messageLabel, ResourceStrings.GetKey(404864));
-            }
         }
 
         private sealed partial class DriveQuery

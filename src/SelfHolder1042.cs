@@ -1,2 +1,2 @@
 using System.Drawing;
-namespace App { internal sealed class SelfHolder1042 { internal static Color Call() { return SystemColors.Window; } } }
+namespace App { internal sealed class SelfHolder1042 { internal static Color Call() { return SystemColors.Window; } internal static Color Get() { return SystemColors.Window; } } }

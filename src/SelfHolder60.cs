@@ -1,2 +1,2 @@
 using System.Threading;
-namespace App { internal sealed class SelfHolder60 { internal static CancellationTokenSource Create() { return new CancellationTokenSource(); } } }
+namespace App { internal sealed class SelfHolder60 { internal static CancellationTokenSource Create() { return new CancellationTokenSource(); } internal static CancellationTokenSource Get() { return new CancellationTokenSource(); } } }

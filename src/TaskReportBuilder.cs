@@ -6,7 +6,7 @@ using System.Data;
 using System.Collections.Generic;
 
 namespace App{
-public static class TaskReportBuilder
+public static partial class TaskReportBuilder
 {
 public static DataTable ResultTable;
 private static DataRow currentRow;

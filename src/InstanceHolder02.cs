@@ -1,0 +1,2 @@
+using System.Collections.Generic;
+namespace App { internal sealed class InstanceHolder02 { internal static List<string> Get() { return new List<string>(); } } }

@@ -1,0 +1,2 @@
+using System.Diagnostics;
+namespace App { internal sealed class InstanceHolder1112 { internal static Process Get() { return new Process(); } } }

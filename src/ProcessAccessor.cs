@@ -1,0 +1,2 @@
+using System.Diagnostics;
+namespace App { internal sealed class ProcessAccessor { internal static ProcessStartInfo Invoke(Process process) { return process.StartInfo; } } }

@@ -1,0 +1,2 @@
+using System.Diagnostics;
+namespace App { internal sealed class ProcessNameGetter { internal static string Invoke(Process process) { return process.ProcessName; } } }

@@ -1,0 +1,2 @@
+using System;
+namespace App { internal sealed class ShortToStringConverterHolder { internal static Func<ushort, string> Converter; } }

@@ -1,0 +1,2 @@
+using System.Drawing;
+namespace App { internal sealed class TertiaryHighlight { internal static Color Get() { return Color.DarkGreen; } } }
