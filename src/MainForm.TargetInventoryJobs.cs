@@ -31,7 +31,6 @@ namespace App
                 return false;
             }
             ExecutionTimer.RestartTimer();
-            SetStatusText(ResourceStrings.GetKey(192616), Captions.Call());
             cancellationSource = new CancellationTokenSource();
             return true;
         }
