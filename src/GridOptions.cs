@@ -214,13 +214,20 @@ namespace App
             set { Appearance = value; }
         }
 
+        /// <summary>The same colour as <see cref="Appearance"/>, under the name the console tool report uses.</summary>
+        public Color Indicator
+        {
+            get { return Appearance; }
+            set { Appearance = value; }
+        }
+
         /// <summary>The same as <see cref="Configure"/>, under the name the directory jobs use.</summary>
         public void SelectIndex(int interval)
         {
             Configure(interval);
         }
 
-        /// <summary>The same as <see cref="Configure"/>, under the name the event log query uses.</summary>
+        /// <summary>The same as <see cref="Configure"/>, under the names the event log query and the console tool report use.</summary>
         public void SetPosition(int interval)
         {
             Configure(interval);
