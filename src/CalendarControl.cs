@@ -397,8 +397,13 @@ namespace App
 			calendarPanel.Visible = visible;
 		}
 
-		/// <summary>The same as <see cref="SetHeaderVisible"/>, under the name the site-server grids use.</summary>
+		/// <summary>The same as <see cref="SetHeaderVisible"/>, under the names the site-server grids and the device query use.</summary>
 		public void SetValue(bool visible)
+		{
+			SetHeaderVisible(visible);
+		}
+
+		public void Set(bool visible)
 		{
 			SetHeaderVisible(visible);
 		}

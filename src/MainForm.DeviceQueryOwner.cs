@@ -1,13 +1,22 @@
+using System.Data;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+
 namespace App
 {
     public sealed partial class MainForm
     {
+        // The device query's state (MainForm.103 PopulateGrid, MainForm.104 UpdateView and
+        // LoadTask): the window it reports to, the count task whose status picks the path, the
+        // table it binds to its grid and the rows found.
         private sealed partial class DeviceQuery
         {
-            // The window that the device query reports to (MainForm.104's UpdateView and
-            // LoadTask). MainForm.103 (issue 6, not built yet) uses it too; when its fields come
-            // with it, this file goes.
             public MainForm OwnerForm;
+            public DataGridView ResultGrid;
+            public Task<int> CountTask;
+            public DataTable ResultTable;
+            public int ResultCount;
+            public string FilterText;
         }
     }
 }
