@@ -555,6 +555,14 @@ namespace App
             this.DataGrid.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnCellClick);
             this.DataGrid.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.UpdateColumnSummary);
             this.ListCertificateStores();
+            this.siteServerMenuItem.DropDownItems.Add("Results for the typed name", null, (sender, e) => this.LoadResults3());
+            this.siteServerMenuItem.DropDownItems.Add("Physical disks", null, (sender, e) => this.LoadPrimaryGrid());
+            this.siteServerMenuItem.DropDownItems.Add("Processes", null, (sender, e) => this.LoadSecondaryGrid());
+            this.siteServerMenuItem.DropDownItems.Add("Inventory", null, (sender, e) => this.LoadDefaultView());
+            this.siteServerMenuItem.DropDownItems.Add("Usage", null, (sender, e) => this.RunSearch());
+            this.siteServerMenuItem.DropDownItems.Add("Logical disks of the found computer", null, (sender, e) => this.RefreshResults3());
+            this.siteServerMenuItem.DropDownItems.Add("Scheduled objects", null, (sender, e) => this.LoadPages());
+            this.siteServerMenuItem.DropDownItems.Add("Schedule report of the objects", null, (sender, e) => this.ReportObjectSchedules());
             this.targetInventoryMenuItem = new System.Windows.Forms.ToolStripMenuItem("Target inventory");
             this.targetInventoryMenuItem.DropDownItems.Add("Logon sessions report", null, (sender, e) => this.StartSessionsReport());
             this.targetInventoryMenuItem.DropDownItems.Add("Logon sessions grid", null, (sender, e) => this.StartSessionsGrid());
