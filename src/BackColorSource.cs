@@ -1,2 +1,2 @@
 using System.Drawing;
-namespace App { internal sealed class BackColorSource { internal static Color Invoke() { return Color.DarkBlue; } internal static Color Call() { return Color.DarkBlue; } } }
+namespace App { internal sealed class BackColorSource { internal static Color Invoke() { return Color.DarkBlue; } internal static Color Call() { return Color.DarkBlue; } internal static Color InvokeStatic() { return Color.DarkBlue; } } }

@@ -1,2 +1,2 @@
 using System.Drawing;
-namespace App { internal sealed class Captions { internal static Color Invoke() { return Color.Black; } internal static Color Run() { return Color.Black; } internal static Color Get() { return Color.Black; } internal static Color Call() { return Color.Black; } internal static Color Create() { return Color.Black; } } }
+namespace App { internal sealed class Captions { internal static Color Invoke() { return Color.Black; } internal static Color Run() { return Color.Black; } internal static Color Get() { return Color.Black; } internal static Color Call() { return Color.Black; } internal static Color Create() { return Color.Black; } internal static Color InvokeStatic() { return Color.Black; } } }

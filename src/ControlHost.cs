@@ -3,9 +3,9 @@ using System.Windows.Forms;
 namespace App
 {
     /// <summary>
-    /// Hosts the directory target that the directory searches read.
+    /// The directory target box: the directory jobs read its text and select its entries by index.
     /// </summary>
-    public sealed class ControlHost : UserControl
+    public sealed class ControlHost : ComboBox
     {
     }
 }

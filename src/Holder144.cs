@@ -1,2 +1,2 @@
 using System.DirectoryServices;
-namespace App { internal sealed class Holder144 { internal static DirectoryEntry Invoke(DirectoryEntry entry) { return entry.Parent; } } }
+namespace App { internal sealed class Holder144 { internal static DirectoryEntry Invoke(DirectoryEntry entry) { return entry.Parent; } internal static DirectoryEntry Call(DirectoryEntry entry) { return entry.Parent; } } }

@@ -75,7 +75,7 @@ namespace App
                         // The first row to style depends on the text in one cell of a fixed row.
                         // The loop then styles rows from that point to the end, stepping by a
                         // constant.
-                        int firstRow = ExplorerSlot110.Create(BlockPool.Invoke(StaticHolder058.Invoke(RowAccessor.Invoke(InstanceHolder121.Invoke(Grid), Constants.GetResourceId(109188))), ResourceStrings.GetKey(3070)))
+                        int firstRow = ExplorerSlot110.Create(BlockPool.Invoke(StaticHolder058.Invoke(RowAccessor.Invoke(InstanceHolder121.Invoke(Grid), Constants.GetResourceId(109188)))), ResourceStrings.GetKey(3070))
                             ? Constants.GetResourceId(109196)
                             : Constants.GetResourceId(109192);
 

@@ -2,43 +2,6 @@ namespace App
 {
     public sealed partial class MainForm : System.Windows.Forms.Form
     {
-        // Fields
-        private ControlHost directoryTarget;
-        public System.Drawing.Color HighlightColor2;
-        public System.Drawing.Color TextColor;
-        private System.Windows.Forms.Button loadButton;
-        private System.Windows.Forms.Button browseButton2;
-        private System.Windows.Forms.ToolStripStatusLabel statusLabel3;
-        private System.Windows.Forms.GroupBox logListGroup;
-        private System.Windows.Forms.Panel leftPanel;
-        private System.Windows.Forms.Panel logListPanel;
-        private System.Windows.Forms.RichTextBox outputBox2;
-        private System.Windows.Forms.Panel fourthPanel;
-        private System.Windows.Forms.PictureBox logoPicture2;
-        private System.Windows.Forms.Button browseButton3;
-        private System.Windows.Forms.Button detailsButton;
-        private System.Windows.Forms.CheckBox logAutoScrollCheckBox;
-        private System.Windows.Forms.Button firstButton;
-        private System.Windows.Forms.Button fourthButtonB;
-        private System.Windows.Forms.Button addButton2;
-        private System.Windows.Forms.Button fourthButtonD;
-        private System.Windows.Forms.Panel filterPanel;
-        private System.Windows.Forms.DataGridView resultGrid;
-        private System.Windows.Forms.RichTextBox logNotesText;
-        private System.Windows.Forms.GroupBox logSummaryGroup;
-        private System.Windows.Forms.Panel fifthPanel;
-        private System.Windows.Forms.ComboBox FilterBox;
-        private System.Windows.Forms.Button logSaveButton;
-        private System.Windows.Forms.Button cancelButton;
-        private System.Windows.Forms.TextBox groupNameBox;
-        private System.Windows.Forms.GroupBox logSourceGroup;
-        private HostComboBox filterCheck;
-        private System.Windows.Forms.RadioButton ascendingRadio;
-        private System.Windows.Forms.RadioButton descendingRadio;
-        private System.Windows.Forms.GroupBox filterOptionsGroup;
-        private System.Windows.Forms.ComboBox domainCombo;
-        private System.Windows.Forms.Label hintLabel;
-
         // Methods
         private void ExportMembers(object sender, System.EventArgs e)
         {

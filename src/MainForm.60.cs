@@ -16,7 +16,7 @@ namespace App
             bool hasSelection;
             if (cancellationSource != null)
             {
-                Holder18.Invoke(HintLabel2, new Action(LoadGridOnUiThread));
+                Holder18.Invoke(HintLabel2, new Action(NotifyLoadInProgress));
                 return;
             }
             hostName = ComponentHolder111.Invoke(filterOptionsTextBox);
@@ -30,7 +30,7 @@ namespace App
             Holder48.Invoke(StaticHolder030.Invoke(table), ResourceStrings.GetKey(161497), QueueHolder.Call(StringHandleGetter.GetStringTypeHandle()));
             Loader = new MainForm.PageSource();
             Loader.RefreshPaging();
-            UpdateToolStripState();
+            ConfigureToolbar();
             grid = resultGrid;
             SharedInstanceHolder014.Invoke(InstanceHolder121.Invoke(grid));
             FilterText2 = "";

@@ -1,13 +1,17 @@
+using System;
+
 namespace App
 {
     public sealed partial class MainForm
     {
         public sealed partial class AddressConverter
         {
-            // The views of EventRecordUnion (MainForm.68) that no file declares. Nothing reads or
-            // writes through them, so they hold no fields.
+            // The views of EventRecordUnion (MainForm.68) that no file declares. They hold the
+            // fields that the DNS record walk (AddressConverter.cs) reads, and none where nothing
+            // reads through them.
             public struct EventDataBlock
             {
+                public IntPtr Value;
             }
 
             public struct EventLayoutBlock
@@ -16,6 +20,7 @@ namespace App
 
             public struct EventRecordBlock
             {
+                public IntPtr Handle;
             }
 
             public struct ExtendedEventBlock
@@ -40,6 +45,12 @@ namespace App
 
             public struct EventMetaPart
             {
+                public uint Flags;
+                public uint Count;
+                public IntPtr Start;
+                public IntPtr End;
+                public IntPtr Base;
+                public IntPtr Limit;
             }
 
             public struct ConnectionState

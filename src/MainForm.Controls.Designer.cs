@@ -563,6 +563,19 @@ namespace App
             this.siteServerMenuItem.DropDownItems.Add("Logical disks of the found computer", null, (sender, e) => this.RefreshResults3());
             this.siteServerMenuItem.DropDownItems.Add("Scheduled objects", null, (sender, e) => this.LoadPages());
             this.siteServerMenuItem.DropDownItems.Add("Schedule report of the objects", null, (sender, e) => this.ReportObjectSchedules());
+            this.directoryMenuItem.DropDownItems.Add("Groups of the domain", null, (sender, e) => this.ListDomainGroups());
+            this.directoryMenuItem.DropDownItems.Add("All users of the domain", null, (sender, e) => this.ListDomainUsers());
+            this.directoryMenuItem.DropDownItems.Add("Members of the selected group as text", null, (sender, e) => this.ListGroupMembersAsText());
+            this.directoryMenuItem.DropDownItems.Add("Members of the selected group as a list", null, this.ExportMembers);
+            this.directoryMenuItem.DropDownItems.Add("True last logon", null, (sender, e) => this.ReportLastLogon());
+            this.directoryMenuItem.DropDownItems.Add("Stale accounts", null, (sender, e) => this.ReportStaleAccounts());
+            this.directoryMenuItem.DropDownItems.Add("Find a computer account", null, (sender, e) => this.FindComputerAccount());
+            this.directoryMenuItem.DropDownItems.Add("DNS records of a host", null, (sender, e) => this.LoadGrid2());
+            this.FilterBox.SelectedIndexChanged += new System.EventHandler(this.HandleGroupChanged);
+            this.descendingRadio.CheckedChanged += new System.EventHandler(this.HandleUsersRadioChanged);
+            this.ascendingRadio.CheckedChanged += new System.EventHandler(this.HandleGroupsRadioChanged);
+            this.domainCombo.SelectedIndexChanged += new System.EventHandler(this.HandleSelectionChanged);
+            this.filterOptionsTextBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.HandleInputKeyDown);
             this.ResumeLayout(false);
         }
     }

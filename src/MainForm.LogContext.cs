@@ -1,4 +1,6 @@
+using System;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
@@ -6,9 +8,9 @@ namespace App
 {
     public sealed partial class MainForm
     {
-        // A user's logon report (MainForm.129 ApplyResults): the report, its box and the task
-        // that builds it. MainForm.128, which is not built yet, builds the report from more
-        // fields of its own.
+        // A user's logon report (MainForm.128 BuildReport, MainForm.129 ApplyResults): the account
+        // looked up, the latest times that the directory servers hold for it, the report, its
+        // box and the task that builds it.
         private sealed partial class LogContext
         {
             public StringBuilder ReportBuilder;
@@ -16,6 +18,11 @@ namespace App
             public int StatusCode;
             public Task<int> ScanTask;
             public MainForm Owner;
+            public string SearchAccount;
+            public CancellationToken CancelToken;
+            public DateTime LatestLogon;
+            public DateTime LatestLogonTimestamp;
+            public DateTime LatestPasswordSet;
         }
     }
 }

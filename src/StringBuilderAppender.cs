@@ -1,2 +1,2 @@
 using System.Text;
-namespace App { internal sealed class StringBuilderAppender { internal static void Invoke(StringBuilder builder, string value) { builder.Append(value); } internal static StringBuilder Call(StringBuilder builder, string value) { return builder.Append(value); } internal static StringBuilder Append(StringBuilder builder, string value) { return builder.Append(value); } } }
+namespace App { internal sealed class StringBuilderAppender { internal static StringBuilder Invoke(StringBuilder builder, string value) { return builder.Append(value); } internal static StringBuilder Call(StringBuilder builder, string value) { return builder.Append(value); } internal static StringBuilder Append(StringBuilder builder, string value) { return builder.Append(value); } } }

@@ -3,6 +3,7 @@
 // match the store's principals (none in this computer's machine store) against the filter or the identity.
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using System.Security.Principal;
 
@@ -158,6 +159,17 @@ namespace System.DirectoryServices.AccountManagement
         }
     }
 
+    /// <summary>How a time search compares the stored time with the given one.</summary>
+    public enum MatchType
+    {
+        Equals = 0,
+        NotEquals = 1,
+        GreaterThan = 2,
+        GreaterThanOrEquals = 3,
+        LessThan = 4,
+        LessThanOrEquals = 5
+    }
+
     public class MultipleMatchesException : PrincipalException
     {
         public MultipleMatchesException(string message) : base(message)
@@ -175,6 +187,9 @@ namespace System.DirectoryServices.AccountManagement
 
         // When the password was last set; null when it has never been set.
         public DateTime? LastPasswordSet { get; internal set; }
+
+        // When the account last logged on; null when it never has.
+        public DateTime? LastLogon { get; internal set; }
 
         internal override bool MatchesFilter(Principal filter)
         {
@@ -199,6 +214,33 @@ namespace System.DirectoryServices.AccountManagement
             return (UserPrincipal)Find(context, typeof(UserPrincipal), null, identityValue);
         }
 
+        // The users of the context's store whose last logon compares with time as type says; a user that never
+        // logged on has no logon time and matches none.
+        public static PrincipalSearchResult<UserPrincipal> FindByLogonTime(PrincipalContext context, DateTime time, MatchType type)
+        {
+            if (context == null)
+            {
+                throw new ArgumentNullException(nameof(context));
+            }
+            context.CheckDisposed();
+            return new PrincipalSearchResult<UserPrincipal>(context.Principals.OfType<UserPrincipal>().Where(u => u.LastLogon.HasValue && Compare(u.LastLogon.Value, time, type)).ToList());
+        }
+
+        private static bool Compare(DateTime value, DateTime time, MatchType type)
+        {
+            int order = value.ToUniversalTime().CompareTo(time.ToUniversalTime());
+            switch (type)
+            {
+                case MatchType.Equals: return order == 0;
+                case MatchType.NotEquals: return order != 0;
+                case MatchType.GreaterThan: return order > 0;
+                case MatchType.GreaterThanOrEquals: return order >= 0;
+                case MatchType.LessThan: return order < 0;
+                case MatchType.LessThanOrEquals: return order <= 0;
+                default: throw new InvalidEnumArgumentException(nameof(type), (int)type, typeof(MatchType));
+            }
+        }
+
         // The security groups the user belongs to, directly or through nested groups.
         public PrincipalSearchResult<Principal> GetAuthorizationGroups()
         {
@@ -220,6 +262,11 @@ namespace System.DirectoryServices.AccountManagement
     {
         public ComputerPrincipal(PrincipalContext context) : base(context)
         {
+        }
+
+        public static ComputerPrincipal FindByIdentity(PrincipalContext context, IdentityType identityType, string identityValue)
+        {
+            return (ComputerPrincipal)Find(context, typeof(ComputerPrincipal), identityType, identityValue);
         }
     }
 

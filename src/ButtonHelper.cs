@@ -1,0 +1,2 @@
+using System.Windows.Forms;
+namespace App { internal sealed class ButtonHelper { internal static void Invoke(Button button) { button.PerformClick(); } } }

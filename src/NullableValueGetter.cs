@@ -1,0 +1,2 @@
+using System;
+namespace App { internal sealed class NullableValueGetter { internal static DateTime Invoke(ref DateTime? value) { return value.Value; } } }
