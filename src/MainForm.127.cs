@@ -64,9 +64,9 @@ namespace App
                 if (TaskStatus2.Invoke(searchTask) == Ints.GetResourceId(108496))
                 {
                     ControlTextSetter.Invoke(owner.HintLabel2, "");
-                    // This path rebuilds the controls through InitializeComponent2 and returns
+                    // This path rebuilds the controls through InitializeControls2 and returns
                     // without touching the result box or the button states.
-                    owner.InitializeComponent2();
+                    owner.InitializeControls2();
                     return;
                 }
 

@@ -65,7 +65,7 @@ namespace App
                 else if (HashRing.Invoke(RunTask) == Constants.GetResourceId(108940))
                 {
                     ControlTextSetter.Invoke(Owner.HintLabel2, "");
-                    Owner.InitializeComponent2();
+                    Owner.InitializeControls2();
                     return;
                 }
                 else if (HashRing.Invoke(RunTask) == Constants.GetResourceId(108944))

@@ -34,7 +34,7 @@ namespace App
                     ControlTextSetter.Invoke(Owner.HintLabel2, "");
                     // On cancel the form is reset by re-running its component setup after the hint
                     // text is cleared.
-                    Owner.InitializeComponent2();
+                    Owner.InitializeControls2();
                     return;
                 }
                 if (TaskStatus2.Invoke(CountTask) == Constants.GetResourceId(109060))

@@ -31,18 +31,6 @@ namespace App
             HintLabel2.Text = ResourceStrings.GetKey(192616);
         }
 
-        // A cancelled directory job puts the window's directory controls back as they stand
-        // before a run.
-        private void InitializeComponent2()
-        {
-            loadButton.Visible = true;
-            browseButton2.Visible = true;
-            directoryTarget.Visible = true;
-            filterOptionsDropDown.Visible = true;
-            filterCheck.Visible = true;
-            progressBar.Visible = false;
-        }
-
         // Shows the name a search has reached in the hint and moves the progress bar on by step;
         // the search calls it from its task, so the work is passed to the window's thread.
         private void ShowProgress(string text, int step)
@@ -124,9 +112,7 @@ namespace App
             context.Output = report;
             context.OutputBox = OutputBox;
             context.Lines = new List<string>();
-            context.Indent = new string('-', 60);
-            context.Title = new string('=', 60);
-            context.Forest = Forest.GetForest(new DirectoryContext(DirectoryContextType.Forest, domainCombo.Text));
+            context.Forest = ComponentHolder032.Create(ExplorerSlot89.Create((DirectoryContextType)Constants.GetResourceId(108848), domainCombo.Text));
             ExecutionTimer.RestartTimer();
             cancellationSource = new CancellationTokenSource();
             context.CountTask = Task.Factory.StartNew<int>(context.BuildReport, cancellationSource.Token);

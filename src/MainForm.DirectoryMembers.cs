@@ -69,7 +69,6 @@ namespace App
             loader.Buffer = new StringBuilder();
             loader.Output = outputBox2;
             loader.PendingState = exportButton2;
-            exportButton2.Enabled = false;
             cancellationSource = new CancellationTokenSource();
             loader.CancelToken = cancellationSource.Token;
             loader.LoadTask = Task.Factory.StartNew<int>(loader.QueryMembers, loader.CancelToken);

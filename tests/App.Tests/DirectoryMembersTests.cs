@@ -21,13 +21,12 @@ namespace App.Tests
 
         private static void Click(MainForm form, string text)
         {
-            ToolStripMenuItem menu = Ui.Get<ToolStripMenuItem>(form, "directoryMenuItem");
-            menu.DropDownItems.Cast<ToolStripItem>().Single(item => item.Text == text).PerformClick();
+            DirectoryTests.Click(form, text);
         }
 
         private static bool Idle(MainForm form)
         {
-            return Ui.WaitFor(() => Ui.Get<CancellationTokenSource>(form, "cancellationSource") == null, 10000);
+            return DirectoryTests.Idle(form);
         }
 
         // The end of the load stops at the timing message (it fills an array of hidden length),

@@ -13,13 +13,13 @@ namespace App.Tests
     // that the jobs open (their context type is a hidden number, which is zero: Machine).
     public class DirectoryTests
     {
-        private static void Click(MainForm form, string text)
+        internal static void Click(MainForm form, string text)
         {
             ToolStripMenuItem menu = Ui.Get<ToolStripMenuItem>(form, "directoryMenuItem");
             menu.DropDownItems.Cast<ToolStripItem>().Single(item => item.Text == text).PerformClick();
         }
 
-        private static bool Idle(MainForm form)
+        internal static bool Idle(MainForm form)
         {
             return Ui.WaitFor(() => Ui.Get<CancellationTokenSource>(form, "cancellationSource") == null, 10000);
         }
