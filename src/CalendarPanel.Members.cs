@@ -96,7 +96,7 @@ namespace App
             dayNames = new string[DayDates.Length];
             for (int i = 0; i < DayDates.Length; i++)
             {
-                dayNames[i] = DayDates[i].ToString("D", CultureInfo.CurrentCulture);
+                dayNames[i] = DayDates[i].ToString(ResourceStrings.GetKey(4028));
             }
             DaylightInfo = TimeZone.CurrentTimeZone.GetDaylightChanges(year);
             MoonPhaseCalculator calculator = new MoonPhaseCalculator(new DateTime(year, month, 1));
@@ -112,9 +112,9 @@ namespace App
             LastQuarterTime = calculator.GetPhaseDateTime(MoonPhaseCalculator.MeanPhase.LastQuarter2);
 
             DataTable days = new DataTable();
-            foreach (string name in CultureInfo.CurrentCulture.DateTimeFormat.AbbreviatedDayNames)
+            foreach (int key in new[] { 3310, 3317, 3324, 3331, 3338, 3345, 3352 })
             {
-                days.Columns.Add(name, typeof(string));
+                days.Columns.Add(ResourceStrings.GetKey(key), typeof(string));
             }
             int column = (int)new DateTime(year, month, 1).DayOfWeek;
             DataRow row = days.NewRow();

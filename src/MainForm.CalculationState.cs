@@ -12,7 +12,6 @@ namespace App
             public int LoadEvents()
             {
                 ExportContext reader = new ExportContext();
-                reader.Owner = Owner;
                 reader.SourceName = Caption;
                 // The level icons go over in the order both classes declare them.
                 reader.NormalImage = ErrorIcon;
@@ -21,9 +20,7 @@ namespace App
                 reader.DisabledImage = DefaultIcon;
                 reader.FocusImage = AuditSuccessIcon;
                 reader.PageData = ResultsTable;
-                reader.GridView = Grid;
                 reader.CancelSignal = CancelToken;
-                reader.LoadTask = LoadTask;
                 return reader.ReadLogRecords();
             }
 

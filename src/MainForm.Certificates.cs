@@ -19,8 +19,9 @@ namespace App
             completedHosts = new List<string>();
             foreach (StoreName name in Enum.GetValues(typeof(StoreName)))
             {
-                primaryItems.Add(new X509Store(name, StoreLocation.CurrentUser).Name);
-                completedHosts.Add(new X509Store(name, StoreLocation.LocalMachine).Name);
+                string storeName = new X509Store(name, StoreLocation.CurrentUser).Name;
+                primaryItems.Add(storeName);
+                completedHosts.Add(storeName);
             }
             RegionCombo.Items.AddRange(primaryItems.ToArray());
         }

@@ -11,7 +11,8 @@ namespace App
     {
         private ToolStripMenuItem eventLogsMenuItem;
 
-        // The import that ran last: its export file, its table and its grid.
+        // The import that ran last: its export file, its table and its grid (only the tests read
+        // it).
         private FormState importState;
 
         /// <summary>
@@ -43,12 +44,12 @@ namespace App
             state.ImportedData = new DataSet();
             state.Table = new DataTable();
             state.Grid = resultsGrid2;
-            state.ErrorIcon = SystemIcons.Error.ToBitmap();
-            state.ErrorIcon2 = SystemIcons.Hand.ToBitmap();
+            state.ErrorIcon = InstanceHolder117.Invoke();
+            state.ErrorIcon2 = Holder087.Invoke();
             state.WarningIcon = SystemIcons.Warning.ToBitmap();
-            state.AuditSuccessIcon = SystemIcons.Shield.ToBitmap();
-            state.AuditFailureIcon = SystemIcons.Exclamation.ToBitmap();
-            state.DefaultIcon = SystemIcons.Information.ToBitmap();
+            state.AuditSuccessIcon = ExplorerSlot22.Invoke();
+            state.AuditFailureIcon = AuditFailureIconHolder.Invoke();
+            state.DefaultIcon = Holder043.Invoke();
             cancellationSource = new System.Threading.CancellationTokenSource();
             state.CancelToken = cancellationSource.Token;
             importState = state;

@@ -8,9 +8,6 @@ namespace App
         // The main-menu item that holds the files, registry and shell jobs.
         private ToolStripMenuItem filesRegistryMenuItem;
 
-        // The catalogue that LoadCatalogue read last.
-        private DocumentData catalogue;
-
         /// <summary>
         /// Reads an XML catalogue with its progress dialog over the window: the dialog shows the
         /// file while the document is read on this thread, then closes.
@@ -22,7 +19,7 @@ namespace App
             progress.UpdateProgress(new FileWriterStarter.ActivityProgressInfo(FileWriterStarter.ExtractionActivity.ReadingFile, fileName, 0, 1));
             try
             {
-                catalogue = new DocumentData(fileName);
+                new DocumentData(fileName);
                 progress.UpdateProgress(new FileWriterStarter.ActivityProgressInfo(FileWriterStarter.ExtractionActivity.Finished, fileName, 1, 1));
             }
             finally

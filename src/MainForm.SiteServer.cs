@@ -65,17 +65,15 @@ namespace App
 
         /// <summary>
         /// Ends a site-server grid load on the window's thread: the busy indicator stops, the
-        /// load's cancellation source is released, the running notice is cleared, and the table
+        /// load's cancellation source is released, the loading notice is cleared (as the code's
+        /// own success steps clear it, MainForm.94 and .108), and the table
         /// is bound to the grid and the navigator, with the row count in the status label.
         /// </summary>
         private void CompleteGridLoad(DataTable table, DataGridView grid)
         {
             Progress.Active = false;
             cancellationSource = Holder44.TokenSource;
-            if (messageLabel.Text == ResourceStrings.GetKey(192616))
-            {
-                messageLabel.Text = "";
-            }
+            messageLabel.Text = "";
             Bindings = new BindingSource();
             Bindings.DataSource = table;
             grid.DataSource = Bindings;
@@ -88,7 +86,7 @@ namespace App
         {
             /// <summary>
             /// Fills ResultTable from the volume query, as DriveScanState.RefreshDrives does for the
-            /// same fields under its names, and keeps the running values it leaves.
+            /// same fields under its names.
             /// </summary>
             public int FillDriveTable()
             {
@@ -111,16 +109,7 @@ namespace App
                 scan.PageGrid = Grid;
                 scan.CancelToken = CancelToken;
                 scan.EnumOptions = Options;
-                int result = scan.RefreshDrives();
-                RowCount = scan.RowCount2;
-                Scope8 = scan.Scope4;
-                DriveType = scan.DriveType;
-                Icon = scan.DriveIcon;
-                DisplayName = scan.DisplayName;
-                RawData = scan.Aliases;
-                Capacity = scan.FreeSpace;
-                LastCapacity = scan.LastFreeSpace;
-                return result;
+                return scan.RefreshDrives();
             }
         }
 

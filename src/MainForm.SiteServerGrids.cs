@@ -110,9 +110,8 @@ namespace App
         /// </summary>
         private void ReportObjectSchedules()
         {
-            if (cancellationSource != null)
+            if (!BeginInventoryLoad())
             {
-                ShowInfoLabel20();
                 return;
             }
             LoadContext14 context = new LoadContext14();
@@ -124,15 +123,11 @@ namespace App
             context.Title = queryTextBox.Text;
             context.IsRunning = true;
             OutputBox.Clear();
-            ExecutionTimer.RestartTimer();
             messageLabel.Text = ResourceStrings.GetKey(103077);
             Progress.Active = true;
             Progress.StartTime = DateTime.Now;
-            cancellationSource = new CancellationTokenSource();
             context.Cancellation = cancellationSource.Token;
-            TaskRunner2 runner = new TaskRunner2();
-            context.PendingTask = Task.Factory.StartNew<int>(new Func<int>(context.BuildReport), context.Cancellation);
-            runner.ContinueOnSuccess<int>(context.PendingTask, new Action(context.ShowReport));
+            context.PendingTask = StartInventoryWorker(context.BuildReport, context.ShowReport);
         }
 
         private sealed partial class LoadContext14
@@ -169,24 +164,18 @@ namespace App
             public Task<int> LoadTask;
 
             /// <summary>
-            /// Runs the query and fills ResultTable; returns the state that Initialize compares:
-            /// 103508 when the query gave nothing, 103532 when cancelled, 103536 when filled.
+            /// Runs the query and fills ResultTable; returns the rows in it (Initialize reads the
+            /// task's status, not this count).
             /// </summary>
             public int LoadRows()
             {
                 ManagementObjectCollection results = LicenseManager.QueryWmi(ComputerName, Namespace, FilterText, EnumOptions);
-                if (CancelToken.IsCancellationRequested)
+                if (results != null && !CancelToken.IsCancellationRequested)
                 {
-                    return Constants.GetResourceId(103532);
+                    PageSize = results.Count;
+                    FillRows(results, ResultTable, ref PageIndex, null, CancelToken);
                 }
-                if (results == null)
-                {
-                    return Constants.GetResourceId(103508);
-                }
-                PageSize = results.Count;
-                return FillRows(results, ResultTable, ref PageIndex, null, CancelToken)
-                    ? Constants.GetResourceId(103536)
-                    : Constants.GetResourceId(103532);
+                return ResultTable.Rows.Count;
             }
         }
 
@@ -255,24 +244,17 @@ namespace App
         {
             /// <summary>
             /// Runs the query and fills ResultTable, the status icon in the icon column; returns
-            /// the state that LoadResults compares: 105144 when the query gave nothing, 105168
-            /// when cancelled, 105172 when filled.
+            /// the rows in it (LoadResults reads the task's status, not this count).
             /// </summary>
             public int LoadRows()
             {
                 ManagementObjectCollection results = LicenseManager.QueryWmi(FilterText, WmiQuery, WmiClassPath, Options);
-                if (CancelToken.IsCancellationRequested)
+                if (results != null && !CancelToken.IsCancellationRequested)
                 {
-                    return Constants.GetResourceId(105168);
+                    RowCount = results.Count;
+                    FillRows(results, ResultTable, ref RowCount2, StatusIcon, CancelToken);
                 }
-                if (results == null)
-                {
-                    return Constants.GetResourceId(105144);
-                }
-                RowCount = results.Count;
-                return FillRows(results, ResultTable, ref RowCount2, StatusIcon, CancelToken)
-                    ? Constants.GetResourceId(105172)
-                    : Constants.GetResourceId(105168);
+                return ResultTable.Rows.Count;
             }
         }
 

@@ -13,20 +13,16 @@ namespace App
 {
     public sealed partial class MainForm
     {
-        // The installed-programs load that runs in the background, if one was started.
-        private LoadContext programsLoad;
-
         // Collects the target's installed programs from its registry in the background
         // (LoadContext.CollectInstalledPrograms) and binds the result to the grid when that
         // succeeds (RefreshGrid).
         private void LoadInstalledPrograms3()
         {
-            if (cancellationSource != null)
+            if (!BeginInventoryLoad())
             {
-                messageLabel.Invoke(new System.Action(ShowInfoLabel07));
                 return;
             }
-            programsLoad = new LoadContext();
+            LoadContext programsLoad = new LoadContext();
             programsLoad.Owner = this;
             programsLoad.Grid = resultsGrid3;
             programsLoad.ResultTable = new DataTable();
@@ -35,9 +31,7 @@ namespace App
             Loader = new PageSource();
             Loader.RefreshPaging();
             programsLoad.PageSize = Loader.PageSize;
-            cancellationSource = new CancellationTokenSource();
-            programsLoad.CountTask = Task.Factory.StartNew<int>(new System.Func<int>(programsLoad.CollectInstalledPrograms), cancellationSource.Token);
-            new TaskRunner2().ContinueOnSuccess<int>(programsLoad.CountTask, new System.Action(programsLoad.RefreshGrid));
+            programsLoad.CountTask = StartInventoryWorker(programsLoad.CollectInstalledPrograms, programsLoad.RefreshGrid);
         }
 
         // The same notice, for a system report that is still running.
@@ -55,7 +49,7 @@ namespace App
         // A connected scope on the machine's namespace.
         private ManagementScope ConnectToScope(string machine, string namespacePath)
         {
-            var scope = new ManagementScope(string.Format(@"\\{0}\{1}", machine, namespacePath));
+            var scope = new ManagementScope(ResourceStrings.GetKey(740) + machine + ResourceStrings.GetKey(745) + namespacePath);
             scope.Connect();
             return scope;
         }

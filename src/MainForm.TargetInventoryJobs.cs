@@ -17,7 +17,8 @@ namespace App
         // inventory and console tool jobs.
         private System.Windows.Forms.ToolStripMenuItem targetInventoryMenuItem;
 
-        // The worker task that the last of these starters started, and its completion step.
+        // The worker task that the last of these starters started, and its completion step (only
+        // the tests read them).
         private Task<int> inventoryTask;
         private Task inventoryDone;
 

@@ -41,11 +41,11 @@ namespace App
         internal static List<MemoryItem> ReadMemoryList(bool sorted)
         {
             int size = 0;
-            int result = GetExtendedTcpTable(IntPtr.Zero, ref size, sorted, AF_INET, TCP_TABLE_OWNER_PID_ALL, 0);
+            GetExtendedTcpTable(IntPtr.Zero, ref size, sorted, AF_INET, TCP_TABLE_OWNER_PID_ALL, 0);
             IntPtr buffer = Marshal.AllocHGlobal(size);
             try
             {
-                result = GetExtendedTcpTable(buffer, ref size, sorted, AF_INET, TCP_TABLE_OWNER_PID_ALL, 0);
+                int result = GetExtendedTcpTable(buffer, ref size, sorted, AF_INET, TCP_TABLE_OWNER_PID_ALL, 0);
                 if (result != 0)
                 {
                     throw new System.ComponentModel.Win32Exception(result);

@@ -24,8 +24,7 @@ namespace App.Tests
                     if (item.Text == "Installed programs (background)")
                     {
                         item.PerformClick();
-                        var load = Ui.Get<object>(form, "programsLoad");
-                        var task = (System.Threading.Tasks.Task<int>)load.GetType().GetField("CountTask").GetValue(load);
+                        var task = Ui.Get<System.Threading.Tasks.Task<int>>(form, "inventoryTask");
                         Assert.Throws<AggregateException>(() => task.Wait(10000));
                         Assert.IsType<TypeInitializationException>(task.Exception.InnerException);
                         continue;
