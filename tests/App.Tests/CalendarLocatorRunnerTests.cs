@@ -13,7 +13,7 @@ namespace App.Tests
     {
         private static ToolStripItem Item(MainForm form, string text)
         {
-            return Ui.Get<ToolStripMenuItem>(form, "calendarToolsMenuItem").DropDownItems.Cast<ToolStripItem>().First(i => i.Text == text);
+            return Ui.MenuItem(form, "calendarToolsMenuItem", text);
         }
 
         // The moon report reads the typed year, then the holiday dates of that year, whose first

@@ -15,8 +15,7 @@ namespace App.Tests
     {
         internal static void Click(MainForm form, string text)
         {
-            ToolStripMenuItem menu = Ui.Get<ToolStripMenuItem>(form, "directoryMenuItem");
-            menu.DropDownItems.Cast<ToolStripItem>().Single(item => item.Text == text).PerformClick();
+            Ui.MenuItem(form, "directoryMenuItem", text).PerformClick();
         }
 
         internal static bool Idle(MainForm form)

@@ -42,8 +42,7 @@ namespace App.Tests
                 Ui.Reveal(run);
                 Assert.IsType<TypeInitializationException>(Record.Exception(() => run.PerformClick()));
 
-                ToolStripMenuItem menu = Ui.Get<ToolStripMenuItem>(form, "eventLogsMenuItem");
-                ((ToolStripMenuItem)menu.DropDownItems[0]).PerformClick();
+                Ui.MenuItem(form, "eventLogsMenuItem", "Event log viewer").PerformClick();
                 Assert.True(Ui.WaitFor(() => logs.SelectedIndex == 0, 5000));
                 Assert.Equal(2, logs.Items.Count);
                 form.Close();
@@ -72,8 +71,7 @@ namespace App.Tests
                     MainForm form = new MainForm();
                     form.Show();
                     Ui.Get<ComboBox>(form, "fileTypeCombo").Text = "Application";
-                    ToolStripMenuItem menu = Ui.Get<ToolStripMenuItem>(form, "eventLogsMenuItem");
-                    ((ToolStripMenuItem)menu.DropDownItems[1]).PerformClick();
+                    Ui.MenuItem(form, "eventLogsMenuItem", "Import an exported event log").PerformClick();
 
                     object state = Ui.Get<object>(form, "importState");
                     Assert.True(Ui.WaitFor(() => Ui.Get<string>(state, "DisplayTitle") != null, 5000));

@@ -12,7 +12,7 @@ namespace App.Tests
     {
         private static ToolStripItem MenuItem(MainForm form, string text)
         {
-            return Ui.Get<ToolStripMenuItem>(form, "filesRegistryMenuItem").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == text);
+            return Ui.MenuItem(form, "filesRegistryMenuItem", text);
         }
 
         // The selected folder's permissions: the WMI stand-in finds no security setting for the

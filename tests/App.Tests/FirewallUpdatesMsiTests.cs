@@ -17,7 +17,7 @@ namespace App.Tests
 
         private static void Click(MainForm form, string text)
         {
-            Ui.Get<ToolStripMenuItem>(form, "securityMenuItem").DropDownItems.Cast<ToolStripItem>().First(i => i.Text == text).PerformClick();
+            Ui.MenuItem(form, "securityMenuItem", text).PerformClick();
         }
 
         private static void WithForm(Action<MainForm> test)

@@ -21,19 +21,9 @@ namespace App.Tests
             return SiteServerTests.Item(form, text);
         }
 
-        // A grid that disables (or hides) the page selector and then stops at its first column,
-        // whose type name is hidden and does not resolve; no load is started.
         private static void StopsAtFirstColumn(string caption, string server, bool hides)
         {
-            Ui.Run(() =>
-            {
-                MainForm form = Open(server, "P11");
-                ComboBox pages = Ui.Get<ComboBox>(form, "pageSelector");
-                Assert.Throws<ArgumentNullException>(() => Item(form, caption).PerformClick());
-                Assert.False(hides ? pages.Visible : pages.Enabled);
-                Assert.Null(Ui.Get<object>(form, "cancellationSource"));
-                form.Close();
-            });
+            SiteServerTests.StopsAtFirstColumn(caption, server, "P11", hides);
         }
 
         // Without a typed name: a message and nothing else. With one, it stops at the first column.

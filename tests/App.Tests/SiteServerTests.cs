@@ -22,7 +22,7 @@ namespace App.Tests
 
         internal static ToolStripItem Item(MainForm form, string text)
         {
-            return Ui.Get<ToolStripMenuItem>(form, "siteServerMenuItem").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == text);
+            return Ui.MenuItem(form, "siteServerMenuItem", text);
         }
 
         // Choosing a page moves the focus to the name box when a name is typed.
@@ -95,14 +95,7 @@ namespace App.Tests
         [Fact]
         public void ObjectTableStopsAtItsFirstColumnType()
         {
-            Ui.Run(() =>
-            {
-                MainForm form = Open("site-srv4", "P04");
-                Assert.Throws<ArgumentNullException>(() => Item(form, "Object table").PerformClick());
-                Assert.False(Ui.Get<ComboBox>(form, "pageSelector").Visible);
-                Assert.Null(Ui.Get<object>(form, "cancellationSource"));
-                form.Close();
-            });
+            StopsAtFirstColumn("Object table", "site-srv4", "P04", true);
         }
 
         // The configured computer is read from the settings; no such setting gives null, which
@@ -126,11 +119,19 @@ namespace App.Tests
         [Fact]
         public void ObjectListStopsAtItsFirstColumnType()
         {
+            StopsAtFirstColumn("Object list", "site-srv6", "P06", false);
+        }
+
+        // A grid that disables (or hides) the page selector and then stops at its first column,
+        // whose type name is hidden and does not resolve; no load is started.
+        internal static void StopsAtFirstColumn(string caption, string server, string site, bool hides)
+        {
             Ui.Run(() =>
             {
-                MainForm form = Open("site-srv6", "P06");
-                Assert.Throws<ArgumentNullException>(() => Item(form, "Object list").PerformClick());
-                Assert.False(Ui.Get<ComboBox>(form, "pageSelector").Enabled);
+                MainForm form = Open(server, site);
+                ComboBox pages = Ui.Get<ComboBox>(form, "pageSelector");
+                Assert.Throws<ArgumentNullException>(() => Item(form, caption).PerformClick());
+                Assert.False(hides ? pages.Visible : pages.Enabled);
                 Assert.Null(Ui.Get<object>(form, "cancellationSource"));
                 form.Close();
             });

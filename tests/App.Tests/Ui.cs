@@ -52,6 +52,12 @@ namespace App.Tests
             }
         }
 
+        // The item with this text in the drop-down of the main-menu item that the field holds.
+        internal static ToolStripItem MenuItem(object form, string menuField, string text)
+        {
+            return Get<ToolStripMenuItem>(form, menuField).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == text);
+        }
+
         internal static T Get<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
