@@ -1,33 +1,22 @@
 // Stands in for System.DirectoryServices.AccountManagement (PrincipalContext), which Mono lacks. No directory can be
-// reached from here: a domain or application-directory context fails as a domain controller that cannot be contacted
-// does, and so does a machine context that names another computer; the machine store of this computer holds no
-// principals.
-using System.Collections.Generic;
-
+// reached from here: a domain context fails as a domain controller that cannot be contacted does, and so does a
+// machine context that names another computer; the machine store of this computer holds no principals.
 namespace System.DirectoryServices.AccountManagement
 {
     public enum ContextType
     {
         Machine = 0,
-        Domain = 1,
-        ApplicationDirectory = 2
+        Domain = 1
     }
 
     public enum IdentityType
     {
-        SamAccountName = 0,
-        Name = 1,
-        UserPrincipalName = 2,
-        DistinguishedName = 3,
-        Sid = 4,
-        Guid = 5
+        SamAccountName = 0
     }
 
     /// <summary>The store that principals are searched in and read from.</summary>
     public class PrincipalContext : IDisposable
     {
-        // The principals of the store. The machine store of this computer holds none.
-        internal readonly List<Principal> Principals = new List<Principal>();
         private bool disposed;
 
         public PrincipalContext(ContextType contextType) : this(contextType, null)
@@ -36,12 +25,10 @@ namespace System.DirectoryServices.AccountManagement
 
         public PrincipalContext(ContextType contextType, string name)
         {
-            if (contextType < ContextType.Machine || contextType > ContextType.ApplicationDirectory)
+            if (contextType < ContextType.Machine || contextType > ContextType.Domain)
             {
                 throw new ArgumentOutOfRangeException(nameof(contextType));
             }
-            ContextType = contextType;
-            Name = name;
             if (contextType != ContextType.Machine || !IsThisComputer(name))
             {
                 // There is no domain controller, directory server or other computer to bind to.
@@ -49,10 +36,6 @@ namespace System.DirectoryServices.AccountManagement
             }
             ConnectedServer = Environment.MachineName;
         }
-
-        public ContextType ContextType { get; }
-
-        public string Name { get; }
 
         public string ConnectedServer { get; }
 
