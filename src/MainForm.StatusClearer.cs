@@ -6,8 +6,9 @@ namespace App
     public sealed partial class MainForm : Form
     {
         /// <summary>
-        /// Clears the status text when its timer elapses (SearchButtonClick). The timer runs on a
-        /// pool thread, so the text is cleared on the window's thread.
+        /// Clears the status text when its timer elapses (SearchButtonClick), as the event log
+        /// query's ElapsedState.OnPollTick does: the timer runs on a pool thread, so the text is
+        /// cleared on the window's thread, and the timer is disposed so the clear happens once.
         /// </summary>
         private sealed class StatusClearer
         {
@@ -17,12 +18,8 @@ namespace App
 
             public void OnTimerElapsed(object sender, ElapsedEventArgs e)
             {
-                RefreshTimer.Stop();
-                RefreshTimer.Dispose();
-                if (Owner.IsHandleCreated)
-                {
-                    Owner.BeginInvoke(new MethodInvoker(() => Owner.statusLabel2.Text = ""));
-                }
+                Holder18.Invoke(Owner.statusLabel2, new System.Action(() => ControlTextSetter.Invoke(Owner.statusLabel2, "")));
+                InstanceHolder056.Invoke(RefreshTimer);
             }
         }
     }
