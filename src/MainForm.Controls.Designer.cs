@@ -49,7 +49,6 @@ namespace App
             this.pageSizeBox = new System.Windows.Forms.ComboBox();
             this.domainComboBox = new System.Windows.Forms.ComboBox();
             this.browseButton2 = new System.Windows.Forms.Button();
-            this.mainMenu = new System.Windows.Forms.MenuStrip();
             this.mainTabs = new System.Windows.Forms.TabControl();
             this.overviewTab = new System.Windows.Forms.TabPage();
             this.detailsTab = new System.Windows.Forms.TabPage();
@@ -349,7 +348,6 @@ namespace App
             this.targetTab.Text = "Target";
             this.targetTabFlow.Controls.AddRange(new System.Windows.Forms.Control[] { this.backItem, this.detailsEnabled, this.detailLabel, this.Pager, this.Options, this.Options2, this.Options4, this.QuinaryOption, this.SecondOption, this.Output, this.Options3, this.Progress, this.DenaryOption, this.isBusy2, this.directoryTarget, this.searchBox, this.optionsGroup3, this.pageSizeBox, this.domainComboBox, this.browseButton2 });
             this.aboutTabFlow.Controls.AddRange(new System.Windows.Forms.Control[] { this.loadButton, this.filterPanel3, this.pageSelector, this.browseButton4, this.filterPanel2, this.emptyHostLabel, this.primaryLabel, this.fileBox, this.endDateBox, this.advancedPanel, this.selectedItem, this.hintLabel2, this.exactMatchRadio, this.prefixMatchRadio, this.messageLabel, this.manualApplyButton, this.manualResetButton, this.queryBox, this.serverBox, this.detailsGroup3, this.FilterPanel, this.resultsGrid3, this.footerPanel, this.ResultBox, this.GridPanel, this.manualShowHintsCheckBox, this.fifthButtonA, this.fifthButtonB, this.fifthButtonC, this.fifthButtonD, this.navigator2, this.FooterPanel2, this.outputBox3, this.footerPanel4, this.includeHeadersBox, this.footerPanel3, this.dataGrid, this.detailTabs });
-            this.Controls.Add(this.mainMenu);
             this.Controls.Add(this.mainTabs);
             this.Controls.Add(this.statusStrip);
             this.mainTabs.TabPages.Add(this.overviewTab);

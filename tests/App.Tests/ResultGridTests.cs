@@ -225,7 +225,11 @@ namespace App.Tests
             {
                 MainForm form = new MainForm();
                 form.Show();
-                string file = System.IO.Path.GetTempFileName();
+                // A folder of its own: Mono's file dialog deadlocks making thumbnails of images beside the file.
+                string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
+                string file = System.IO.Path.Combine(folder, "replace.txt");
+                System.IO.Directory.CreateDirectory(folder);
+                System.IO.File.WriteAllText(file, "");
                 Ui.Get<OpenFileDialog>(form, "openFileDialog").FileName = file;
                 string question = null;
                 var timer = new Timer { Interval = 50 };
@@ -250,7 +254,7 @@ namespace App.Tests
                 item.PerformClick();
                 Assert.Equal("Copy \"" + file + "\"", question);
                 form.Close();
-                System.IO.File.Delete(file);
+                System.IO.Directory.Delete(folder, true);
             });
         }
     }
