@@ -527,7 +527,7 @@ namespace App
             this.eventLogsMenuItem = new System.Windows.Forms.ToolStripMenuItem("Event logs");
             this.eventLogsMenuItem.DropDownItems.Add("Event log viewer", null, (sender, e) => this.ListEventLogs());
             this.eventLogsMenuItem.DropDownItems.Add("Import an exported event log", null, (sender, e) => this.ImportEventLog());
-            this.TopMenu.Items.Add(this.eventLogsMenuItem);
+            this.targetComputerMenuItem.DropDownItems.Add(this.eventLogsMenuItem);
             this.fileTypeCombo.SelectedIndexChanged += new System.EventHandler(this.ApplyOptions);
             this.filterCombo.SelectedIndexChanged += new System.EventHandler(this.OnFilterSelectionChanged);
             this.limitTextBox.TextChanged += new System.EventHandler(this.OnSearchTextChanged);
@@ -545,7 +545,7 @@ namespace App
             this.securityMenuItem.DropDownItems.Add("Pending Windows updates", null, (sender, e) => this.SearchPendingUpdates());
             this.securityMenuItem.DropDownItems.Add("Read an MSI package", null, (sender, e) => this.LoadInstallerData());
             this.securityMenuItem.DropDownItems.Add("Search an MSI package", null, (sender, e) => this.BeginLoad(this.FilterBox2.Text));
-            this.TopMenu.Items.Add(this.securityMenuItem);
+            this.targetComputerMenuItem.DropDownItems.Add(this.securityMenuItem);
             this.CategoryCombo.SelectedIndexChanged += new System.EventHandler(this.OnEncodingChanged);
             this.StatusCombo.SelectedIndexChanged += new System.EventHandler(this.OnLineEndingChanged);
             this.LeftListBox.SelectedIndexChanged += new System.EventHandler(this.RunQueryClick);
@@ -582,7 +582,7 @@ namespace App
             this.targetInventoryMenuItem.DropDownItems.Add("Inventory grid (ClickContext)", null, (sender, e) => this.StartInventoryClick());
             this.targetInventoryMenuItem.DropDownItems.Add("Hardware report", null, (sender, e) => this.StartLoad());
             this.targetInventoryMenuItem.DropDownItems.Add("Console tool report", null, (sender, e) => this.InitializeGrid());
-            this.TopMenu.Items.Add(this.targetInventoryMenuItem);
+            this.targetComputerMenuItem.DropDownItems.Add(this.targetInventoryMenuItem);
             this.directoryMenuItem.DropDownItems.Add("Groups of the domain", null, (sender, e) => this.ListDomainGroups());
             this.directoryMenuItem.DropDownItems.Add("All users of the domain", null, (sender, e) => this.ListDomainUsers());
             this.directoryMenuItem.DropDownItems.Add("Members of the selected group as text", null, (sender, e) => this.ListGroupMembersAsText());

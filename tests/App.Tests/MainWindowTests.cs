@@ -24,6 +24,7 @@ namespace App.Tests
                 Assert.Same(menu, form.MainMenuStrip);
                 ToolStripMenuItem system = (ToolStripMenuItem)menu.Items[0];
                 Assert.Equal("System", system.Text);
+                Assert.All(menu.Items.Cast<ToolStripItem>(), item => Assert.True(item.Visible, item.Text));
                 Assert.True(menu.Top == 0 && form.GetChildAtPoint(new Point(system.Bounds.X + system.Bounds.Width / 2, system.Bounds.Y + system.Bounds.Height / 2)) == menu);
                 Assert.Equal(new[] { "Select Domain", "Get All Computers In Domain", "Frequently visited", "Options", "Replace a file", "Connect to a server", "Quit" },
                     system.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToArray());

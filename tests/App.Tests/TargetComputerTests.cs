@@ -10,7 +10,8 @@ namespace App.Tests
         // The target-computer jobs from the main menu. Each asks AppSettings for the target first,
         // and AppSettings stops at a hidden divisor; the accounts scan stops at a column type
         // whose name is hidden; the known folders reach the shell, the host boundary here. The
-        // background programs load stops there in its task, so the grid is never bound.
+        // background programs load stops there in its task, so the grid is never bound. The
+        // submenus it holds have tests of their own.
         [Fact]
         public void TargetComputerJobsRunFromTheMenuToWhereTheyStop()
         {
@@ -19,7 +20,7 @@ namespace App.Tests
                 MainForm form = new MainForm();
                 form.Show();
                 ToolStripMenuItem menu = Ui.Get<ToolStripMenuItem>(form, "targetComputerMenuItem");
-                foreach (ToolStripItem item in menu.DropDownItems.Cast<ToolStripItem>())
+                foreach (ToolStripItem item in menu.DropDownItems.Cast<ToolStripMenuItem>().Where(i => !i.HasDropDownItems))
                 {
                     if (item.Text == "Installed programs (background)")
                     {
