@@ -88,9 +88,8 @@ namespace App
                         {
                             name = SingletonHolder121.Invoke(record.Endpoint.DataBlockView3.Value);
                             // A failed lookup here is swallowed, so the row keeps its name and
-                            // type with an empty address. The other branches that resolve a name
-                            // let the exception escape the loop; the table then keeps the rows
-                            // added so far and the grid stays unbound.
+                            // type with an empty address, as in the other branches that resolve a
+                            // name.
                             try
                             {
                                 addresses = Dns.GetHostAddresses(name);
@@ -105,22 +104,31 @@ namespace App
                         else if (inFirstBlock && firstOffset == 4)
                         {
                             name = SingletonHolder121.Invoke(record.Endpoint.DataBlockView5.Value);
-                            // The result of this lookup is not used in the row. The address column
-                            // is filled from the record's own dword instead.
-                            addresses = Dns.GetHostAddresses(name);
+                            // The address column is filled from the result of this lookup.
+                            try
+                            {
+                                addresses = Dns.GetHostAddresses(name);
+                                row[ResourceStrings.GetKey(161261)] = addresses[Constants.GetResourceId(81580)].ToString();
+                            }
+                            catch
+                            {
+                            }
                             row[ResourceStrings.GetKey(9452)] = name;
                             row[ResourceStrings.GetKey(141292)] = ResourceStrings.GetKey(358076);
-                            row[ResourceStrings.GetKey(161261)] = FromUInt32(record.Endpoint.DwordView.Value);
                         }
                         else if (inFirstBlock && firstOffset == 5)
                         {
                             name = SingletonHolder121.Invoke(record.Endpoint.PointerRecordView1.Pointer0);
-                            addresses = Dns.GetHostAddresses(name);
+                            try
+                            {
+                                addresses = Dns.GetHostAddresses(name);
+                                row[ResourceStrings.GetKey(161261)] = addresses[Constants.GetResourceId(81616)].ToString();
+                            }
+                            catch
+                            {
+                            }
                             row[ResourceStrings.GetKey(9452)] = name;
                             row[ResourceStrings.GetKey(141292)] = ResourceStrings.GetKey(358087);
-                            // Indexing the lookup result assumes the name resolved to at least one
-                            // address.
-                            row[ResourceStrings.GetKey(161261)] = addresses[Constants.GetResourceId(81616)].ToString();
 
                             string administrator = SingletonHolder121.Invoke(record.Endpoint.PointerRecordView1.Pointer1);
                             string word4 = record.Endpoint.PointerRecordView1.Word4.ToString();
@@ -143,10 +151,16 @@ namespace App
                         else if (inSecondBlock && secondOffset == 0)
                         {
                             name = SingletonHolder121.Invoke(record.Endpoint.SizedPointerView1.Pointer);
-                            addresses = Dns.GetHostAddresses(name);
+                            try
+                            {
+                                addresses = Dns.GetHostAddresses(name);
+                                row[ResourceStrings.GetKey(161261)] = addresses[Constants.GetResourceId(81584)].ToString();
+                            }
+                            catch
+                            {
+                            }
                             row[ResourceStrings.GetKey(9452)] = name;
                             row[ResourceStrings.GetKey(141292)] = ResourceStrings.GetKey(357862);
-                            row[ResourceStrings.GetKey(161261)] = addresses[Constants.GetResourceId(81584)].ToString();
                             row[ResourceStrings.GetKey(161468)] = ResourceStrings.GetKey(357867) + record.Endpoint.SizedPointerView1.Width;
                         }
                         else if (inSecondBlock && secondOffset == 1)
