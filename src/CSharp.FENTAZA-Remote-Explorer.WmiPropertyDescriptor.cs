@@ -273,6 +273,10 @@ namespace App
 					{
 						result = text;
 					}
+					catch (FormatException)
+					{
+						result = text;
+					}
 				}
 			}
 			return result;
