@@ -338,7 +338,6 @@ namespace App
 			monthComboBox.MaxDropDownItems = Constants.GetResourceId(6272);
 			monthComboBox.Name = ResourceStrings.GetKey(7820);
 			monthComboBox.Size = new Size(Constants.GetResourceId(6276), Constants.GetResourceId(6280));
-			monthComboBox.SelectedIndexChanged += new EventHandler(OnMonthSelected);
 			// 
 			// yearComboBox
 			// 
@@ -353,13 +352,13 @@ namespace App
 			yearComboBox.MaxDropDownItems = Constants.GetResourceId(6324);
 			yearComboBox.Name = ResourceStrings.GetKey(7853);
 			yearComboBox.Size = new Size(Constants.GetResourceId(6328), Constants.GetResourceId(6332));
-			yearComboBox.SelectedIndexChanged += new EventHandler(OnYearSelected);
 
 			for (int year = minYear; year <= maxYear; year += Constants.GetResourceId(6336))
 			{
 				yearComboBox.Items.Add(year);
 			}
 			yearComboBox.SelectedIndex = yearComboBox.Items.IndexOf(DateTime.Now.Year);
+			yearComboBox.SelectedIndexChanged += new EventHandler(OnYearSelected);
 
 			string[] monthNames = new string[Constants.GetResourceId(6340)];
 			monthNames[Constants.GetResourceId(6344)] = ResourceStrings.GetKey(7884);
@@ -376,6 +375,7 @@ namespace App
 			monthNames[Constants.GetResourceId(6388)] = ResourceStrings.GetKey(7961);
 			monthComboBox.Items.AddRange(monthNames.ToArray());
 			monthComboBox.SelectedIndex = DateTime.Now.Month - Constants.GetResourceId(6392);
+			monthComboBox.SelectedIndexChanged += new EventHandler(OnMonthSelected);
 
 			ParentControl.Controls.Add(calendarPanel);
 		}
@@ -706,7 +706,7 @@ namespace App
 		}
 
 		/// <summary>
-		/// Highlights use a substring match on the day's text.
+		/// Highlights use an exact match on the day's text.
 		/// </summary>
 		private void OnGridCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
 		{
@@ -721,9 +721,8 @@ namespace App
 						if (DispMonth == today.Month)
 						{
 							int todayDay = today.Day;
-							// With this match, today being 1 would also colour 10 through 19 and
-							// 21, 31.
-							if (cellText.Contains(todayDay.ToString()))
+							// The whole day text must match, so only today's cell is coloured.
+							if (cellText == todayDay.ToString())
 							{
 								e.CellStyle.BackColor = Color.CornflowerBlue;
 								e.CellStyle.ForeColor = Color.White;
@@ -731,7 +730,7 @@ namespace App
 							}
 						}
 					}
-					if (cell.Value.ToString().Trim().Contains(selectedDay.ToString()))
+					if (cell.Value.ToString().Trim() == selectedDay.ToString())
 					{
 						e.CellStyle.BackColor = Color.LightSteelBlue;
 					}
