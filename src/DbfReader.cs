@@ -66,7 +66,7 @@ namespace App
 
                 this.Close();
 
-                result = true;
+                result = false;
             }
 
             return result;
@@ -126,7 +126,7 @@ namespace App
 
             this.Table.Columns.Add(ResourceStrings.GetKey(6789), Type.GetType(ResourceStrings.GetKey(6594)));
 
-            if (this.Open(path))
+            if (!this.Open(path))
             {
                 DialogResult dialogResult = MessageBox.Show("Error reading MFT.");
             }
@@ -243,7 +243,7 @@ namespace App
 
                 // The high byte of the field selects the host system. Values past the last known
                 // member are printed as numbers rather than as an undefined enum value.
-                HostSystem host = (HostSystem)((byte)entry.Reserved >> Constants.GetResourceId(4588));
+                HostSystem host = (HostSystem)(entry.Reserved >> Constants.GetResourceId(4588));
                 string hostName;
                 if ((int)host > Constants.GetResourceId(4592))
                 {

@@ -100,6 +100,10 @@ namespace App.Tests
                     ArgumentNullException error = Assert.IsType<ArgumentNullException>(listing.Exception.InnerException);
                     Assert.Equal("dataType", error.ParamName);
                     Assert.Equal(0, Ui.Get<DataGridView>(form, "resultsGrid").RowCount);
+                    // The reader reports a missing archive once, as a failed open.
+                    bool opened = true;
+                    Assert.Equal(1, Ui.CloseMessageBoxes(() => opened = new DbfReader().Open(zip + ".missing")));
+                    Assert.False(opened);
                     form.Close();
                 });
             }
