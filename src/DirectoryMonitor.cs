@@ -229,7 +229,7 @@ namespace App
                 }
                 // The availability handler is attached only when the interval is above this
                 // threshold, so lower values turn availability tracking off.
-                if ((IntervalReader.Invoke(this.fileWatcher) > Constants.GetResourceId(696)))
+                if (((e != null) && (IntervalReader.Invoke(this.fileWatcher) > Constants.GetResourceId(696))))
                 {
                     e.PathAvailabilityChanged += new ValueChangedHandler(this.OnPathAvailabilityChanged);
                 }
