@@ -6,6 +6,7 @@ namespace App
 public static class IconExtractor
 {
 [System.Runtime.InteropServices.DllImport ("Shell32.dll", EntryPoint = "ExtractIconEx")] public static extern int ExtractIconEx (string fileName, int iconIndex, IntPtr [] largeIcons, IntPtr [] smallIcons, uint iconCount);
+[System.Runtime.InteropServices.DllImport ("User32.dll", EntryPoint = "DestroyIcon")] private static extern bool DestroyIcon (IntPtr iconHandle);
 public enum IconSize
 {
 Large = (0),
@@ -49,8 +50,10 @@ iconIndex = parts.Length > 1 ? int.Parse (parts [1]) : 0;
 handles = new IntPtr[1];
 if(ExtractIconEx (parts [0], iconIndex, size == IconSize.Large ? handles : null, size == IconSize.Small ? handles : null, 1) > 0)
 {
-// The handle comes from ExtractIconEx and is wrapped as is by Icon.FromHandle.
-return Icon.FromHandle (handles [0]);
+// The handle comes from ExtractIconEx; a copy is returned and the original handle is destroyed.
+Icon icon = (Icon)Icon.FromHandle (handles [0]).Clone();
+DestroyIcon (handles [0]);
+return icon;
 }
 return null;
 }
