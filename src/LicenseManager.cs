@@ -400,6 +400,7 @@ namespace App
             try
             {
                 ManagementObjectCollection objs = QueryWmi(systemname, ResourceStrings.GetKey(870), ResourceStrings.GetKey(881));
+                if (objs != null)
                 foreach (ManagementObject obj in objs)
                 {
                     // An object without this property gives null, and ToString on it throws
@@ -408,6 +409,7 @@ namespace App
                     firstValue = obj[ResourceStrings.GetKey(942)].ToString();
                 }
                 objs = QueryWmi(systemname, ResourceStrings.GetKey(870), ResourceStrings.GetKey(957));
+                if (objs != null)
                 foreach (ManagementObject obj in objs)
                 {
                     secondValue = obj[ResourceStrings.GetKey(1034)].ToString();
@@ -463,6 +465,7 @@ namespace App
             try
             {
                 ManagementObjectCollection objs = QueryWmi(systemname, ResourceStrings.GetKey(870), ResourceStrings.GetKey(1719));
+                if (objs != null)
                 foreach (ManagementObject obj in objs)
                 {
                     string value = obj[ResourceStrings.GetKey(1806)].ToString();

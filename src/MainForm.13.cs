@@ -105,6 +105,12 @@ namespace App
             try
             {
                 ManagementObjectCollection results = LicenseManager.QueryWmi(AppSettings.CurrentLabel, wmiNamespace, query);
+                // A failed query has already been reported and returns no collection.
+                if (results == null)
+                {
+                    lastResult = logName;
+                    return logName;
+                }
                 // The count from the query replaces the initial value read above.
                 count = results.Count;
                 if (count > Constants.GetResourceId(26864))
@@ -133,6 +139,7 @@ namespace App
                             logName = log.Log;
                             query = string.Format(ResourceStrings.GetKey(76824), logName);
                             results = LicenseManager.QueryWmi(AppSettings.CurrentLabel, wmiNamespace, query);
+                            if (results != null)
                             foreach (ManagementObject item in results)
                             {
                                 detailLabel3.Text = string.Format(ResourceStrings.GetKey(29344), item[ResourceStrings.GetKey(77016)]);
