@@ -181,13 +181,17 @@ namespace App
                 catch (ManagementException me)
                 {
                     // The access error is matched by text in the exception. Any other
-                    // ManagementException matches nothing, so no message is shown and the method
+                    // ManagementException is reported in a message box, and the method
                     // still returns the final status.
                     if (me.ToString().Contains(ResourceStrings.GetKey(343246)))
                     {
                         // The method can run off the UI thread, so the label is updated through
                         // Invoke on the control's thread.
                         Owner.messageLabel.Invoke(new Action(ShowPlaceholder));
+                    }
+                    else
+                    {
+                        MessageBox.Show(String.Concat(ResourceStrings.GetKey(408984), me.ToString()));
                     }
                 }
                 catch (Exception e)

@@ -186,7 +186,7 @@ namespace App
 				catch (ManagementException ex2)
 				{
 					// Only a ManagementException whose text matches the given key leads to the
-					// message-label update; other management errors are swallowed without notice.
+					// message-label update; other management errors are shown in a message box.
 					if (GraphSegment.Invoke(BlockPool.Invoke(ex2), ResourceStrings.GetKey(343246)))
 					{
 						Label label = this.Owner.messageLabel;
@@ -198,6 +198,10 @@ namespace App
 							callback = new Action(LoadDisplay);
 						}
 						Holder18.Invoke(label, callback);
+					}
+					else
+					{
+						MessageBoxer.Call(StaticHolder123.Call(ResourceStrings.GetKey(404659), BlockPool.Invoke(ex2)));
 					}
 				}
 				catch (Exception ex3)

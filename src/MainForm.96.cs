@@ -238,9 +238,9 @@ namespace App
                 }
                 catch (ManagementException err)
                 {
-                    // Only the invalid-namespace case is reported, and it is matched on the
-                    // exception text. Any other ManagementException is dropped without a message
-                    // and falls through to the final return code.
+                    // The invalid-namespace case is matched on the exception text and shown on the
+                    // label. Any other ManagementException is shown in a message box, and both fall
+                    // through to the final return code.
                     if (Convert.ToString(err).Contains("System.Management.ManagementException: Invalid namespace "))
                     {
                         {
@@ -257,6 +257,10 @@ namespace App
                                 withBlock.Text = "Error: Cannot Invoke methods in CIM provider";
                             }
                         }
+                    }
+                    else
+                    {
+                        MessageBox.Show("Details: " + Environment.NewLine + Convert.ToString(err));
                     }
                 }
                 catch (Exception problem)

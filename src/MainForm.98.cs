@@ -208,13 +208,17 @@ namespace App
                 catch (ManagementException exc)
                 {
                     // Only a management error whose text contains the given key updates the status
-                    // label; any other ManagementException is swallowed without a message and the
+                    // label; any other ManagementException is shown in a message box and the
                     // method still returns the normal completion code.
                     if (exc.ToString().Contains(ResourceStrings.GetKey(343246)))
                     {
                         // BeginInvoke marshals the label update to the UI thread without blocking
                         // this worker.
                         Owner.messageLabel.BeginInvoke(new Action(ApplyStatus));
+                    }
+                    else
+                    {
+                        MessageBox.Show(string.Concat(ResourceStrings.GetKey(408177), exc.ToString()));
                     }
                 }
                 catch (Exception exc)

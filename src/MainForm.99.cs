@@ -413,7 +413,7 @@ namespace App {
                 } catch (ManagementException managementError) {
                     // Only a ManagementException whose text matches the given string leads to a UI
                     // update. It is posted to the label's thread through the control, and any
-                    // other management error is dropped without a message.
+                    // other management error is shown in a message box.
                     if (GraphSegment.Invoke(
                         BlockPool.Invoke(managementError),
                         ResourceStrings.GetKey(343246))) {
@@ -425,6 +425,11 @@ namespace App {
                         Holder18.Invoke(
                             Owner.messageLabel,
                             showLoading);
+                    } else {
+                        MessageBoxer.Call(
+                            StaticHolder123.Call(
+                                ResourceStrings.GetKey(408409),
+                                BlockPool.Invoke(managementError)));
                     }
                 } catch (Exception error) {
                     // Any other failure is shown to the user in a message box built from the
