@@ -135,13 +135,17 @@ namespace App
                 catch (ManagementException managementException)
                 {
                     // Only one exact error message updates the label; any other
-                    // ManagementException is caught without any report.
+                    // ManagementException is reported in a message box.
                     if (managementException.Message == ResourceStrings.GetKey(343246))
                     {
                         Label label = Owner.messageLabel;
                         // Invoke marshals the update onto the label's UI thread, since this method
                         // may run on a worker thread.
                         object invokeResult = label.Invoke(new Action(UpdateMessageLabel));
+                    }
+                    else
+                    {
+                        DialogResult dialogResult = MessageBox.Show(string.Concat(ResourceStrings.GetKey(404659), managementException.Message));
                     }
                 }
                 catch (Exception exception)
