@@ -62,11 +62,12 @@ namespace App
                             row["Name"] = process["Name"];
                             row["ProcessID"] = process["ProcessID"];
                             row["ExecutablePath"] = process["ExecutablePath"];
-                            var date = Convert.ToDateTime(process["CreationDate"]);
+                            var date = process["CreationDate"] is string created
+                                ? System.Management.ManagementDateTimeConverter.ToDateTime(created)
+                                : Convert.ToDateTime(process["CreationDate"]);
                             row["CreationDate"] = date.ToString();
                             row["CommandLine"] = process["CommandLine"];
-                            date = Convert.ToDateTime(process["WriteOperationCount"]);
-                            row["WriteOperationCount"] = date.ToString();
+                            row["WriteOperationCount"] = process["WriteOperationCount"];
                             row["ThreadCount"] = process["ThreadCount"];
                             row["Priority"] = process["Priority"];
                             row["Status"] = (bool)process[ResourceStrings.GetKey(416274)] ? "Unknown" : ResourceStrings.GetKey(117031);
