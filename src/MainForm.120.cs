@@ -114,7 +114,7 @@ namespace App
                             // Reset for every device so a value from the previous device is never
                             // written into this row.
                             PropertyText = "";
-                            if (RowValueGetter.Invoke(row, ResourceStrings.GetKey(97269)) != null)
+                            if (PropertyReader.Invoke(device, ResourceStrings.GetKey(97269)) != null)
                             {
                                 PropertyText = BlockPool.Invoke(PropertyReader.Invoke(device, ResourceStrings.GetKey(97269)));
                             }
