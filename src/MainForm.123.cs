@@ -80,6 +80,9 @@ namespace App
         catch (ManagementException)
         {
         }
+        catch (PrincipalException)
+        {
+        }
         return Ints.GetResourceId(107952);
       }
 
