@@ -83,10 +83,11 @@ namespace App
                                 {
                                     foreach (ComputerPrincipal computer in found)
                                     {
-                                        // Computer results show the upper-cased display name both
-                                        // in the progress report and in the list.
-                                        Owner.ShowProgress(computer.DisplayName.ToUpper(), Constants.GetResourceId(108032));
-                                        ListViewItem listViewItem = new ListViewItem(computer.DisplayName.ToUpper());
+                                        // Computer results show the upper-cased display name, or the
+                                        // account name when none is set, both in the progress report
+                                        // and in the list.
+                                        Owner.ShowProgress((computer.DisplayName ?? computer.SamAccountName).ToUpper(), Constants.GetResourceId(108032));
+                                        ListViewItem listViewItem = new ListViewItem((computer.DisplayName ?? computer.SamAccountName).ToUpper());
                                         ResultItems.Add(listViewItem);
                                     }
                                 }
@@ -174,7 +175,7 @@ namespace App
 
                                     // The progress report shows the display name, but the list
                                     // item holds the account name.
-                                    Owner.ShowProgress(userPrincipal.DisplayName.ToUpper(), Constants.GetResourceId(108104));
+                                    Owner.ShowProgress((userPrincipal.DisplayName ?? userPrincipal.SamAccountName).ToUpper(), Constants.GetResourceId(108104));
                                     ListViewItem listViewItem = new ListViewItem(userPrincipal.SamAccountName.ToUpper());
                                     ResultItems.Add(listViewItem);
                                 }
