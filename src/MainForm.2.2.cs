@@ -82,14 +82,14 @@ namespace App
                         // counting on.
                         DataTableRow["SNo"] = (++RowCount2).ToString();
                         DataTableRow["PerformanceCounter"] = counterInfo["Name"];
-                        DataTableRow["Minimum"] = counterInfo["Max Threshhold"];
+                        DataTableRow["Minimum"] = counterInfo["Min Threshhold"];
                         // If the value cannot be parsed as a double, Maximum stays unset and the
                         // row is still added.
                         try
                         {
-                            if (counterInfo["Min Threshhold"] != null)
+                            if (counterInfo["Max Threshhold"] != null)
                             {
-                                DataTableRow["Maximum"] = Convert.ToDouble(counterInfo["Min Threshhold"].ToString());
+                                DataTableRow["Maximum"] = Convert.ToDouble(counterInfo["Max Threshhold"].ToString());
                             }
                         }
                         catch
