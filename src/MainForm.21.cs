@@ -30,7 +30,7 @@ namespace App
                 // This trims the end of the joined derivation text before it is written. An empty
                 // derivation takes the "None" branch instead, so Substring never sees an empty
                 // string.
-                text = text.Substring(0, text.Length - 2);
+                text = text.Substring(0, text.Length - 1);
                 this.WriteOutput(
                     "Class" + classEntry.Name + "Qualifiers" + text,
                     FontStyle.Bold,
@@ -120,7 +120,7 @@ namespace App
                     {
                         // If several qualifiers match, the last one's value wins. The same text
                         // becomes both the tooltip and the last column.
-                        if (qualifierData2.Name.Equals("derivation", StringComparison.CurrentCultureIgnoreCase))
+                        if (qualifierData2.Name.Equals("description", StringComparison.CurrentCultureIgnoreCase))
                         {
                             text5 = qualifierData2.Value.ToString();
                         }
