@@ -41,11 +41,13 @@ namespace App {
                 keyView.Execute(null);
                 WindowsInstaller.Record keyRecord = keyView.Fetch();
                 string directoryKey = "";
-                // Every row of the selected table is read here and only the last row's Directory_
-                // value is kept, so each file record resolves its path from that same key. If the
+                int keyRow = 0;
+                // Rows of the selected table are read up to the current file record's position, so
+                // each file record resolves its path from its own row's Directory_ value. If the
                 // table is empty, the key stays empty.
-                while (keyRecord != null) {
+                while (keyRecord != null && keyRow < fileCount) {
                     directoryKey = keyRecord.get_StringData(1);
+                    keyRow += 1;
                     keyRecord = keyView.Fetch();
                 }
 
