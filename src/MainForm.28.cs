@@ -209,6 +209,11 @@ namespace App
                     }
                 }
 
+                if (content.Rows.Count == 0)
+                {
+                    grid.DataSource = null;
+                }
+
                 // The count decides the singular or plural wording, and the search text and mode
                 // are echoed back in the summary.
                 HistoryGroup.Text = string.Format(ResourceStrings.GetKey(95055), new object[]

@@ -78,6 +78,11 @@ namespace App.Tests
                     DataGridViewRow found = grid.Rows.Cast<DataGridViewRow>().Single(r => certificate.Thumbprint.Equals(r.Cells[8].Value));
                     Assert.Equal("My", found.Cells[0].Value);
                     Assert.Contains("FirewallUpdatesMsiTests", Ui.Get<RichTextBox>(form, "DescriptionBox").Text);
+
+                    // A search that finds nothing leaves no rows of the earlier search behind.
+                    Ui.Get<TextBox>(form, "CodeBox").Text = "no-such-subject-7f3";
+                    Assert.IsType<IndexOutOfRangeException>(Record.Exception(() => Click(form, "Search the certificate stores")));
+                    Assert.Equal(0, grid.RowCount);
                 });
             }
             finally
