@@ -72,7 +72,7 @@ namespace App
         #region savestateerfuncs
         private void AddToCache(string test, object result)
         {
-            CacheItem item = new CacheItem(test, (object)1);
+            CacheItem item = new CacheItem(test, result);
             Cache.Set(item, CachePolicy);
         }
 
