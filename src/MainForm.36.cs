@@ -83,7 +83,7 @@ namespace App
             try
             {
                 // The query runs against str_computname; a failure here or anywhere in the block
-                // is swallowed by the empty catch, leaving the grid unbound and x at its starting
+                // is reported by the catch, leaving the grid unbound and x at its starting
                 // value.
                 var mos = LicenseManager.QueryWmi(str_computname, ResourceStrings.GetKey(113857),
                     ResourceStrings.GetKey(113920), (Ints.Get(34960) != 0));
@@ -171,8 +171,9 @@ namespace App
                     HandleCellClick(tmp_grid, SharedInstanceHolder087.Call(Ints.Get(35064), Ints.Get(35068)));
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             // The message label is cleared again here because the earlier clear sits inside the
