@@ -55,7 +55,7 @@ namespace App
             try
             {
                 // Enumeration can throw for an unreachable host or when access is denied. Every
-                // such failure is swallowed, and the finishing steps below still run.
+                // such failure is reported to the user, and the finishing steps below still run.
                 foreach (ManagementObject managementObject in LicenseManager.QueryWmi(str, ResourceStrings.GetKey(118906), ResourceStrings.GetKey(118933), Constants.GetResourceId(35452) != 0))
                 {
                     DataRow row = dataTable.NewRow();
@@ -64,8 +64,8 @@ namespace App
                     row[ResourceStrings.GetKey(6583)] = string.Format(ResourceStrings.GetKey(2774), num1 += Constants.GetResourceId(35456));
                     row[ResourceStrings.GetKey(10902)] = managementObject[ResourceStrings.GetKey(10902)];
                     // Convert.ToUInt32 maps null to 0, which gets the description for code 0. A
-                    // non-numeric value throws, and the empty catch below then abandons the whole
-                    // load, leaving the rows already built unbound.
+                    // non-numeric value throws, and the catch below then reports it and abandons the
+                    // whole load, leaving the rows already built unbound.
                     num3 = Convert.ToUInt32(managementObject[ResourceStrings.GetKey(118827)]);
                     string Path = "";
                     // Codes above 28 match no case, so the description cell stays empty. Codes 5,
@@ -164,7 +164,7 @@ namespace App
                     row[ResourceStrings.GetKey(118858)] = managementObject[ResourceStrings.GetKey(118858)];
                     // The date is set only when the property exists. Otherwise the DateTime cell
                     // stays DBNull. ManagementDateTimeConverter expects the WMI date string
-                    // format, and a malformed value throws into the empty catch.
+                    // format, and a malformed value throws into the catch below.
                     if (managementObject[ResourceStrings.GetKey(122115)] != null)
                         row[ResourceStrings.GetKey(118883)] = ManagementDateTimeConverter.ToDateTime(managementObject[ResourceStrings.GetKey(122115)].ToString());
                     row[ResourceStrings.GetKey(10934)] = managementObject[ResourceStrings.GetKey(10934)];
@@ -221,8 +221,9 @@ namespace App
                     HandleCellClick(gridResults, new DataGridViewCellEventArgs(Constants.GetResourceId(35540), Constants.GetResourceId(35544)));
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(this, ex.Message);
             }
             // These steps run whether the load succeeded or failed, so the button is always
             // re-enabled and the busy message cleared.
