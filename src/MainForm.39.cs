@@ -120,9 +120,10 @@ namespace App
 					row[ResourceStrings.GetKey(122169)] = product[ResourceStrings.GetKey(122568)];
 					row[ResourceStrings.GetKey(68869)] = product[ResourceStrings.GetKey(122587)];
 					row[ResourceStrings.GetKey(942)] = product[ResourceStrings.GetKey(122610)];
-					// A value that does not parse as a whole number throws here and the catch ends
-					// the loop, so later products are never added and no binding happens at all.
-					row[ResourceStrings.GetKey(122190)] = Convert.ToInt64(Convert.ToString(product[ResourceStrings.GetKey(122631)]));
+					// A value that does not parse as a whole number leaves a DBNull size cell.
+					long size;
+					if (long.TryParse(Convert.ToString(product[ResourceStrings.GetKey(122631)]), out size))
+						row[ResourceStrings.GetKey(122190)] = size;
 					row[ResourceStrings.GetKey(51974)] = name;
 					row[ResourceStrings.GetKey(122207)] = product[ResourceStrings.GetKey(122660)];
 					row[ResourceStrings.GetKey(71220)] = product[ResourceStrings.GetKey(41332)];
@@ -182,8 +183,9 @@ namespace App
 					HandleCellClick(grid, new DataGridViewCellEventArgs(0, 0));
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show(this, ex.Message);
 			}
 			messageLabel.Text = "";
 			statusLabel3.Text = ExecutionTimer.BuildTimingMessage(k);
