@@ -106,7 +106,7 @@ namespace App
                     // one output line.
                     services = Aligner.Call(
                         services,
-                        services,
+                        "",
                         ExplorerSlot114.Call(ResourceStrings.GetKey(44024), service)
                     );
                 }
