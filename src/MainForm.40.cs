@@ -107,8 +107,9 @@ private void LoadWmiData()
     App.ControlTextSetter.Invoke(
         this.messageLabel,
         App.ResourceStrings.GetKey(103077));
-    // Any exception from the query, the row loop or the grid setup is swallowed here, so the
-    // message label, timing text and load button below are still reset after a failure.
+    // Any exception from the query, the row loop or the grid setup is shown to the user here, so the
+    // message label, status text and load button below are still reset after a failure.
+    string loadError = null;
     try
     {
         ManagementObjectCollection managementObjectCollection =
@@ -370,8 +371,10 @@ private void LoadWmiData()
             );
         }
     }
-    catch
+    catch (Exception ex)
     {
+        loadError = ex.Message;
+        MessageBox.Show(this, ex.Message);
     }
 
     // These status updates run after both success and failure, because the catch above lets
@@ -382,7 +385,7 @@ private void LoadWmiData()
 
     App.StatusTextSetter.Invoke(
         this.statusLabel3,
-        App.ExecutionTimer.BuildTimingMessage(OUCount));
+        loadError != null ? loadError : App.ExecutionTimer.BuildTimingMessage(OUCount));
 
     App.SelfHolder08.Invoke(
         this.loadButton,
