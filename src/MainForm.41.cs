@@ -32,6 +32,7 @@ namespace App
 
             int y = 0;                                      // Rows shown in the grid
             int rowNumber = 0;                              // Running number of each entry
+            bool loadFailed = false;                        // Set when the load throws
 
             DataTable SystemTable = new DataTable();        // Create table for datagrid
             SystemTable.Columns.Add(ResourceStrings.GetKey(6583), Type.GetType(ResourceStrings.GetKey(6594)));
@@ -94,7 +95,7 @@ namespace App
                         PathParts[4] = entryName;
 
                         RegistryKey EntryKey = BaseKey.OpenSubKey(string.Concat(PathParts));
-                        string kind = EntryKey.GetValue(ResourceStrings.GetKey(125573)).ToString();
+                        string kind = Convert.ToString(EntryKey.GetValue(ResourceStrings.GetKey(125573)));
 
                         DataRow row = SystemTable.NewRow();         // Create new row for data table
                         // The pre-increment numbers the first row 1, the second 2, and so on
@@ -114,17 +115,17 @@ namespace App
                         }
 
                         row[ResourceStrings.GetKey(3070)] = icon;
-                        row[ResourceStrings.GetKey(60129)] = EntryKey.GetValue(ResourceStrings.GetKey(125573));
+                        row[ResourceStrings.GetKey(60129)] = EntryKey.GetValue(ResourceStrings.GetKey(125573)) ?? DBNull.Value;
                         row[ResourceStrings.GetKey(33297)] = ResourceStrings.GetKey(108210);
                         row[ResourceStrings.GetKey(106921)] = topName;
-                        row[ResourceStrings.GetKey(125189)] = EntryKey.GetValue(ResourceStrings.GetKey(125601));
+                        row[ResourceStrings.GetKey(125189)] = EntryKey.GetValue(ResourceStrings.GetKey(125601)) ?? DBNull.Value;
                         // The target column is typed int, so the stored value must convert to an
                         // integer.
-                        row[ResourceStrings.GetKey(125212)] = EntryKey.GetValue(ResourceStrings.GetKey(125622));
+                        row[ResourceStrings.GetKey(125212)] = EntryKey.GetValue(ResourceStrings.GetKey(125622)) ?? DBNull.Value;
 
                         int lookupId = Convert.ToInt32(EntryKey.GetValue(ResourceStrings.GetKey(125649)));
                         row[ResourceStrings.GetKey(125243)] = lookupId;
-                        row[ResourceStrings.GetKey(125264)] = EntryKey.GetValue(ResourceStrings.GetKey(125690));
+                        row[ResourceStrings.GetKey(125264)] = EntryKey.GetValue(ResourceStrings.GetKey(125690)) ?? DBNull.Value;
                         // A zero id leaves this column as DBNull instead of calling
                         // BuildLookupText.
                         if (lookupId != 0)
@@ -202,8 +203,10 @@ namespace App
                     HandleCellClick(dataGridView1, new DataGridViewCellEventArgs(0, 0));
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                loadFailed = true;
+                SetStatusText(ex.Message, Color.Red);
             }
 
             messageLabel.Text = "";
@@ -212,9 +215,11 @@ namespace App
             statusLabel3.Text = ExecutionTimer.BuildTimingMessage(y);
             loadButton.Enabled = true;
 
-            // The status is set to green on every path that reaches here, including after a
-            // swallowed exception.
-            SetStatusText(ResourceStrings.GetKey(29012), Color.Green);
+            // The status is set to green only when the load completed without an exception.
+            if (!loadFailed)
+            {
+                SetStatusText(ResourceStrings.GetKey(29012), Color.Green);
+            }
         }
     }
 }
