@@ -51,9 +51,10 @@ namespace App
             SetStatusText(ResourceStrings.GetKey(125766), Color.Blue);
             messageLabel.ForeColor = Color.Blue;
             messageLabel.Text = ResourceStrings.GetKey(103077);
+            string errorText = null;
             try
             {
-                // Any exception from the query or from building rows lands in the empty catch
+                // Any exception from the query or from building rows lands in the catch
                 // below. The grid then keeps its cleared columns, and the status still reports the
                 // last row count that was assigned.
                 ManagementObjectCollection results = LicenseManager.QueryWmi(domainName, ResourceStrings.GetKey(118906), ResourceStrings.GetKey(125873), Constants.GetResourceId(36308) != 0);
@@ -170,15 +171,23 @@ namespace App
                     HandleCellClick(grid, new DataGridViewCellEventArgs(Constants.GetResourceId(36400), Constants.GetResourceId(36404)));
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                errorText = ex.Message;
             }
             messageLabel.Text = "";
             statusLabel3.Text = ExecutionTimer.BuildTimingMessage(rowCount);
             // The load button's visibility is set again here, because the try block may have
             // exited early.
             loadButton.Visible = Constants.GetResourceId(36408) != 0;
-            SetStatusText(ResourceStrings.GetKey(29012), Color.Green);
+            if (errorText != null)
+            {
+                SetStatusText(errorText, Color.Red);
+            }
+            else
+            {
+                SetStatusText(ResourceStrings.GetKey(29012), Color.Green);
+            }
         }
     }
 }
