@@ -70,9 +70,11 @@ namespace App
             Holder1132.Call(messageLabel, ColorFactory.Invoke());
             ControlTextSetter.Call(messageLabel, ResourceStrings.GetKey(103077));
 
-            // Any failure in the query, row building or grid setup is swallowed here, so the
-            // status line, message label and load button below are always reset even when the load
-            // fails part way.
+            string loadError = null;
+
+            // Any failure in the query, row building or grid setup is caught here and its message
+            // is shown on the status line, so the status line, message label and load button below
+            // are always reset even when the load fails part way.
             try
             {
                 System.Management.ManagementObjectCollection results = LicenseManager.QueryWmi(targetHost, ResourceStrings.GetKey(118906), ResourceStrings.GetKey(126547), Constants.GetResourceId(36564) != 0);
@@ -193,15 +195,16 @@ namespace App
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
+                loadError = ex.Message;
             }
 
             // The loading message is cleared here whether or not the query succeeded.
             ControlTextSetter.Call(messageLabel, "");
 
             // Update status text label
-            StatusTextSetter.Call(statusLabel3, ExecutionTimer.BuildTimingMessage(rowCount));
+            StatusTextSetter.Call(statusLabel3, loadError ?? ExecutionTimer.BuildTimingMessage(rowCount));
 
             SelfHolder08.Call(loadButton, Constants.GetResourceId(36668) != 0);
 
