@@ -134,7 +134,8 @@ namespace App {
                 } else {
                     messageLabel.Text = ResourceStrings.GetKey(129118);
                 }
-            } catch {
+            } catch (System.Exception ex) {
+                System.Windows.Forms.MessageBox.Show(this, ex.Message);
             }
             // Runs on both success and failure, so the status always shows a timing message for
             // this attempt.
