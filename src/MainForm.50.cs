@@ -162,7 +162,7 @@ namespace App
                                 // The format string from key 73476 receives the category as {0}
                                 // and the typed text as {1}; key 73507 used below receives only
                                 // the category.
-                                string filter = string.Format(ResourceStrings.GetKey(73476), searchText, manualSearchTextBox.Text);
+                                string filter = string.Format(ResourceStrings.GetKey(73476), searchText, manualSearchTextBox.Text.Replace("'", "''"));
                                 Bindings.Filter = filter;
                             }
                             else

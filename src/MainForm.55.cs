@@ -93,7 +93,7 @@ namespace App
                             {
                                 IsDirty = Constants.GetResourceId(42928) != 0;
                                 SingletonHolder36.Invoke(filterTextBox, InstanceHolder55.Call());
-                                message = ExplorerSlot15.Call(ResourceStrings.GetKey(73476), filter.SearchText, ControlText.Invoke(filterTextBox));
+                                message = ExplorerSlot15.Call(ResourceStrings.GetKey(73476), filter.SearchText, ControlText.Invoke(filterTextBox).Replace("'", "''"));
                                 SharedHolder103.Invoke(Bindings, message);
                             }
                             else
