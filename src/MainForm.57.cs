@@ -5,6 +5,9 @@ namespace App {
         /// writes the row's columns as aligned "name value" lines into the details box.
         /// </summary>
         private void OnResultCellClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e) {
+            if (e.RowIndex < 0) {
+                return;
+            }
             int firstColumn = Constants.GetResourceId(42976);
             System.Text.StringBuilder details = new System.Text.StringBuilder();
             if (resultGrid.GetCellCount((System.Windows.Forms.DataGridViewElementStates)Constants.GetResourceId(42980)) > Constants.GetResourceId(42984)) {
@@ -129,11 +132,11 @@ namespace App {
                     outputBox2.BackColor = System.Drawing.SystemColors.Window;
                     outputBox2.Text = details.ToString();
                     // Directory users get an extra line with the count of values in one attribute
-                    // of the underlying DirectoryEntry; the principal is read from a fixed row,
-                    // not the clicked row.
+                    // of the underlying DirectoryEntry; the principal is read from the clicked
+                    // row.
                     if (directoryTarget.Text == ResourceStrings.GetKey(33455)) {
-                        System.DirectoryServices.AccountManagement.Principal principal = (System.DirectoryServices.AccountManagement.Principal)resultGrid.Rows[Constants.GetResourceId(43180)].Cells[ResourceStrings.GetKey(141313)].Value;
-                        System.DirectoryServices.DirectoryEntry entry = principal.GetUnderlyingObject() as System.DirectoryServices.DirectoryEntry;
+                        System.DirectoryServices.AccountManagement.Principal principal = resultGrid.Rows[rowIndex].Cells[ResourceStrings.GetKey(141313)].Value as System.DirectoryServices.AccountManagement.Principal;
+                        System.DirectoryServices.DirectoryEntry entry = principal == null ? null : principal.GetUnderlyingObject() as System.DirectoryServices.DirectoryEntry;
                         if (entry != null) {
                             int valueCount = entry.Properties[ResourceStrings.GetKey(141334)].Count;
                             System.Windows.Forms.RichTextBox box = outputBox2;
