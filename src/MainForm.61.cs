@@ -25,11 +25,11 @@ namespace App
                     // icon, so the requested size always lands in selectedIcons.
                     if (largeIcon)
                     {
-                        extractedCount = ExtractIconEx(location.FilePath, Constants.GetResourceId(61868), selectedIcons, otherIcons, (uint)Constants.GetResourceId(61872));
+                        extractedCount = ExtractIconEx(location.FilePath, location.Index, selectedIcons, otherIcons, (uint)Constants.GetResourceId(61872));
                     }
                     else
                     {
-                        extractedCount = ExtractIconEx(location.FilePath, Constants.GetResourceId(61876), otherIcons, selectedIcons, (uint)Constants.GetResourceId(61880));
+                        extractedCount = ExtractIconEx(location.FilePath, location.Index, otherIcons, selectedIcons, (uint)Constants.GetResourceId(61880));
                     }
                     // A count at or below the threshold means nothing was extracted, so the
                     // default icon is used instead.
