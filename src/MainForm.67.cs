@@ -166,7 +166,7 @@ namespace App
 					}
 					else
 					{
-						result = (string)this.ExtensionGet(ResourceStrings.GetKey(357498))[Constants.GetResourceId(81444)];
+						result = Convert.ToString(this.ExtensionGet(ResourceStrings.GetKey(357498))[Constants.GetResourceId(81444)]);
 					}
 					return result;
 				}
