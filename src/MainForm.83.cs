@@ -66,10 +66,9 @@ namespace App
                             row[ResourceStrings.GetKey(69054)] = item[ResourceStrings.GetKey(69054)];
                             row[ResourceStrings.GetKey(10934)] = item[ResourceStrings.GetKey(10934)];
                             // The raw value is kept in ItemName before parsing, so it stays
-                            // available even when the date column is left empty. ToString throws
-                            // if the property is null, and that exception is not a
-                            // ManagementException, so it leaves this method.
-                            this.ItemName = item[ResourceStrings.GetKey(69071)].ToString();
+                            // available even when the date column is left empty. A null property
+                            // becomes an empty string, which fails the parse below.
+                            this.ItemName = System.Convert.ToString(item[ResourceStrings.GetKey(69071)]);
                             // A value that does not match the exact format leaves the date cell
                             // unset and the row is still added, so this column can hold DBNull.
                             try
