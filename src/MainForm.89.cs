@@ -17,8 +17,8 @@ namespace App
         {
             /// <summary>
             /// Runs the query and fills Table with one row per returned object. Returns 1 when
-            /// cancellation is seen between objects and 0 otherwise, including when the query
-            /// throws.
+            /// cancellation is seen between objects and 0 otherwise; an exception from the query
+            /// propagates to the caller.
             /// </summary>
             public int LoadRows()
             {
@@ -71,10 +71,9 @@ namespace App
                             {
                                 if(o.IsArray)
                                 {
-                                    // String.Concat joins the array elements and the separator, so
-                                    // an array holding "a" and "b" becomes "ab;" rather than a
-                                    // delimited list.
-                                    row[o.Name] = string.Concat((Array)o.Value, ";");
+                                    // The array elements are joined with a semicolon, so an array
+                                    // holding "a" and "b" becomes "a;b".
+                                    row[o.Name] = string.Join(";", ((Array)o.Value).Cast<object>());
                                 }
                                 else
                                 {
@@ -87,7 +86,7 @@ namespace App
                     }
                 }
                 catch (Exception e)
-                { }
+                { throw; }
                 return 0;
             }
 
@@ -138,7 +137,14 @@ namespace App
                         Host.SelectCell(Grid, new Point(0, 0));
                     }
                 }
-                Host.SetStatusText(ResourceStrings.GetKey(29012), SystemColors.ControlText);
+                if (LoadTask.IsFaulted)
+                {
+                    Host.SetStatusText(LoadTask.Exception.GetBaseException().Message, Color.Red);
+                }
+                else
+                {
+                    Host.SetStatusText(ResourceStrings.GetKey(29012), SystemColors.ControlText);
+                }
             }
         }
 
