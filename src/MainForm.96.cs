@@ -162,7 +162,7 @@ namespace App
                                             // The raw value is parsed as a date string. On a parse
                                             // failure the empty catch leaves the column unset, and
                                             // the row is still added.
-                                            DateTime installDate = DateTime.Parse(Convert.ToString(info[ResourceStrings.GetKey(32937)]));
+                                            DateTime installDate = ManagementDateTimeConverter.ToDateTime(Convert.ToString(info[ResourceStrings.GetKey(32937)]));
                                             dr[ResourceStrings.GetKey(108178)] = installDate.ToLocalTime();
                                         }
                                         catch
@@ -200,7 +200,7 @@ namespace App
                                     {
                                         try
                                         {
-                                            DateTime relatedDate = DateTime.Parse(Convert.ToString(related[ResourceStrings.GetKey(108307)]));
+                                            DateTime relatedDate = ManagementDateTimeConverter.ToDateTime(Convert.ToString(related[ResourceStrings.GetKey(108307)]));
                                             dr[ResourceStrings.GetKey(108307)] = relatedDate.ToLocalTime();
                                         }
                                         catch
