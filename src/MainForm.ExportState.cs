@@ -63,16 +63,16 @@ namespace App
                         ReportText.AppendLine(string.Format(ResourceStrings.GetKey(388300), item[ResourceStrings.GetKey(388355)]));
                         ReportText.AppendLine(string.Format(ResourceStrings.GetKey(388382), item[ResourceStrings.GetKey(388437)])).AppendLine();
 
-                        // ToString is called on the raw value, so a null property throws
-                        // NullReferenceException here rather than being printed as empty.
+                        // ToString is called only on a present value, so a null property is
+                        // printed as empty and its scaled form as zero.
                         object firstSize = item[ResourceStrings.GetKey(388591)];
                         // Both the raw value and its scaled, rounded form are printed, so the
                         // report shows the original figure alongside the converted one.
-                        double firstRounded = Math.Round(Convert.ToDouble(firstSize.ToString()) / Constants.GetDouble(94320), Constants.GetResourceId(94328), (MidpointRounding)Constants.GetResourceId(94332));
+                        double firstRounded = Math.Round(Convert.ToDouble(firstSize?.ToString()) / Constants.GetDouble(94320), Constants.GetResourceId(94328), (MidpointRounding)Constants.GetResourceId(94332));
                         ReportText.AppendLine(string.Format(ResourceStrings.GetKey(388488), firstSize, firstRounded));
 
                         object secondSize = item[ResourceStrings.GetKey(388721)];
-                        double secondRounded = Math.Round(Convert.ToDouble(secondSize.ToString()) / Constants.GetDouble(94336), Constants.GetResourceId(94344), (MidpointRounding)Constants.GetResourceId(94348));
+                        double secondRounded = Math.Round(Convert.ToDouble(secondSize?.ToString()) / Constants.GetDouble(94336), Constants.GetResourceId(94344), (MidpointRounding)Constants.GetResourceId(94348));
                         ReportText.AppendLine(string.Format(ResourceStrings.GetKey(388618), secondSize, secondRounded)).AppendLine();
 
                         ReportText.AppendLine(string.Format(ResourceStrings.GetKey(388756), item[ResourceStrings.GetKey(388831)]));
