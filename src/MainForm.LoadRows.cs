@@ -36,6 +36,7 @@ namespace App
 			int intRow = Constants.GetResourceId(36420);
 			Dictionary<string, string> htProc = new Dictionary<string, string>();
 			string strPrev = "";
+			string strError = null;
 
 			DataTable dtResults = new DataTable();
 			DataColumn dcol_Id = dtResults.Columns.Add(ResourceStrings.GetKey(6583), Type.GetType(ResourceStrings.GetKey(6594)));
@@ -90,8 +91,12 @@ namespace App
 						// The source date comes back as a management date string and is converted
 						// so the column holds a real DateTime that sorts by time rather than as
 						// text.
-						DateTime dtCreated = ManagementDateTimeConverter.ToDateTime(Convert.ToString(objectProcess[ResourceStrings.GetKey(126067)]));
-						drowRow[ResourceStrings.GetKey(126067)] = dtCreated;
+						string strCreated = Convert.ToString(objectProcess[ResourceStrings.GetKey(126067)]);
+						if (!string.IsNullOrEmpty(strCreated))
+						{
+							DateTime dtCreated = ManagementDateTimeConverter.ToDateTime(strCreated);
+							drowRow[ResourceStrings.GetKey(126067)] = dtCreated;
+						}
 						drowRow[ResourceStrings.GetKey(126084)] = objectProcess[ResourceStrings.GetKey(126363)];
 						drowRow[ResourceStrings.GetKey(9518)] = objectProcess[ResourceStrings.GetKey(9518)];
 						drowRow[ResourceStrings.GetKey(93121)] = objectProcess[ResourceStrings.GetKey(93121)];
@@ -161,8 +166,9 @@ namespace App
 					HandleCellClick(dgvGrid, new DataGridViewCellEventArgs(Constants.GetResourceId(36532), Constants.GetResourceId(36536)));
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				strError = ex.Message;
 			}
 			
 			messageLabel.Text = "";
@@ -180,7 +186,14 @@ namespace App
 				selectedItem.Value2.Focus();
 			}
 			
-			SetStatusText(ResourceStrings.GetKey(29012), Color.Green);
+			if (strError != null)
+			{
+				SetStatusText(strError, Color.Red);
+			}
+			else
+			{
+				SetStatusText(ResourceStrings.GetKey(29012), Color.Green);
+			}
 		}
 	}
 }
