@@ -120,12 +120,18 @@ namespace App
                         }
 
                         row[ResourceStrings.GetKey(113410)] = StatusText;
-                        // ToDateTime expects a management datetime string; a null property throws
-                        // here and aborts the remaining rows.
-                        date = ManagementDateTimeConverter.ToDateTime(item[ResourceStrings.GetKey(113433)].ToString());
-                        row[ResourceStrings.GetKey(113433)] = date.ToString();
-                        date = ManagementDateTimeConverter.ToDateTime(item[ResourceStrings.GetKey(112910)].ToString());
-                        row[ResourceStrings.GetKey(112910)] = date.ToString();
+                        // ToDateTime expects a management datetime string; a null property leaves
+                        // its cell empty.
+                        if (item[ResourceStrings.GetKey(113433)] != null)
+                        {
+                            date = ManagementDateTimeConverter.ToDateTime(item[ResourceStrings.GetKey(113433)].ToString());
+                            row[ResourceStrings.GetKey(113433)] = date.ToString();
+                        }
+                        if (item[ResourceStrings.GetKey(112910)] != null)
+                        {
+                            date = ManagementDateTimeConverter.ToDateTime(item[ResourceStrings.GetKey(112910)].ToString());
+                            row[ResourceStrings.GetKey(112910)] = date.ToString();
+                        }
                         row[ResourceStrings.GetKey(113454)] = item[ResourceStrings.GetKey(113454)];
                         row[ResourceStrings.GetKey(113475)] = item[ResourceStrings.GetKey(113475)];
                         row[ResourceStrings.GetKey(10934)] = item[ResourceStrings.GetKey(10934)];

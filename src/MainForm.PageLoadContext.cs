@@ -197,12 +197,20 @@ namespace App
                             Log.Append(string.Format(ResourceStrings.GetKey(387214),
                                 item[ResourceStrings.GetKey(387287)]) + Environment.NewLine);
 
-                            // Unlike the lease dates this value is not null-checked; a missing
-                            // property throws NullReferenceException on ToString, which is not
-                            // caught here.
-                            DateTime installedAt = ManagementDateTimeConverter.ToDateTime(item[ResourceStrings.GetKey(387387)].ToString());
+                            // Like the lease dates this value is optional; a null property prints
+                            // an empty field instead of failing in the DMTF conversion.
+                            string installed;
+                            if (item[ResourceStrings.GetKey(387387)] == null)
+                            {
+                                installed = "";
+                            }
+                            else
+                            {
+                                DateTime installedAt = ManagementDateTimeConverter.ToDateTime(item[ResourceStrings.GetKey(387387)].ToString());
+                                installed = installedAt.ToString(ResourceStrings.GetKey(387418));
+                            }
                             Log.Append(string.Format(ResourceStrings.GetKey(387314),
-                                installedAt.ToString(ResourceStrings.GetKey(387418))) + Environment.NewLine);
+                                installed) + Environment.NewLine);
                             Log.Append(AppSettings.DateStamp + Environment.NewLine + Environment.NewLine);
                         }
                     }
