@@ -22,9 +22,9 @@ namespace App {
                 if (Convert.ToString(resultsGrid.SelectedCells[0].Value).Equals("please enter your credentials...")) {
                     StatusClearer clearer = new StatusClearer();
                     clearer.Owner = this;
-                    // Starts as the local current-user key. If the hive name matches none of the
-                    // four cases, it stays that way.
-                    RegistryKey key = Registry.CurrentUser;
+                    // Starts as null. If the hive name matches none of the cases, it stays that
+                    // way.
+                    RegistryKey key = null;
                     string hiveName = Convert.ToString(domainComboBox.SelectedItem);
                     // Picks the 64-bit registry view in silent mode and the 32-bit view otherwise.
                     RegistryView view = AppSettings.IsSilent ? RegistryView.Registry64 : RegistryView.Registry32;
@@ -44,6 +44,9 @@ namespace App {
                                 break;
                             case "HKEY_USERS":
                                 key = RegistryKey.OpenRemoteBaseKey(RegistryHive.Users, AppSettings.CurrentLabel, view).OpenSubKey(keyPath, false);
+                                break;
+                            case "HKEY_CURRENT_USER":
+                                key = RegistryKey.OpenRemoteBaseKey(RegistryHive.CurrentUser, AppSettings.CurrentLabel, view).OpenSubKey(keyPath, false);
                                 break;
                             case "HKEY_CURRENT_CONFIG":
                                 key = RegistryKey.OpenRemoteBaseKey(RegistryHive.CurrentConfig, AppSettings.CurrentLabel, view).OpenSubKey(keyPath, false);
