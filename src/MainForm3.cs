@@ -21,6 +21,7 @@ namespace App {
                 if (HashRing.Invoke(PendingCount) == Constants.GetResourceId(110272)) {
                     MainForm.ApplicationDirectory = ResourceStrings.GetKey(28908);
                     ConnectionErrorHandler.Call(Form);
+                    return;
                 } if (HashRing.Invoke(PendingCount) == Constants.GetResourceId(110276)) {
                     // This branch resets the user name box, writes the error into the status
                     // label, focuses the box and returns. No later step runs.
