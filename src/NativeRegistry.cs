@@ -65,9 +65,8 @@ namespace App
         private static UIntPtr HKEY_PERFORMANCE_DATA = new UIntPtr(0x80000004u);
 
         /// <summary>
-        /// This is shared static state, so a call whose open fails returns the time left by the
-        /// previous call, or DateTime.MinValue before any success; concurrent calls can also
-        /// overwrite each other.
+        /// This is shared static state; GetKeyLastWriteTime keeps its own local value instead, so a
+        /// call whose open fails returns DateTime.MinValue.
         /// </summary>
         private static DateTime _keyUpdateTime;
 
@@ -78,6 +77,7 @@ namespace App
         ///<returns>レジストリキーの最終更新日時</returns>
         public static DateTime GetKeyLastWriteTime(UIntPtr Key, string KeyPath, int RegView)
         {
+            DateTime _keyUpdateTime = DateTime.MinValue;
             UIntPtr _regKey = UIntPtr.Zero;
 
             int _options = 0;
@@ -123,19 +123,12 @@ namespace App
                         // 4294967301 ticks of 100 ns.
                         Int64 ftlastWrite = (((Int64)_tab[1]) << 32) + _tab[0];
                         _keyUpdateTime = DateTime.FromFileTime(ftlastWrite);
-
-                        // Only the local branch takes an hour off during daylight saving time, so
-                        // local and remote results can differ by one hour for the same key.
-                        if (TimeZoneInfo.Local.IsDaylightSavingTime(_keyUpdateTime))
-                        {
-                            _keyUpdateTime = _keyUpdateTime.AddHours(-1);
-                        }
                     }
                 }
                 else
                 {
                     // A nonzero return means the connection failed; the method then falls through
-                    // and returns the previous stored time.
+                    // and returns DateTime.MinValue.
                     if (RegConnectRegistry(AppSettings.CurrentLabel, Key, ref _regsubKey) == 0)
                     {
                         _opennResultTextBox1 = OpenKey(_regsubKey, KeyPath, _options, (int)RegSAM.QueryValue | _view, out KeyHandle);
