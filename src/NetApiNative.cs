@@ -95,6 +95,8 @@ namespace App
             public int CurrentUses;
             public string Path;
             public string Password;
+            public int Reserved;
+            public IntPtr SecurityDescriptor;
         }
 
         private enum NetErrorCode : uint
