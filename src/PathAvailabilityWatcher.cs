@@ -74,6 +74,10 @@ namespace App
 		public void Start()
 		{
 			ThreadRunning = Constants.GetResourceId(176) != 0;
+			if (WatcherThread != null && (WatcherThread.ThreadState & ThreadState.Unstarted) != 0)
+			{
+				WatcherThread.Start();
+			}
 		}
 		public void PollLoop()
 		{
@@ -83,14 +87,14 @@ namespace App
 				// not on every poll.
 				if (OldValue)
 				{
-					if (!File.Exists(Path))
+					if (!Directory.Exists(Path))
 					{
 						// The state is updated before raising, so handlers receive the new value.
 						OldValue = Constants.GetResourceId(180) != 0;
 						RaiseAvailableEvent();
 					}
 				}
-				else if (File.Exists(Path))
+				else if (Directory.Exists(Path))
 				{
 					OldValue = Constants.GetResourceId(184) != 0;
 					RaiseAvailableEvent();
