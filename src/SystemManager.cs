@@ -43,13 +43,16 @@ namespace App
                 {
                     // OpenSubKey returns null when the path does not exist, so _Action can receive
                     // null and must handle it.
-                    RegistryKey regKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, MachineName, view).OpenSubKey(inRegKeyPath);
+                    using (RegistryKey baseKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, MachineName, view))
+                    {
+                    RegistryKey regKey = baseKey.OpenSubKey(inRegKeyPath);
 
                     // Disposing the opened subkey here means _Action must not keep the key after
                     // it returns.
                     using (regKey)
                     {
                         _Action(regKey);
+                    }
                     }
                 }
             }
@@ -101,7 +104,7 @@ namespace App
         //*********************************************************************************
         public static string GetKeyValue(this RegistryKey regKey, RegistryKey subRegKey)
         {
-            return regKey.GetKeyValue(subRegKey.Name);
+            return subRegKey.Name;
         }
 
         /// <summary>
