@@ -188,15 +188,22 @@ private static void OnOutputReceived(System.Object sender, DataReceivedEventArgs
  System.String cv = ResourceStrings.GetKey(2774);
  System.String df;
  // Values matching either special key are kept as text with a character put in front. All others
- // are parsed as a date and reformatted, so a value that is neither throws inside the handler.
+ // are parsed as a date and reformatted, and a value that is neither is kept as text.
  if ((ExplorerSlot110.Get(x, ResourceStrings.GetKey(9793))) || (ExplorerSlot110.Get(x, ResourceStrings.GetKey(9800)))) 
  {
  df = InstanceHolder068.Get((System.Object)(System.Char)Constants.GetResourceId(12904), x);
  }
  else
  {
+ try
+ {
  System.DateTime bj = DateParser2.Get(BlockPool.Invoke(x));
  df = InstanceHolder054.Get(ref bj, ResourceStrings.GetKey(9817));
+ }
+ catch (System.FormatException)
+ {
+ df = x;
+ }
  }
  x = ExplorerSlot114.Get(cv, df);
  SelfHolder052.Get(x);
