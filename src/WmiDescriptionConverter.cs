@@ -19,9 +19,8 @@ namespace App
 				{
 					if (property.Name == ResourceStrings.GetKey(10902))
 					{
-						// A property with a null value would throw here, because ToString is
-						// called on it without a check.
-						return property.Value.ToString();
+						// A property with a null value gives an empty label here.
+						return Convert.ToString(property.Value);
 					}
 				}
 
@@ -29,7 +28,7 @@ namespace App
 				{
 					if (property.Name == ResourceStrings.GetKey(11049))
 					{
-						return property.Value.ToString();
+						return Convert.ToString(property.Value);
 					}
 				}
 
@@ -39,11 +38,11 @@ namespace App
 					{
 						if (qualifier.Name.Equals(ResourceStrings.GetKey(11054), (StringComparison)Constants.GetResourceId(14068)))
 						{
-							if (string.IsNullOrEmpty(property.Value.ToString()))
+							if (string.IsNullOrEmpty(Convert.ToString(property.Value)))
 							{
 								return string.Empty;
 							}
-							return property.Value.ToString();
+							return Convert.ToString(property.Value);
 						}
 					}
 				}
