@@ -113,9 +113,8 @@ namespace App
 
                 instanceEntry.IsLoaded = true;
                 instanceEntry.IsLoading = false;
-                // Overrides the cancel branch: instance entries end up refreshed even when
-                // cancelled.
-                instanceEntry.IsRefreshed = true;
+                // Instance entries are refreshed only when the query was not cancelled.
+                instanceEntry.IsRefreshed = !instanceEntry.IsCanceled;
                 instanceEntry.Status = args.Status.ToString();
                 instanceEntry.LastUpdate = DateTime.Now;
                 instanceEntry.Duration = stopwatch.Elapsed;
