@@ -62,7 +62,7 @@ namespace App
             }
             catch (Exception e)
             {
-                DialogResult dialogResult = MessageBox.Show("Error reading MFT:" + e.ToString());
+                MessageBox.Show("Error reading MFT:" + e.ToString());
 
                 this.Close();
 
@@ -128,7 +128,7 @@ namespace App
 
             if (!this.Open(path))
             {
-                DialogResult dialogResult = MessageBox.Show("Error reading MFT.");
+                MessageBox.Show("Error reading MFT.");
             }
 
             // Entries is null when Open failed, because its error path calls Close. The null test

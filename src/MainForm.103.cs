@@ -40,7 +40,7 @@ namespace App
                         task.Message = GraphSegment.Invoke(EmptyValues.Call(), ResourceStrings.GetKey(404465)) ? ExplorerSlot114.Call(ResourceStrings.GetKey(404692), FilterText) : ResourceStrings.GetKey(404472);
                         // The status message is reported through the message label's Invoke, so it
                         // reaches the label on the thread that owns it, not on the worker thread.
-                        object invokeResult = Holder18.Invoke(OwnerForm.messageLabel, new System.Action(task.Report));
+                        Holder18.Invoke(OwnerForm.messageLabel, new System.Action(task.Report));
                         OwnerForm.Busy.Set(0 != Ints.GetResourceId(101576));
                         SelfHolder08.Invoke(OwnerForm.pageSelector, 0 != Ints.GetResourceId(101580));
                         SelfHolder08.Invoke(OwnerForm.loadButton, 0 != Ints.GetResourceId(101584));

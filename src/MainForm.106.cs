@@ -147,16 +147,16 @@ namespace App
                         Label label = Owner.messageLabel;
                         // Invoke marshals the update onto the label's UI thread, since this method
                         // may run on a worker thread.
-                        object invokeResult = label.Invoke(new Action(UpdateMessageLabel));
+                        label.Invoke(new Action(UpdateMessageLabel));
                     }
                     else
                     {
-                        DialogResult dialogResult = MessageBox.Show(string.Concat(ResourceStrings.GetKey(404659), managementException.Message));
+                        MessageBox.Show(string.Concat(ResourceStrings.GetKey(404659), managementException.Message));
                     }
                 }
                 catch (Exception exception)
                 {
-                    DialogResult dialogResult = MessageBox.Show(string.Concat(ResourceStrings.GetKey(404659), exception.Message));
+                    MessageBox.Show(string.Concat(ResourceStrings.GetKey(404659), exception.Message));
                 }
                 return Constants.GetResourceId(102076);
             }

@@ -118,7 +118,7 @@ namespace App
                 }
                 else
                 {
-                    DialogResult result = MessageBoxer.Invoke(ResourceStrings.GetKey(74921));
+                    MessageBoxer.Invoke(ResourceStrings.GetKey(74921));
                 }
             }
             else if (SelfHolder692.Apply(InstanceHolder121.Apply(resultsGrid), ResourceStrings.GetKey(68700)))
@@ -133,7 +133,7 @@ namespace App
                 }
                 else
                 {
-                    DialogResult result = MessageBoxer.Invoke(ResourceStrings.GetKey(75006));
+                    MessageBoxer.Invoke(ResourceStrings.GetKey(75006));
                 }
             }
             else if (SelfHolder692.Apply(InstanceHolder121.Apply(resultsGrid), ResourceStrings.GetKey(67447)))
@@ -146,7 +146,7 @@ namespace App
                 }
                 else
                 {
-                    DialogResult result = MessageBoxer.Invoke(ResourceStrings.GetKey(75089));
+                    MessageBoxer.Invoke(ResourceStrings.GetKey(75089));
                 }
             }
         }

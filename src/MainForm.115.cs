@@ -180,7 +180,7 @@ namespace App
                 {
                     // A failure at any step ends the load with a message, and execution falls
                     // through to the normal return code.
-                    DialogResult result = MessageBoxer.Run(StaticHolder123.Run(ResourceStrings.GetKey(417224), ExceptionMessageReader.Invoke(ex)));
+                    MessageBoxer.Run(StaticHolder123.Run(ResourceStrings.GetKey(417224), ExceptionMessageReader.Invoke(ex)));
                 }
 
                 return Constants.GetResourceId(105372);

@@ -25,7 +25,7 @@ namespace App {
                         reporter.message = GraphSegment.Invoke(EmptyValues.Get(), ResourceStrings.GetKey(404465)) ? ExplorerSlot114.Get(ResourceStrings.GetKey(404692), this.WmiScope) : ResourceStrings.GetKey(404472);
                         // The label is updated through the control's invoke so the write runs on
                         // the UI thread even when this method is called from a task continuation.
-                        object invokeResult = Holder18.Invoke(this.Owner.messageLabel, new System.Action(reporter.ReportError));
+                        Holder18.Invoke(this.Owner.messageLabel, new System.Action(reporter.ReportError));
                         SelfHolder08.Invoke(this.Owner.pageSelector, Constants.GetResourceId(105388) != 0);
                         SelfHolder08.Invoke(this.Owner.loadButton, Constants.GetResourceId(105392) != 0);
                         SelfHolder08.Invoke(this.Owner.filterPanel3, Constants.GetResourceId(105396) != 0);

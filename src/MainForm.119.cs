@@ -132,7 +132,7 @@ namespace App
                 {
                     // Any failure, including a failed query or row add, is shown in a message box
                     // and then falls through to the same return value as a completed load.
-                    var x = MessageBox.Show(e.Message);
+                    MessageBox.Show(e.Message);
                 }
 
                 return Constants.GetResourceId(106520);

@@ -43,7 +43,7 @@ namespace App
                         }
                         return;
                     }
-                    DialogResult end = MessageBox.Show(ResourceStrings.GetKey(75189));
+                    MessageBox.Show(ResourceStrings.GetKey(75189));
                     return;
                 }
                 if (resultsGrid.Columns.Contains(ResourceStrings.GetKey(60870)))
@@ -55,7 +55,7 @@ namespace App
                     }
                     else
                     {
-                        DialogResult end = MessageBox.Show(ResourceStrings.GetKey(75284));
+                        MessageBox.Show(ResourceStrings.GetKey(75284));
                     }
                 }
                 else if (resultsGrid.Columns.Contains(ResourceStrings.GetKey(34056)))
@@ -67,7 +67,7 @@ namespace App
                     }
                     else
                     {
-                        DialogResult end = MessageBox.Show(ResourceStrings.GetKey(75385));
+                        MessageBox.Show(ResourceStrings.GetKey(75385));
                     }
                 }
                 else if (resultsGrid.Columns.Contains(ResourceStrings.GetKey(33937)))
@@ -82,7 +82,7 @@ namespace App
                     }
                     else
                     {
-                        DialogResult end = MessageBox.Show(ResourceStrings.GetKey(75515));
+                        MessageBox.Show(ResourceStrings.GetKey(75515));
                     }
                 }
                 else if (resultsGrid.Columns.Contains(ResourceStrings.GetKey(68700)))
@@ -94,7 +94,7 @@ namespace App
                     }
                     else
                     {
-                        DialogResult end = MessageBox.Show(ResourceStrings.GetKey(75616));
+                        MessageBox.Show(ResourceStrings.GetKey(75616));
                     }
                 }
                 else if (resultsGrid.Columns.Contains(ResourceStrings.GetKey(67447)))
@@ -106,7 +106,7 @@ namespace App
                     }
                     else
                     {
-                        DialogResult end = MessageBox.Show(ResourceStrings.GetKey(75715));
+                        MessageBox.Show(ResourceStrings.GetKey(75715));
                     }
                 }
             }
@@ -132,7 +132,7 @@ namespace App
                 }
                 else
                 {
-                    DialogResult end = MessageBox.Show(ResourceStrings.GetKey(75810));
+                    MessageBox.Show(ResourceStrings.GetKey(75810));
                 }
             }
             else if (resultsGrid.Columns.Contains(ResourceStrings.GetKey(60870)))
@@ -145,7 +145,7 @@ namespace App
                 }
                 else
                 {
-                    DialogResult end = MessageBox.Show(ResourceStrings.GetKey(75917));
+                    MessageBox.Show(ResourceStrings.GetKey(75917));
                 }
             }
             else if (resultsGrid.Columns.Contains(ResourceStrings.GetKey(34056)))
@@ -158,7 +158,7 @@ namespace App
                 }
                 else
                 {
-                    DialogResult end = MessageBox.Show(ResourceStrings.GetKey(76022));
+                    MessageBox.Show(ResourceStrings.GetKey(76022));
                 }
             }
             else if (resultsGrid.Columns.Contains(ResourceStrings.GetKey(33937)))
@@ -174,7 +174,7 @@ namespace App
                 }
                 else
                 {
-                    DialogResult end = MessageBox.Show(ResourceStrings.GetKey(76141));
+                    MessageBox.Show(ResourceStrings.GetKey(76141));
                 }
             }
             else if (resultsGrid.Columns.Contains(ResourceStrings.GetKey(68700)))
@@ -187,7 +187,7 @@ namespace App
                 }
                 else
                 {
-                    DialogResult end = MessageBox.Show(ResourceStrings.GetKey(76246));
+                    MessageBox.Show(ResourceStrings.GetKey(76246));
                 }
             }
             else if (resultsGrid.Columns.Contains(ResourceStrings.GetKey(67447)))
@@ -200,7 +200,7 @@ namespace App
                 }
                 else
                 {
-                    DialogResult end = MessageBox.Show(ResourceStrings.GetKey(76349));
+                    MessageBox.Show(ResourceStrings.GetKey(76349));
                 }
             }
             if (path != "")

@@ -146,7 +146,7 @@ namespace App
                 {
                     // The error is shown and not rethrown. Control falls through to the same
                     // return code as a completed load.
-                    DialogResult result = MessageBoxer.Call(ExceptionMessageReader.Invoke(ex));
+                    MessageBoxer.Call(ExceptionMessageReader.Invoke(ex));
                 }
                 return Constants.GetResourceId(106932);
             }

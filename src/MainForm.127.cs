@@ -52,7 +52,7 @@ namespace App
                     ;
                     // Colour and text are set together inside one delegate marshalled through the
                     // label, so both change in the same UI-thread step.
-                    object asyncResult = Holder18.Invoke(owner.HintLabel2, showMessage);
+                    Holder18.Invoke(owner.HintLabel2, showMessage);
                     SelfHolder08.Invoke(owner.directoryTarget, Ints.GetResourceId(108484) != 0);
                     SelfHolder08.Invoke(owner.filterCheck, Ints.GetResourceId(108488) != 0);
                     SelfHolder08.Invoke(owner.filterOptionsDropDown, Ints.GetResourceId(108492) != 0);

@@ -301,7 +301,7 @@ namespace App
                 }
                 catch (PrincipalServerDownException)
                 {
-                    DialogResult answer = MessageBoxer.Invoke(ResourceStrings.GetKey(421333));
+                    MessageBoxer.Invoke(ResourceStrings.GetKey(421333));
                 }
                 catch (Exception)
                 {

@@ -59,7 +59,7 @@ namespace App
                         ObjectArrayFactory.CreateObjectArray(Constants.GetResourceId(108936)));
                     // Only the returned object is kept; the label is changed inside ShowMessage,
                     // not here.
-                    object invokeResult = Holder18.Invoke(Owner.HintLabel2, new Action(callback.ShowMessage));
+                    Holder18.Invoke(Owner.HintLabel2, new Action(callback.ShowMessage));
                     return;
                 }
                 else if (HashRing.Invoke(RunTask) == Constants.GetResourceId(108940))

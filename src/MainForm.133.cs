@@ -23,7 +23,7 @@ namespace App
                     // StatusUpdater, so the label is only changed by the delegate that Holder18
                     // runs.
                     statusUpdater.Message = SingletonHolder65.InvokeStatic(ResourceStrings.GetKey(421333), ObjectArrayFactory.CreateObjectArray(Constants.GetResourceId(109040)));
-                    object invokeResult = Holder18.Invoke(Owner.HintLabel2, new System.Action(statusUpdater.AppendMessage));
+                    Holder18.Invoke(Owner.HintLabel2, new System.Action(statusUpdater.AppendMessage));
                     SelfHolder08.Invoke(Owner.directoryTarget, Constants.GetResourceId(109044) != 0);
                     SelfHolder08.Invoke(Owner.filterCheck, Constants.GetResourceId(109048) != 0);
                     SelfHolder08.Invoke(Owner.filterOptionsDropDown, Constants.GetResourceId(109052) != 0);

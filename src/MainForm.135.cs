@@ -29,7 +29,7 @@ using System.Windows.Forms;
                     global::App.MainForm.LoadState3.ErrorReporter reporter = new global::App.MainForm.LoadState3.ErrorReporter();
                     reporter.Owner = this;
                     reporter.Message = SingletonHolder65.Create(ResourceStrings.GetKey(421333), ObjectArrayFactory.CreateObjectArray(Constants.GetResourceId(109300)));
-                    object invokeResult = Holder18.Invoke(this.Form.HintLabel2, new global::System.Action(reporter.Show));
+                    Holder18.Invoke(this.Form.HintLabel2, new global::System.Action(reporter.Show));
                     // The status text is set on both the early-return path and the normal path, so
                     // it is never left showing the loading text.
                     this.Form.SetStatusText(ResourceStrings.GetKey(29012), Captions.Create());

@@ -87,7 +87,7 @@ namespace App
                     // Any failure while resolving the domain or reading a controller shows the
                     // exception message and stops the load; rows added before the failure stay in
                     // the table.
-                    DialogResult resultat = MessageBoxer.Call(ExceptionMessageReader.Invoke(exception));
+                    MessageBoxer.Call(ExceptionMessageReader.Invoke(exception));
 
                     return Constants.GetResourceId(109724);
                 }

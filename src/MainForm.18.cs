@@ -144,23 +144,23 @@ namespace App
             catch (UnauthorizedAccessException uacEx)
             {
                 string msg = "\r\nMake sure you have the right permissions.  Also make sure you have the right Explorer instance for the connected machine.  The best fix is to restart the program.\r\n\r\nTARGET " + computerName + "\r\n\r\nComputerString " + path + "\r\n\r\nERROR " + uacEx.ToString();
-                DialogResult dr = MessageBox.Show(msg, "Unauthorized Access", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(msg, "Unauthorized Access", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (ManagementException mgmtEx)
             {
                 string msg = "\r\nMake sure you have the right permissions.  Also make sure you have the right Explorer instance for the connected machine.  The best fix is to restart the program.\r\n\r\nTARGET " + computerName + "\r\n\r\nComputerString " + path + "\r\n\r\nERROR " + mgmtEx.ToString();
-                DialogResult dr = MessageBox.Show(msg, "Management Problem", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(msg, "Management Problem", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (System.Runtime.InteropServices.COMException comEx)
             {
                 string msg = "\r\nMake sure you have the right permissions.  Also make sure you have the right Explorer instance for the connected machine.  The best fix is to restart the program.\r\n\r\nTARGET " + computerName + "\r\n\r\nComputerString " + path + "\r\n\r\nERROR " + comEx.ToString();
 
-                DialogResult dr = MessageBox.Show(msg, "COM Problemmm", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(msg, "COM Problemmm", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception ex)
             {
                 string msg = "\r\nMake sure you have the right permissions.  Also make sure you have the right Explorer instance for the connected machine.  The best fix is to restart the program.\r\n\r\nTARGET " + computerName + "\r\n\r\nComputerString " + path + "\r\n\r\nERROR " + ex.ToString();
-                DialogResult dr = MessageBox.Show(msg, "Error", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(msg, "Error", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
 
         }

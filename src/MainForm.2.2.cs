@@ -108,7 +108,7 @@ namespace App
                 {
                     // Any failure stops the loop at that item. Rows added before it stay in the
                     // table, and the method still returns 0.
-                    System.Windows.Forms.DialogResult dialog = System.Windows.Forms.MessageBox.Show("Error in retriving Group Health Check \n" + "\n" + ex.Message);
+                    System.Windows.Forms.MessageBox.Show("Error in retriving Group Health Check \n" + "\n" + ex.Message);
                 }
 
                 return 0;

@@ -12,7 +12,7 @@ namespace App
                 if (ExplorerSlot110.InvokeStatic(ComponentHolder111.Invoke(this.directoryTarget), ResourceStrings.GetKey(33455)))
                 {
                     System.DirectoryServices.AccountManagement.Principal selectedPrincipal = PrincipalCaster.CastToPrincipal(TextEncoder.Invoke(CellAccessor.Invoke(DocumentLens.Invoke(SelfHolder67.Invoke(GridRowsAccessor.Invoke(this.resultGrid), Ints.GetResourceId(43204))), ResourceStrings.GetKey(141313))));
-                    object converted = ObjectConverter.Invoke(selectedPrincipal);
+                    ObjectConverter.Invoke(selectedPrincipal);
                     string groupName = BlockPool.Invoke(TextEncoder.Invoke(CellAccessor.Invoke(DocumentLens.Invoke(SelfHolder67.Invoke(GridRowsAccessor.Invoke(this.resultGrid), Ints.GetResourceId(43208))), ResourceStrings.GetKey(141313))));
                     System.DirectoryServices.AccountManagement.PrincipalContext context = SelfHolder03.InvokeStatic((System.DirectoryServices.AccountManagement.ContextType)Ints.GetResourceId(43212));
                     try
@@ -91,7 +91,7 @@ namespace App
                 }
                 catch (System.Exception exception)
                 {
-                    System.Windows.Forms.DialogResult dialogResult = MessageBoxer.InvokeStatic(InstanceHolder068.InvokeStatic(ResourceStrings.GetKey(74669), exception));
+                    MessageBoxer.InvokeStatic(InstanceHolder068.InvokeStatic(ResourceStrings.GetKey(74669), exception));
                 }
             }
         }

@@ -116,7 +116,7 @@ namespace App
                     // When called off the UI thread, the same update is marshalled back to the
                     // form's thread through the handler delegate and this call returns early, so
                     // the progress bar and label are only touched on the thread that owns them.
-                    object invokeResult = JobHolder.Invoke(self, handler, args);
+                    JobHolder.Invoke(self, handler, args);
                     return;
                 }
                 

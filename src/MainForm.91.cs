@@ -208,7 +208,7 @@ namespace App
 				{
 					// Any other failure is shown in a message box, and the method still returns
 					// the normal completion code.
-					DialogResult dialogResult = MessageBoxer.Call(StaticHolder123.Call(ResourceStrings.GetKey(404659), BlockPool.Invoke(ex3)));
+					MessageBoxer.Call(StaticHolder123.Call(ResourceStrings.GetKey(404659), BlockPool.Invoke(ex3)));
 				}
 				return Constants.GetResourceId(99356);
 			}

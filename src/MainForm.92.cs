@@ -40,7 +40,7 @@ namespace App
 						// One message variant includes MachineName and the other is a fixed
 						// string. The condition decides which one the user sees.
 						resultContext.Message = (GraphSegment.Invoke(EmptyValues.Create(), ResourceStrings.GetKey(404465)) ? ExplorerSlot114.Create(ResourceStrings.GetKey(404692), ComputerName) : ResourceStrings.GetKey(404472));
-						object br = Holder18.Invoke(Owner.messageLabel, new Action(resultContext.ShowMessage));
+						Holder18.Invoke(Owner.messageLabel, new Action(resultContext.ShowMessage));
 						SelfHolder08.Invoke(Owner.pageSelector, Constants.GetResourceId(99372) != 0);
 						SelfHolder08.Invoke(Owner.loadButton, Constants.GetResourceId(99376) != 0);
 						SelfHolder08.Invoke(Owner.filterPanel3, Constants.GetResourceId(99380) != 0);

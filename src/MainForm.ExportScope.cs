@@ -92,7 +92,7 @@ namespace App {
                 catch (Exception ex) {
                     // Any failure, including a rejected query or a bad date, is shown to the user
                     // and still falls through to the normal return code.
-                    DialogResult result = MessageBox.Show(ex.Message);
+                    MessageBox.Show(ex.Message);
                 }
                 return Constants.GetResourceId(106708);
             }

@@ -57,7 +57,7 @@ namespace App {
                         return;
                     }
                     if (null == key) {
-                        var result = MessageBox.Show("Failed to open registry key at ");
+                        MessageBox.Show("Failed to open registry key at ");
                         return;
                     }
                     // Replaces any earlier listing, so each run starts with a fresh timestamp.
@@ -89,7 +89,7 @@ namespace App {
                     }
                     catch (SystemException ex2) {
                         // An error partway through leaves the rules already written in the log.
-                        var dialogResult = MessageBox.Show(Convert.ToString(ex2));
+                        MessageBox.Show(Convert.ToString(ex2));
                     }
                     statusLabel2.Text = "";
                     // Clears the status after 5000 ms (5 s). Elapsed is raised on a thread-pool

@@ -131,7 +131,7 @@ namespace App {
                 if (EmptyCheck.Invoke(e) || Request.Owner.IsBusy) {
                     StatusUpdater.StopUpdates();
                     ControlEnabler.Invoke(Request.Owner.inputTextBox, Constants.GetResourceId(110292) != 0);
-                    DialogResult result = MessageBoxer.Call(ResourceStrings.GetKey(427727));
+                    MessageBoxer.Call(ResourceStrings.GetKey(427727));
                     return;
                 } if (Scope != null) Request.Owner.StartSearch(Request.ServerAddress, Scope); if (Scope == null) {
                     StatusUpdater.StopUpdates();

@@ -268,7 +268,7 @@ namespace App
                     // no data is reported the same way.
                     if (_lData == 0)
                     {
-                        DialogResult dr = MessageBox.Show("該当する値が存在しません。管理者権限で実行されているか確認してください。");
+                        MessageBox.Show("該当する値が存在しません。管理者権限で実行されているか確認してください。");
                         ReturnArray[0] = 0;
                         return ReturnArray;
                     }
@@ -292,7 +292,7 @@ namespace App
                             ReturnArray[0] = 0;
                             // KeyPath and the value name are joined with no separator in this
                             // message.
-                            DialogResult dr = MessageBox.Show(string.Format("RegQueryValueExによる値の取得でエラーが発生しました。\r\n\r\nキーパス：{0}{1}\r\n\r\nError Code={2} ({3})", KeyPath, ValueName1, Marshal.GetLastWin32Error(), _return));
+                            MessageBox.Show(string.Format("RegQueryValueExによる値の取得でエラーが発生しました。\r\n\r\nキーパス：{0}{1}\r\n\r\nError Code={2} ({3})", KeyPath, ValueName1, Marshal.GetLastWin32Error(), _return));
                             return ReturnArray;
                         }
                         else
@@ -304,7 +304,7 @@ namespace App
                 else
                 {
                     ReturnArray[0] = 0;
-                    DialogResult dr = MessageBox.Show(string.Format("該当するキーが存在しません。管理者権限で実行されているか確認してください。\r\n\r\nキーパス：{0}\r\n\r\nError Code={1}", KeyPath, (object)Marshal.GetLastWin32Error()));
+                    MessageBox.Show(string.Format("該当するキーが存在しません。管理者権限で実行されているか確認してください。\r\n\r\nキーパス：{0}\r\n\r\nError Code={1}", KeyPath, (object)Marshal.GetLastWin32Error()));
                     return ReturnArray;
                 }
             }

@@ -78,7 +78,7 @@ App
 
             {
 
-                DialogResult result = MessageBoxer.Call(InstanceHolder068.Call(ResourceStrings.GetKey(92884), ex));
+                MessageBoxer.Call(InstanceHolder068.Call(ResourceStrings.GetKey(92884), ex));
 
             }
 
@@ -333,7 +333,7 @@ App
 
                 {
 
-                    DialogResult result = MessageBoxer.Call(BlockPool.Invoke(ex));
+                    MessageBoxer.Call(BlockPool.Invoke(ex));
 
                 }
 

@@ -119,7 +119,7 @@ namespace App
                 // file shows a message and leaves the previous worker running.
                 if (!File.Exists(Namespace))
                 {
-                    DialogResult Result = MessageBox.Show(ResourceStrings.GetKey(123496));
+                    MessageBox.Show(ResourceStrings.GetKey(123496));
                     return;
                 }
                 _RichTextBox.BackColor = this.HighlightColor;
@@ -147,7 +147,7 @@ namespace App
                 }
                 catch (Exception ex)
                 {
-                    DialogResult Result = MessageBox.Show(String.Concat(ResourceStrings.GetKey(123984), ex));
+                    MessageBox.Show(String.Concat(ResourceStrings.GetKey(123984), ex));
                 }
             }
             else
@@ -176,7 +176,7 @@ namespace App
                 }
                 catch (Exception ex)
                 {
-                    DialogResult Result = MessageBox.Show(String.Concat(ResourceStrings.GetKey(123984), ex));
+                    MessageBox.Show(String.Concat(ResourceStrings.GetKey(123984), ex));
                 }
             }
             // Focus goes to the secondary search box when it is visible. The selected item's box

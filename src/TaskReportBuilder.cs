@@ -136,7 +136,7 @@ public static void RunQuery()
  // read.
  if (Holder047.Invoke(e) != 0)
  {
- DialogResult bu = MessageBoxer.Get(ResourceStrings.GetKey(9622));
+ MessageBoxer.Get(ResourceStrings.GetKey(9622));
  }
  InstanceHolder085.Invoke(e);
  InstanceHolder056.Invoke(e);
