@@ -435,11 +435,11 @@ namespace App
 			}
 			if (formatType == 0)
 			{
-				result = string.Concat((object)ResourceStrings.GetKey(8013), (object)date.ToString(ResourceStrings.GetKey(3088)));
+				result = string.Concat(ResourceStrings.GetKey(8013), date.ToString(ResourceStrings.GetKey(3088)));
 			}
 			else if (formatType == Constants.GetResourceId(6408))
 			{
-				result = string.Concat((object)ResourceStrings.GetKey(8013), (object)date.ToString(ResourceStrings.GetKey(7563)));
+				result = string.Concat(ResourceStrings.GetKey(8013), date.ToString(ResourceStrings.GetKey(7563)));
 			}
 			else if (formatType == Constants.GetResourceId(6412))
 			{

@@ -108,7 +108,7 @@ namespace App
           ElapsedStatusHandler statusHandler = new ElapsedStatusHandler();
           statusHandler.Owner = this;
           // The member count and two line breaks are written ahead of the sorted names.
-          Buffer.AppendFormat(ResourceStrings.GetKey(141378), string.Concat((object)Lines.Count, Environment.NewLine, Environment.NewLine));
+          Buffer.AppendFormat(ResourceStrings.GetKey(141378), string.Concat(Lines.Count, Environment.NewLine, Environment.NewLine));
           foreach (string line in Lines)
           {
             Buffer.Append(string.Concat(line, Environment.NewLine));

@@ -130,7 +130,7 @@ namespace App
 							}
 							else
 							{
-								builder.Append(string.Concat((object)mapNumbers[i], ResourceStrings.GetKey(85122), names[i]));
+								builder.Append(string.Concat(mapNumbers[i], ResourceStrings.GetKey(85122), names[i]));
 							}
 						}
 					}
