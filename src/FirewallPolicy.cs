@@ -142,7 +142,7 @@ namespace App
                 get { return ActionLabel(policy.DefaultInboundAction[(NetFwTypeLib.NET_FW_PROFILE_TYPE2_)profileSelection]); }
             }
 
-            public bool InboundBlocked
+            public bool NotificationsDisabled
             {
                 get { return policy.NotificationsDisabled[(NetFwTypeLib.NET_FW_PROFILE_TYPE2_)profileSelection]; }
             }
@@ -152,7 +152,7 @@ namespace App
                 get { return ActionLabel(policy.DefaultOutboundAction[(NetFwTypeLib.NET_FW_PROFILE_TYPE2_)profileSelection]); }
             }
 
-            public string[] ServiceNames
+            public string[] ExcludedInterfaces
             {
                 get
                 {
@@ -197,7 +197,7 @@ namespace App
                 return profile;
             }
 
-            public bool RemoteAdminAllowed
+            public bool AllInboundTrafficBlocked
             {
                 get { return policy.BlockAllInboundTraffic[(NetFwTypeLib.NET_FW_PROFILE_TYPE2_)profileSelection]; }
             }
@@ -212,7 +212,7 @@ namespace App
                 get { return policy.ServiceRestriction; }
             }
 
-            public bool UnicastResponsesAllowed
+            public bool UnicastResponsesDisabled
             {
                 get { return policy.UnicastResponsesToMulticastBroadcastDisabled[(NetFwTypeLib.NET_FW_PROFILE_TYPE2_)profileSelection]; }
             }

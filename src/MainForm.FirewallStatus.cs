@@ -92,9 +92,9 @@ namespace App
             StringBuilderAppender.Invoke(output, StaticHolder123.Call(separator, NewLineProvider.Call()));
             StringBuilderAppender.Invoke(output, StaticHolder123.Call(ExplorerSlot114.Call(ResourceStrings.GetKey(43668), policy.FirewallEnabled), NewLineProvider.Call()));
             StringBuilderAppender.Invoke(output, StaticHolder123.Call(ExplorerSlot114.Call(ResourceStrings.GetKey(43757), policy.InboundActionLabel), NewLineProvider.Call()));
-            StringBuilderAppender.Invoke(output, StaticHolder123.Call(ExplorerSlot114.Call(ResourceStrings.GetKey(43846), policy.InboundBlocked), NewLineProvider.Call()));
+            StringBuilderAppender.Invoke(output, StaticHolder123.Call(ExplorerSlot114.Call(ResourceStrings.GetKey(43846), policy.NotificationsDisabled), NewLineProvider.Call()));
             StringBuilderAppender.Invoke(output, StaticHolder123.Call(ExplorerSlot114.Call(ResourceStrings.GetKey(43935), policy.OutboundActionLabel), NewLineProvider.Call()));
-            string[] serviceNames = policy.ServiceNames;
+            string[] serviceNames = policy.ExcludedInterfaces;
             string services = "";
 
             // A null service list still produces the services line, with an empty value.
@@ -113,7 +113,7 @@ namespace App
             }
             StringBuilderAppender.Invoke(output, StaticHolder123.Call(ExplorerSlot114.Call(ResourceStrings.GetKey(44035), services), NewLineProvider.Call()));
             StringBuilderAppender.Invoke(output, StaticHolder123.Call(ExplorerSlot114.Call(ResourceStrings.GetKey(44124), policy.GetModifyStateLabel()), NewLineProvider.Call()));
-            StringBuilderAppender.Invoke(output, StaticHolder123.Call(ExplorerSlot114.Call(ResourceStrings.GetKey(44213), policy.RemoteAdminAllowed), NewLineProvider.Call()));
+            StringBuilderAppender.Invoke(output, StaticHolder123.Call(ExplorerSlot114.Call(ResourceStrings.GetKey(44213), policy.AllInboundTrafficBlocked), NewLineProvider.Call()));
             NetFwTypeLib.INetFwRules rules = policy.Rules;
             StringBuilderAppender.Invoke(
                 output,
@@ -127,7 +127,7 @@ namespace App
             StringBuilderAppender.Invoke(
                 output,
                 Aligner.Call(
-                    ExplorerSlot114.Call(ResourceStrings.GetKey(44391), policy.UnicastResponsesAllowed),
+                    ExplorerSlot114.Call(ResourceStrings.GetKey(44391), policy.UnicastResponsesDisabled),
                     NewLineProvider.Call(),
                     NewLineProvider.Call()
                 )
