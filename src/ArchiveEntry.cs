@@ -3,7 +3,7 @@ using System.IO;
 namespace App
 {
     /// <summary>
-    /// One record of a zip archive's central directory, as DbfReader.ReadCentralDirectory reads
+    /// One record of a zip archive's central directory, as ZipDirectoryReader.ReadCentralDirectory reads
     /// it field by field and BuildTable shows it.
     /// </summary>
     public sealed class ArchiveEntry

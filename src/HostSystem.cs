@@ -2,7 +2,7 @@ namespace App
 {
     /// <summary>
     /// The host system byte of a zip directory record ("version made by"), in the order of the
-    /// zip format's list. DbfReader prints values past the last member as numbers.
+    /// zip format's list. ZipDirectoryReader prints values past the last member as numbers.
     /// </summary>
     public enum HostSystem
     {

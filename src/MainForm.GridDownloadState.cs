@@ -17,14 +17,14 @@ namespace App
 
             public string Source;
 
-            public DbfReader Downloader;
+            public ZipDirectoryReader Downloader;
 
             public Task PendingTask;
 
             // Reads the archive's directory into the reader's table.
             public void Download()
             {
-                Downloader = new DbfReader(Source);
+                Downloader = new ZipDirectoryReader(Source);
             }
         }
 

@@ -102,7 +102,7 @@ namespace App.Tests
                     Assert.Equal(0, Ui.Get<DataGridView>(form, "resultsGrid").RowCount);
                     // The reader reports a missing archive once, as a failed open.
                     bool opened = true;
-                    Assert.Equal(1, Ui.CloseMessageBoxes(() => opened = new DbfReader().Open(zip + ".missing")));
+                    Assert.Equal(1, Ui.CloseMessageBoxes(() => opened = new ZipDirectoryReader().Open(zip + ".missing")));
                     Assert.False(opened);
                     form.Close();
                 });

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace App
 {
-    public sealed class DbfReader
+    public sealed class ZipDirectoryReader
     {
         private List<ArchiveEntry> entries;
 
@@ -22,7 +22,7 @@ namespace App
 
         public DataTable Table = new DataTable();
 
-        public DbfReader()
+        public ZipDirectoryReader()
         {
         }
 
@@ -30,7 +30,7 @@ namespace App
         /// This constructor reads the file and fills Table immediately. The parameterless one
         /// leaves Table with no columns.
         /// </summary>
-        public DbfReader(string fileName)
+        public ZipDirectoryReader(string fileName)
         {
             this.path = fileName;
             this.BuildTable(this.path);
