@@ -8,7 +8,7 @@ namespace App
         public int Count;
     }
 
-    /// <summary>A CacheItem2 made from a found name (MainForm.90).</summary>
+    /// <summary>A CacheItem2 made from a found name (MainForm.LoadContext9.PageSearchQuery).</summary>
     public sealed class ItemEntry : CacheItem2
     {
         public ItemEntry(string name, bool isChecked)

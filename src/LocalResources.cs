@@ -1,2 +1,2 @@
-// MainForm.96 reads the drive pictures as LocalResources: the program's resources under that name.
+// MainForm.DriveScanState.RefreshDrives reads the drive pictures as LocalResources: the program's resources under that name.
 global using LocalResources = App.Properties.Resources;

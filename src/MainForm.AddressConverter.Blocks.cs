@@ -6,7 +6,7 @@ namespace App
     {
         public sealed partial class AddressConverter
         {
-            // The views of EventRecordUnion (MainForm.68) that no file declares. They hold the
+            // The views of EventRecordUnion (MainForm.AddressConverter.EventRecordUnion) that no file declares. They hold the
             // fields that the DNS record walk (AddressConverter.cs) reads, and none where nothing
             // reads through them.
             public struct EventDataBlock

@@ -6,7 +6,7 @@ namespace App
 {
     public sealed partial class MainForm
     {
-        // The device query's state (MainForm.103 PopulateGrid, MainForm.104 UpdateView and
+        // The device query's state (MainForm.DeviceQuery.PopulateGrid, MainForm.DeviceQuery.MessageLabel UpdateView and
         // LoadTask): the window it reports to, the count task whose status picks the path, the
         // table it binds to its grid and the rows found.
         private sealed partial class DeviceQuery

@@ -12,10 +12,10 @@ using System.Windows.Forms;
 namespace App
 {
     /// <summary>
-    /// The Active Directory jobs of the main window (MainForm.Designer LoadData, MainForm.123-.137):
-    /// the members they call on the window and the starters of the workers that nothing else
-    /// creates. Each starter fills its worker from the directory controls and runs it as LoadData
-    /// does: the work on a task, its end on the window's thread.
+    /// The Active Directory jobs of the main window (LoadData in MainForm.DomainControllersLoad and
+    /// the directory workers): the members they call on the window and the starters of the
+    /// workers that nothing else creates. Each starter fills its worker from the directory
+    /// controls and runs it as LoadData does: the work on a task, its end on the window's thread.
     /// </summary>
     public sealed partial class MainForm
     {

@@ -2,7 +2,7 @@ namespace App
 {
     public sealed partial class MainForm
     {
-        // The user report (MainForm.126 CheckPasswordExpiry): the attribute it reads, the value it
+        // The user report (MainForm.DirectoryUserReport CheckPasswordExpiry): the attribute it reads, the value it
         // read, and the manager's name, which keeps its last value when a lookup fails.
         private sealed partial class ExpiryChecker
         {

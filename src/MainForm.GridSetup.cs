@@ -7,7 +7,7 @@ namespace App
 {
     public sealed partial class MainForm
     {
-        // The local accounts scan (MainForm.5 StartScan3): its table, the row being filled, the
+        // The local accounts scan (MainForm.LocalUsersAndKnownFolders StartScan3): its table, the row being filled, the
         // grid it binds to and its task.
         private sealed partial class GridSetup
         {

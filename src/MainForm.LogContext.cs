@@ -8,7 +8,8 @@ namespace App
 {
     public sealed partial class MainForm
     {
-        // A user's logon report (MainForm.128 BuildReport, MainForm.129 ApplyResults): the account
+        // A user's logon report (MainForm.TrueLastLogonReport BuildReport,
+        // MainForm.ForestDomainControllers ApplyResults): the account
         // looked up, the latest times that the directory servers hold for it, the report, its
         // box and the task that builds it.
         private sealed partial class LogContext

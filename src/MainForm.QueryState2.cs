@@ -9,7 +9,7 @@ namespace App
 {
     public sealed partial class MainForm
     {
-        // The instance query of a WMI class into the data grid (MainForm.89).
+        // The instance query of a WMI class into the data grid (MainForm.QueryState2.WmiClassInstances).
         private sealed partial class QueryState2
         {
             public MainForm Host;

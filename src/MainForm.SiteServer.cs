@@ -66,7 +66,8 @@ namespace App
         /// <summary>
         /// Ends a site-server grid load on the window's thread: the busy indicator stops, the
         /// load's cancellation source is released, the loading notice is cleared (as the code's
-        /// own success steps clear it, MainForm.94 and .108), and the table
+        /// own success steps clear it, MainForm.DriveQueryState.BindDrivesGrid and
+        /// .TypedNameResultsGrid), and the table
         /// is bound to the grid and the navigator, with the row count in the status label.
         /// </summary>
         private void CompleteGridLoad(DataTable table, DataGridView grid)
