@@ -12,14 +12,13 @@ using System.Windows.Forms;
 namespace App
 {
     /// <summary>
-    /// The Active Directory jobs of part 2 (MainForm.GroupMembersList, .ScheduledObjectsGrid,
-    /// .GroupMembersAsText, .TrueLastLogonReport, .ForestDomainControllers, .ComputerAccountSearch,
-    /// .ComputerAccountResult, .SitesReport, .GroupMembersQuery, .GroupMembersGrid, .DomainGroupsGrid,
-    /// .StaleAccountsReport,
-    /// MainForm.GridLoadContext3.cs): the members they call on the window and the starters of
-    /// the workers that nothing else creates. Each starter fills its worker from the window's
-    /// controls and runs it as the directory starters do: the work on a task, its end on the
-    /// window's thread.
+    /// The Active Directory jobs of the members, logon, account and DNS items
+    /// (MainForm.GroupMembersList, .ScheduledObjectsGrid, .GroupMembersAsText, .TrueLastLogonReport,
+    /// .ForestDomainControllers, .ComputerAccountSearch, .ComputerAccountResult, .SitesReport,
+    /// .GroupMembersQuery, .GroupMembersGrid, .DomainGroupsGrid, .StaleAccountsReport,
+    /// MainForm.GridLoadContext3.cs): the members they call on the window and the starters of the
+    /// workers that nothing else creates. Each starter fills its worker from the window's controls and
+    /// runs it as the directory starters do: the work on a task, its end on the window's thread.
     /// </summary>
     public sealed partial class MainForm
     {

@@ -10,11 +10,13 @@ using System.Windows.Forms;
 namespace App
 {
     /// <summary>
-    /// The site-server grids of part 2 (MainForm.SiteResultsForTypedName, .SiteDisksAndProcesses,
-    /// .SiteInventoryAndUsage, .SiteInventoryReport, .FoundComputerLogicalDisks, .ScheduledObjects,
-    /// .LoadContext14.ObjectScheduleReport, .TypedNameResultsGrid, .TypedNameResultsMessage, .ProcessRows,
-    /// .SiteServerUsage, .LogicalDisksGrid, DiskCollector): the workers' fields, the background fills that nothing else writes,
-    /// and the starter of the per-object schedule report (LoadContext14).
+    /// The site-server grids of disks, processes, inventory and usage
+    /// (MainForm.SiteResultsForTypedName, .SiteDisksAndProcesses, .SiteInventoryAndUsage,
+    /// .SiteInventoryReport, .FoundComputerLogicalDisks, .ScheduledObjects,
+    /// .LoadContext14.ObjectScheduleReport, .TypedNameResultsGrid, .TypedNameResultsMessage,
+    /// .ProcessRows, .SiteServerUsage, .LogicalDisksGrid, DiskCollector): the workers' fields, the
+    /// background fills that nothing else writes, and the starter of the per-object schedule report
+    /// (LoadContext14).
     /// </summary>
     public sealed partial class MainForm
     {

@@ -7,9 +7,9 @@ using Xunit;
 
 namespace App.Tests
 {
-    // The Active Directory jobs of part 2 and the DNS lookup, from the "Directory" menu and the
-    // group picker. The jobs open the machine store of this computer (their context type is a
-    // hidden number, zero), which holds no principals; a domain context cannot be reached.
+    // The Active Directory members, logon and account jobs and the DNS lookup, from the "Directory"
+    // menu and the group picker. The jobs open the machine store of this computer (their context type
+    // is a hidden number, zero), which holds no principals; a domain context cannot be reached.
     public class DirectoryMembersTests
     {
         private static MainForm Open()

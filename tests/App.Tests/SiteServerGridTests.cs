@@ -7,7 +7,7 @@ using Xunit;
 
 namespace App.Tests
 {
-    // The site-server grids of part 2 and the per-object schedule report, from the "Site server"
+    // The site-server grids of disks, processes, inventory and usage and the per-object schedule report, from the "Site server"
     // menu and the load button, run with the test's own server name and site code.
     public class SiteServerGridTests
     {
