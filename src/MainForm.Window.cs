@@ -48,7 +48,7 @@ namespace App
 
         private void OnConnectMenuClick(object sender, EventArgs e)
         {
-            using (var connect = new MainForm3())
+            using (var connect = new ServerConnectForm())
             {
                 connect.ShowDialog(this);
             }

@@ -160,7 +160,7 @@ namespace App.Tests
             {
                 MainForm form = new MainForm();
                 form.Show();
-                MainForm3 connect = null;
+                ServerConnectForm connect = null;
                 bool done = false;
                 int servers = -1;
                 bool userNameFocused = false;
@@ -169,7 +169,7 @@ namespace App.Tests
                 {
                     if (connect == null)
                     {
-                        connect = Application.OpenForms.OfType<MainForm3>().FirstOrDefault();
+                        connect = Application.OpenForms.OfType<ServerConnectForm>().FirstOrDefault();
                         if (connect == null)
                         {
                             return;

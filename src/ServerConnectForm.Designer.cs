@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace App
 {
-    public sealed partial class MainForm3
+    public sealed partial class ServerConnectForm
     {
         internal static bool IsTraceEnabled;
         internal CancellationTokenSource cancellationSource;
@@ -18,7 +18,7 @@ namespace App
         private Label StatusLabel;
         private Button connectButton;
 
-        public MainForm3()
+        public ServerConnectForm()
         {
             InitializeComponent();
         }

@@ -6,11 +6,11 @@ using System.Windows.Forms;
 
 namespace App
 {
-    public sealed partial class MainForm3
+    public sealed partial class ServerConnectForm
     {
         private sealed partial class ConnectWorkflow
         {
-            public MainForm3 Form;
+            public ServerConnectForm Form;
             public Task PendingCount;
             public int Attempt;
             public string ErrorMessage;

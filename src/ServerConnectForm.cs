@@ -10,7 +10,7 @@ namespace App {
     using System.Management;
     using System.Management.Automation;
     using System.Windows.Forms;
-    public sealed partial class MainForm3 : Form {
+    public sealed partial class ServerConnectForm : Form {
         private sealed partial class ConnectWorkflow {
             public void Execute() {
                 // The token source is stored on the form before any control changes.
@@ -31,13 +31,13 @@ namespace App {
                     bool focused = ComponentHolder084.Invoke(Form.UserNameTextBox);
                     SelfHolder04.Invoke(Form.UserNameTextBox);
                     return;
-                } MainForm3.IsTraceEnabled = (Attempt == 0 ? Constants.GetResourceId(110284) : Constants.GetResourceId(110280)) != 0;
-                if (MainForm3.IsTraceEnabled) {
+                } ServerConnectForm.IsTraceEnabled = (Attempt == 0 ? Constants.GetResourceId(110284) : Constants.GetResourceId(110280)) != 0;
+                if (ServerConnectForm.IsTraceEnabled) {
                     MainForm.ApplicationDirectory = ResourceStrings.GetKey(136264);
                     InstanceHolder056.Invoke(Form.Worker);
                     ConnectionErrorHandler.Call(Form);
                     return;
-                } if (!MainForm3.IsTraceEnabled) {
+                } if (!ServerConnectForm.IsTraceEnabled) {
                     bool refocused = ComponentHolder084.Invoke(Form.UserNameTextBox);
                     SelfHolder04.Invoke(Form.UserNameTextBox);
                 }
@@ -71,7 +71,7 @@ namespace App {
             /// either of two formatted keys.
             /// </summary>
             private sealed class ReaderState {
-                public MainForm3.ConnectWorkflow WorkflowState;
+                public ServerConnectForm.ConnectWorkflow WorkflowState;
                 public string Title;
 
                 public void ApplyStatusText() {
@@ -109,14 +109,14 @@ namespace App {
         /// </summary>
         private sealed class SearchContext {
             public string ServerAddress;
-            public MainForm3 Owner;
+            public ServerConnectForm Owner;
         }
 
         /// <summary>
         /// The scope is built in OnDoWork and kept in a field so that OnWorkCompleted can read it.
         /// </summary>
         private sealed class WmiConnectWorker {
-            public MainForm3.SearchContext Request;
+            public ServerConnectForm.SearchContext Request;
             public ManagementScope Scope;
 
             public void OnDoWork(object sender, DoWorkEventArgs e) {
