@@ -251,12 +251,12 @@ namespace App
         }
         
         /// <summary>
-        /// The entry fetched here is stopped on its own, and the loop then sets the enabled flag on
+        /// The entry fetched here is started on its own, and the loop then sets the enabled flag on
         /// the entries from the loop's start index onward.
         /// </summary>
         public void EnableEntries()
         {
-            Holder029.Invoke(this.entries, Constants.GetResourceId(700)).Stop();
+            Holder029.Invoke(this.entries, Constants.GetResourceId(700)).Start();
             int e = Constants.GetResourceId(704);
             while ((e < SelfHolder342.Invoke(this.entries)))
             {
