@@ -128,13 +128,12 @@ namespace App
                     MessageBox.Show(ResourceStrings.GetKey(403708));
                 }
 
-                // A bad end rebuilds the form: it switches to the overview tab and then reruns
-                // control setup before InitializeComponent.
+                // A bad end rebuilds the form: it switches to the overview tab and then builds the
+                // window's controls anew, as the other loads do.
                 if (QueryTask.Result == Constants.GetResourceId(98216))
                 {
                     Worker.Owner.mainTabs.SelectedTab = Worker.Owner.overviewTab;
-                    Worker.Owner.InitializeControls();
-                    Worker.Owner.InitializeComponent();
+                    Worker.Owner.InitializeControls2();
                     Worker.Owner.fileTypeCombo.Enabled = Constants.GetResourceId(98220) != 0;
                 }
 
