@@ -201,9 +201,9 @@ namespace App
                         }
                         else if (!inLowRange && recordType == Constants.GetResourceId(81576))
                         {
-                            // The name is built from a numeric field of the record, so the lookup
-                            // that follows is run on that number's text.
-                            name = record.Endpoint.QuintetView1.Value4.ToString();
+                            // The record's fifth field is an IPv4 address in network byte order;
+                            // its dotted text is looked up, which hands back that same address.
+                            name = FromUInt32(record.Endpoint.QuintetView1.Value4);
                             addresses = Dns.GetHostAddresses(name);
                             row[ResourceStrings.GetKey(9452)] = name;
                             row[ResourceStrings.GetKey(141292)] = ResourceStrings.GetKey(358279);
