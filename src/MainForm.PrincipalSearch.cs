@@ -215,12 +215,13 @@ namespace App
                 catch (PrincipalServerDownException)
                 {
                     // A server-down failure gets its own result id. Any other exception is
-                    // swallowed and falls through to the same result as a completed search,
-                    // skipping RefreshResults.
+                    // shown in a message box and falls through to the same result as a completed
+                    // search, skipping RefreshResults.
                     return Constants.GetResourceId(108128);
                 }
-                catch
+                catch (Exception exception)
                 {
+                    MessageBox.Show(exception.Message);
                 }
 
                 return Constants.GetResourceId(108132);
