@@ -25,9 +25,8 @@ namespace App
             }
 
             /// <summary>
-            /// If the ProgID does not resolve, or creating the instance throws, the failure is
-            /// swallowed. In that case policy stays null and the profile selection is left
-            /// unchanged.
+            /// If the ProgID does not resolve, policy stays null and the profile selection is left
+            /// unchanged. If creating the instance throws, the exception is passed on to the caller.
             /// </summary>
             public void InitializePolicy(ProfileTypes profileSelector)
             {
@@ -43,6 +42,9 @@ namespace App
                     }
                     catch
                     {
+                        // A policy that could not be created is reported with its cause, not by a
+                        // null policy at the first setting read.
+                        throw;
                     }
                 }
             }
